@@ -1,0 +1,16 @@
+using Comm.CommPacket;
+
+namespace Comm.PacketFactory
+{
+    /// <summary>
+    /// Creates SDCommPak objects from whole frames for SDNetStream.
+    /// </summary>
+    class SDCommFactory:CommFactory
+    {
+        public override CommPak BuildCommPak(byte[] buff)
+        {
+            CommPak cp = new SDCommPak(buff);
+            return cp;
+        }
+    }
+}

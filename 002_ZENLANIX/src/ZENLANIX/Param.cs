@@ -1,0 +1,13 @@
+namespace ZENLANIX
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class Param
+    {
+        public Param()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,339 @@
+using System;
+using System.Linq;
+using System.Windows.Controls;
+using System.Xml.Linq;
+using System.IO;
+using System.Windows;
+
+namespace JustPlayer
+{
+    public partial class Win_TreeModifyName : Window
+    {
+        /// <summary>
+        /// These paths are copied from App when the window is created. Later changes to the App
+        /// values do not reach an open window.
+        /// </summary>
+        string treePath = App.treesPath;
+        string playListRootPath = App.playListRootPath;
+        string scheduleRootPath = App.scheduleRootPath;
+
+
+
+        public Win_TreeModifyName()
+        {
+            InitializeComponent();
+        }
+
+        private void btn_OK_Click(object sender, RoutedEventArgs e)
+        {
+            // Only the emptiness check uses the trimmed text. The untrimmed text is passed on, so
+            // surrounding spaces become part of the new name and the file name.
+            if (textBox_NewName.Text.Trim().Length > 0)
+            {
+                // The type box must hold exactly one of these four strings. Any other value falls
+                // through, and the window closes without changes.
+                switch (textBox_Type.Text)
+                {
+                    case "Playlist":
+                        PlayListNameModify(textBox_OldName.Text, textBox_NewName.Text);
+                        break;
+                    case "SubtitleList":
+                        SubtitleListNameModify(textBox_OldName.Text, textBox_NewName.Text);
+                        break;
+                    case "Schedule":
+                        ScheduleNameModify(textBox_OldName.Text, textBox_NewName.Text);
+                        break;
+                    case "SubtitleSchedule":
+                        SubtitleScheduleNameModify(textBox_OldName.Text, textBox_NewName.Text);
+                        break;
+                }
+
+            }
+            // The window closes in every case: after a rename, after a duplicate warning, and when
+            // the new name is blank.
+            this.Close();
+        }
+
+        private void btn_Cancel_Click(object sender, RoutedEventArgs e)
+        {
+            this.Close();
+        }
+
+        /// <summary>
+        /// Renames a playlist in listTree.xml and in the in-memory list, then renames its file
+        /// under playListRootPath. If listTree.xml does not exist, nothing happens.
+        /// </summary>
+        private void PlayListNameModify(string oldName, string newName)
+        {
+            if (File.Exists(treePath + @"\listTree.xml"))
+            {
+                var ltv = XDocument.Load(treePath + @"\listTree.xml");
+                var listTreeValues = from c in ltv.Element("listTree").Elements("list") select c;
+                foreach (var l in listTreeValues)
+                {
+                    // The comparison is exact and case-sensitive. Entering the unchanged old name
+                    // counts as a duplicate and shows the warning, so nothing is modified.
+                    if (newName == l.Attribute("name").Value.ToString())
+                    {
+                        Win_MessageBox wm = new Win_MessageBox();
+                        // Language index 0 selects the Chinese texts, and every other index
+                        // selects English.
+                        if (App.wm.comb_LanguageType.SelectedIndex == 0)
+                        {
+                            wm.lb_Title.Content = "名字修改";
+                            wm.text_Message.Text = "名字重复";
+                        }
+                        else
+                        {
+                            wm.lb_Title.Content = "Name Modify";
+                            wm.text_Message.Text = "same name";
+                        }
+                        // Only the remaining button is left visible, so the box acts as a plain
+                        // notice with a single button.
+                        wm.btn_Cancel.Visibility = Visibility.Collapsed;
+                        wm.btn_NO.Visibility = Visibility.Collapsed;
+                        wm.ShowDialog();
+                        return;
+                    }
+                }
+                // The position counter assumes TreeListItems holds the entries in the same order
+                // as the list elements in listTree.xml, so the index at which the old name is
+                // found in the file is the index removed from the collection.
+                int i = 0;
+                foreach (var l in listTreeValues)
+                {
+                    TreeListItem ttt = new TreeListItem();
+                    if (oldName == l.Attribute("name").Value.ToString())
+                    {
+                        ttt.ListName = l.Attribute("name").Value.ToString();
+                        ttt.ListType = l.Attribute("type").Value.ToString();
+                        ((App)Application.Current).TreeListItems.RemoveAt(i);
+                        // The renamed item is added at the end of the collection rather than at
+                        // its old position, so after saving, the renamed entry moves to the last
+                        // place in listTree.xml. For example, renaming the first of three lists
+                        // makes it the third.
+                        ttt.ListName = newName;
+                        ((App)Application.Current).TreeListItems.Add(ttt);
+                        break;
+                    }
+                    i++;
+                }
+                // The stored file is only moved when it exists, so a name held in the index
+                // without a file is still renamed in the index. File.Move throws if a file with
+                // the new name already exists, and then the index is not saved.
+                if (File.Exists(playListRootPath + @"\" + oldName + ".xml"))
+                    File.Move(playListRootPath + @"\" + oldName + ".xml", playListRootPath + @"\" + newName + ".xml");
+
+                // The index file is rebuilt entirely from the in-memory collection, not from the
+                // loaded document. Whatever the collection holds at this point becomes the saved
+                // list, including any entries that were never in the file.
+                var newListTreeValues = new XDocument(
+                           new XDeclaration("1.0", "utf-8", "yes"),
+                           new XElement("listTree",
+                               from c in ((App)Application.Current).TreeListItems
+                               select new XElement("list",
+                                   new XAttribute("name", c.ListName),
+                                   new XAttribute("type", c.ListType)
+                                   ))
+                   );
+                newListTreeValues.Save(treePath + @"\listTree.xml");
+            }
+        }
+
+        /// <summary>
+        /// Same steps as PlayListNameModify, applied to subtitleListTree.xml and
+        /// TreeSubtitleListItems. The stored file is looked up under playListRootPath.
+        /// </summary>
+        private void SubtitleListNameModify(string oldName, string newName)
+        {
+            if (File.Exists(treePath + @"\subtitleListTree.xml"))
+            {
+                var ltv = XDocument.Load(treePath + @"\subtitleListTree.xml");
+                var listTreeValues = from c in ltv.Element("listTree").Elements("list") select c;
+                foreach (var l in listTreeValues)
+                {
+                    if (newName == l.Attribute("name").Value.ToString())
+                    {
+                        Win_MessageBox wm = new Win_MessageBox();
+                        if (App.wm.comb_LanguageType.SelectedIndex == 0)
+                        {
+                            wm.lb_Title.Content = "名字修改";
+                            wm.text_Message.Text = "名字重复";
+                        }
+                        else
+                        {
+                            wm.lb_Title.Content = "Name Modify";
+                            wm.text_Message.Text = "same name";
+                        }
+                        wm.btn_Cancel.Visibility = Visibility.Collapsed;
+                        wm.btn_NO.Visibility = Visibility.Collapsed;
+                        wm.ShowDialog();
+                        return;
+                    }
+                }
+                // As for playlists, this relies on TreeSubtitleListItems being in the same order
+                // as the list elements in the file.
+                int i = 0;
+                foreach (var l in listTreeValues)
+                {
+                    TreeListItem ttt = new TreeListItem();
+                    if (oldName == l.Attribute("name").Value.ToString())
+                    {
+                        ttt.ListName = l.Attribute("name").Value.ToString();
+                        ttt.ListType = l.Attribute("type").Value.ToString();
+                        ((App)Application.Current).TreeSubtitleListItems.RemoveAt(i);
+                        ttt.ListName = newName;
+                        ((App)Application.Current).TreeSubtitleListItems.Add(ttt);
+                        break;
+                    }
+                    i++;
+                }
+                if (File.Exists(playListRootPath + @"\" + oldName + ".xml"))
+                    File.Move(playListRootPath + @"\" + oldName + ".xml", playListRootPath + @"\" + newName + ".xml");
+
+                var newListTreeValues = new XDocument(
+                           new XDeclaration("1.0", "utf-8", "yes"),
+                           new XElement("listTree",
+                               from c in ((App)Application.Current).TreeSubtitleListItems
+                               select new XElement("list",
+                                   new XAttribute("name", c.ListName),
+                                   new XAttribute("type", c.ListType)
+                                   ))
+                   );
+                newListTreeValues.Save(treePath + @"\subtitleListTree.xml");
+            }
+        }
+
+
+        /// <summary>
+        /// Renames a schedule in scheduleTree.xml, in TreeScheduleItems and under scheduleRootPath.
+        /// The root element is scheduleTree and the entries are schedule elements, not listTree and
+        /// list.
+        /// </summary>
+        private void ScheduleNameModify(string oldName, string newName)
+        {
+            if (File.Exists(treePath + @"\scheduleTree.xml"))
+            {
+                var ltv = XDocument.Load(treePath + @"\scheduleTree.xml");
+                var scheduleValues = from c in ltv.Element("scheduleTree").Elements("schedule") select c;
+                foreach (var l in scheduleValues)
+                {
+                    if (newName == l.Attribute("name").Value.ToString())
+                    {
+                        Win_MessageBox wm = new Win_MessageBox();
+                        if (App.wm.comb_LanguageType.SelectedIndex == 0)
+                        {
+                            wm.lb_Title.Content = "名字修改";
+                            wm.text_Message.Text = "名字重复";
+                        }
+                        else
+                        {
+                            wm.lb_Title.Content = "Name Modify";
+                            wm.text_Message.Text = "same name";
+                        }
+                        wm.btn_Cancel.Visibility = Visibility.Collapsed;
+                        wm.btn_NO.Visibility = Visibility.Collapsed;
+                        wm.ShowDialog();
+                        return;
+                    }
+                }
+                // Relies on TreeScheduleItems being in the same order as the schedule elements.
+                // The renamed entry is appended at the end.
+                int i = 0;
+                foreach (var l in scheduleValues)
+                {
+                    TreeScheduleItem ttt = new TreeScheduleItem();
+                    if (oldName == l.Attribute("name").Value.ToString())
+                    {
+                        ttt.ScheduleName = l.Attribute("name").Value.ToString();
+                        ttt.ScheduleType = l.Attribute("type").Value.ToString();
+                        ((App)Application.Current).TreeScheduleItems.RemoveAt(i);
+                        ttt.ScheduleName = newName;
+                        ((App)Application.Current).TreeScheduleItems.Add(ttt);
+                        break;
+                    }
+                    i++;
+                }
+                if (File.Exists(scheduleRootPath + @"\" + oldName + ".xml"))
+                    File.Move(scheduleRootPath + @"\" + oldName + ".xml", scheduleRootPath + @"\" + newName + ".xml");
+
+                var newScheduleTreeValues = new XDocument(
+                           new XDeclaration("1.0", "utf-8", "yes"),
+                           new XElement("scheduleTree",
+                               from c in ((App)Application.Current).TreeScheduleItems
+                               select new XElement("schedule",
+                                   new XAttribute("name", c.ScheduleName),
+                                   new XAttribute("type", c.ScheduleType)
+                                   ))
+                   );
+                newScheduleTreeValues.Save(treePath + @"\scheduleTree.xml");
+            }
+        }
+
+        /// <summary>
+        /// Same steps as ScheduleNameModify for subtitleScheduleTree.xml and
+        /// TreeSubtitleScheduleItems. It shares scheduleRootPath and the scheduleTree and schedule
+        /// element names.
+        /// </summary>
+        private void SubtitleScheduleNameModify(string oldName, string newName)
+        {
+            if (File.Exists(treePath + @"\subtitleScheduleTree.xml"))
+            {
+                var ltv = XDocument.Load(treePath + @"\subtitleScheduleTree.xml");
+                var scheduleValues = from c in ltv.Element("scheduleTree").Elements("schedule") select c;
+                foreach (var l in scheduleValues)
+                {
+                    if (newName == l.Attribute("name").Value.ToString())
+                    {
+                        Win_MessageBox wm = new Win_MessageBox();
+                        if (App.wm.comb_LanguageType.SelectedIndex == 0)
+                        {
+                            wm.lb_Title.Content = "名字修改";
+                            wm.text_Message.Text = "名字重复";
+                        }
+                        else
+                        {
+                            wm.lb_Title.Content = "Name Modify";
+                            wm.text_Message.Text = "same name";
+                        }
+                        wm.btn_Cancel.Visibility = Visibility.Collapsed;
+                        wm.btn_NO.Visibility = Visibility.Collapsed;
+                        wm.ShowDialog();
+                        return;
+                    }
+                }
+                // Relies on TreeSubtitleScheduleItems being in the same order as the schedule
+                // elements in subtitleScheduleTree.xml.
+                int i = 0;
+                foreach (var l in scheduleValues)
+                {
+                    TreeScheduleItem ttt = new TreeScheduleItem();
+                    if (oldName == l.Attribute("name").Value.ToString())
+                    {
+                        ttt.ScheduleName = l.Attribute("name").Value.ToString();
+                        ttt.ScheduleType = l.Attribute("type").Value.ToString();
+                        ((App)Application.Current).TreeSubtitleScheduleItems.RemoveAt(i);
+                        ttt.ScheduleName = newName;
+                        ((App)Application.Current).TreeSubtitleScheduleItems.Add(ttt);
+                        break;
+                    }
+                    i++;
+                }
+                if (File.Exists(scheduleRootPath + @"\" + oldName + ".xml"))
+                    File.Move(scheduleRootPath + @"\" + oldName + ".xml", scheduleRootPath + @"\" + newName + ".xml");
+
+                var newScheduleTreeValues = new XDocument(
+                           new XDeclaration("1.0", "utf-8", "yes"),
+                           new XElement("scheduleTree",
+                               from c in ((App)Application.Current).TreeSubtitleScheduleItems
+                               select new XElement("schedule",
+                                   new XAttribute("name", c.ScheduleName),
+                                   new XAttribute("type", c.ScheduleType)
+                                   ))
+                   );
+                newScheduleTreeValues.Save(treePath + @"\subtitleScheduleTree.xml");
+            }
+        }
+
+    }
+}
