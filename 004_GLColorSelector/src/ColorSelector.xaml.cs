@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
 
 namespace GLColorSelector
 {
@@ -212,6 +213,14 @@ namespace GLColorSelector
                     PropertyChanged(this, new PropertyChangedEventArgs("ReturnStr"));
                 }
             }
+        }
+
+        /// <summary>
+        /// The chosen colour as a brush, for screens that paint with it (the play window's numeric clock).
+        /// </summary>
+        public Brush CurrentColor
+        {
+            get { return (Brush)new BrushConverter().ConvertFromString(returnStr); }
         }
     }
 }

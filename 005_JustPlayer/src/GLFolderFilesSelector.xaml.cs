@@ -9,7 +9,6 @@ namespace JustPlayer
     using System.Collections;
     using System;
     using System.Windows.Shapes;
-    using J832.Wpf.Bagotricks;
     using System.Windows.Input;
     using System.Windows.Controls.Primitives;
     using System.Windows.Ink;

@@ -10,7 +10,6 @@ using System.Collections;
 using System.IO;
 using System.Diagnostics;
 
-using GL = GLLocalization.multiLanguange;
 
 namespace JustPlayer
 {

@@ -8,7 +8,6 @@ using System.Windows.Ink;
 using System.Windows.Input;
 using System.Media;
 using System.Xml.Linq;
-using J832.Wpf.BagOTricksLib;
 using GLDateView;
 
 namespace JustPlayer

@@ -1,4 +1,3 @@
-using J832.Wpf.BagOTricksLib.Slideshow;
 using System;
 using System.Windows;
 using System.Windows.Controls;

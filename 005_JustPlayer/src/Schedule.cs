@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Win32;
+using System.Xml.Linq;
 
 namespace JustPlayer {
 	public class Schedule : List<CalendarScheduleItem> {
@@ -73,6 +74,27 @@ namespace JustPlayer {
 				}
 				return null;
 			}
+		}
+
+		/// <summary>
+		/// Reads a schedule file as PlaySchedule saves it (playSchedule/schedule with startDate, its
+		/// listItem elements with listName and startTime as H:M:S): one day per startDate, one play
+		/// command per start time.
+		/// </summary>
+		public static Schedule Load(string path) {
+			Schedule schedule = new Schedule();
+			foreach (XElement day in XDocument.Load(path).Element("playSchedule").Elements("schedule")) {
+				DateTime date = (DateTime)day.Attribute("startDate");
+				DayScedule daySchedule = new DayScedule();
+				foreach (XElement item in day.Elements("listItem")) {
+					int[] time = item.Attribute("startTime").Value.Split(':').Select(int.Parse).ToArray();
+					TimeNode timeNode = new TimeNode(time[0], time[1], time[2]);
+					timeNode.Cmds.Add(new ScheduleCmd("play", item.Attribute("listName").Value));
+					daySchedule.Update(timeNode);
+				}
+				schedule.Update(date.Year * 10000 + date.Month * 100 + date.Day, daySchedule);
+			}
+			return schedule;
 		}
 
 		/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Timers;
-using J832.Wpf.BagOTricksLib;
 using System.Xml.Linq;
 using System.IO;
 using System.Linq;

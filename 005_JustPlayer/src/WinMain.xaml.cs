@@ -1,8 +1,6 @@
-using GLColorPicker;
 using GLColorSelector;
 using GLDateView;
 using GLLocalization;
-using J832.Wpf.BagOTricksLib;
 using JElements;
 using JustPlayer.Properties;
 using Microsoft.Win32;
@@ -1421,7 +1419,7 @@ namespace JustPlayer
         /// </summary>
         private void menu_About_Click(object sender, RoutedEventArgs e)
         {
-            AboutBox ab = new AboutBox();
+            Win_About ab = new Win_About();
             ab.ShowDialog();
         }
 

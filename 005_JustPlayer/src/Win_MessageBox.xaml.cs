@@ -2,7 +2,6 @@ namespace JustPlayer
 {
     using System.Windows;
     using System.Windows.Controls;
-    using J832.Wpf.Bagotricks;
     using System.Windows.Input;
 
     /// <summary>

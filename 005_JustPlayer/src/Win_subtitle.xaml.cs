@@ -9,7 +9,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.IO;
 using System.Globalization;
-using J832.BagOTricks;
 using GLColorSelector;
 
 namespace JustPlayer
