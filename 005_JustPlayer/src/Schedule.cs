@@ -87,7 +87,10 @@ namespace JustPlayer {
 				DateTime date = (DateTime)day.Attribute("startDate");
 				DayScedule daySchedule = new DayScedule();
 				foreach (XElement item in day.Elements("listItem")) {
-					int[] time = item.Attribute("startTime").Value.Split(':').Select(int.Parse).ToArray();
+					// A time box left empty gives an empty part ("8::"), read as 0.
+					int[] time = new int[3];
+					string[] parts = item.Attribute("startTime").Value.Split(':');
+					for (int i = 0; i < 3 && i < parts.Length; i++) int.TryParse(parts[i], out time[i]);
 					TimeNode timeNode = new TimeNode(time[0], time[1], time[2]);
 					timeNode.Cmds.Add(new ScheduleCmd("play", item.Attribute("listName").Value));
 					daySchedule.Update(timeNode);

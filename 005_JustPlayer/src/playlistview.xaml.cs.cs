@@ -388,9 +388,9 @@ namespace JustPlayer {
 
 
                 string position = plMain.combBox_WindowPosition.Text;
-                // Any position text other than the top label, including an empty one, is treated
-                // as Bottom.
-                if (position == "顶部")
+                // Any position text other than the top label, in either language, is treated as
+                // Bottom.
+                if (position == "顶部" || position == "Top")
                 {
                     position = "Top";
                 }

@@ -37,7 +37,7 @@ namespace Tests.JustPlayer
         {
             string path = WriteSchedule(
                 Day(DateTime.Today.AddDays(-3), "0:0:0", "old"),
-                Day(DateTime.Today, "23:59:59", "night", "0:0:0", "morning"));
+                Day(DateTime.Today, "23:59:59", "night", "0::", "morning"));
             Schedule schedule = Schedule.Load(path);
             int switches = 0;
             schedule.SwitchTimeNode += delegate { switches++; };
