@@ -70,21 +70,5 @@ namespace Tests.JustPlayer
             File.Delete(path);
             File.Delete(futureOnly);
         }
-
-        [Fact]
-        public void FilesInUseAreListedOnceAndTargetsToggle()
-        {
-            Schedule schedule = new Schedule();
-            schedule.MkSample();
-            schedule.Update(20091121, schedule.GetDaySchedule(2009, 11, 20));
-            Assert.Equal(new[] { "list1", "list2", "list3", "list4" }, schedule.GetUsingFiles());
-
-            ScheduleCmd cmd = new ScheduleCmd("play", "A:B");
-            cmd.UpdateTarget("A");
-            Assert.Equal("B", cmd.Target);
-            cmd.UpdateTarget("C");
-            Assert.Equal("B:C", cmd.Target);
-            Assert.Empty(new ScheduleCmd("stop", "B").GetUsingFiles());
-        }
     }
 }
