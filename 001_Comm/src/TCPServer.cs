@@ -11,13 +11,16 @@ namespace Comm
         private TcpListener tcpListener;
         private TcpClient tcpClient;
         private NetworkStream nS;
-        public TCPServer(int Port)
+        private CommFactory commFactory;
+        public TCPServer(int Port, CommFactory commFactory)
         {
             tcpListener = new TcpListener(Port);
+            this.commFactory = commFactory;
         }
 
         /// <summary>
-        /// Blocks the calling thread forever, accepting one connection after another.
+        /// Blocks the calling thread forever, accepting one connection after another and answering
+        /// each request frame of it through the factory's stream and packet until the client closes.
         /// </summary>
         public void Start()
         {
@@ -30,6 +33,15 @@ namespace Comm
                     tcpClient = tcpListener.AcceptTcpClient();
                     // Each accepted connection replaces the previous client and stream fields.
                     nS = tcpClient.GetStream();
+                    BaseNetStream bns = commFactory.BuildNS();
+                    bns.ns = nS;
+                    byte[] buff;
+                    while (null != (buff = bns.Recv()))
+                    {
+                        CommPak cp = commFactory.BuildCommPak(buff);
+                        cp.Parse();
+                        bns.Send(cp);
+                    }
                 }
                 catch (Exception)
                 {
@@ -37,7 +49,10 @@ namespace Comm
                 }
                 finally
                 {
-
+                    if (null != tcpClient)
+                    {
+                        tcpClient.Close();
+                    }
                 }
             }
         }

@@ -28,7 +28,7 @@ namespace Comm.Communication
         /// 读取该长度的data
         /// 封装CommPacket
         /// </summary>
-        public override void Recv()
+        public override byte[] Recv()
         {
             try
             {
@@ -91,6 +91,7 @@ namespace Comm.Communication
             {
 
             }
+            return null;
         }
     }
 }

@@ -1,3 +1,4 @@
+using Comm;
 using Comm.Communication;
 using Comm.PacketFactory;
 

@@ -49,7 +49,7 @@ namespace ZENLANIX
         private string[] GetHDTypeName()
         {
             // Throws if the Processor folder does not exist.
-            string[] paths = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory + "Processor");
+            string[] paths = Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Processor"));
             List<string> strPath = new List<string>();
 
             for (int i = 0; i < paths.Length; i++)

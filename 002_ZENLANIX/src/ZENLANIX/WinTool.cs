@@ -85,8 +85,8 @@ namespace ZENLANIX
         }
         public static string GetSelfFolder()
         {
-            // CodeBase is a URI, so the folder string starts with "file:\" after GetDirectoryName;
-            // AppPath strips it.
+            // CodeBase is a URI, so the folder string starts with "file:\" after GetDirectoryName
+            // ("file:/" under Mono).
             return Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\";
         }
         public static string AppPath
@@ -99,7 +99,7 @@ namespace ZENLANIX
                     return appPath;
                 else
                 {
-                    return appPath.Replace("file:\\", "");
+                    return Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + Path.DirectorySeparatorChar;
                 }
             }
         }

@@ -51,7 +51,7 @@ namespace ZENLANIX
         /// <summary>
         /// 获取当前路径
         /// </summary>
-        public static string AppPath { get { string path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\"; if (System.Environment.OSVersion.Platform == PlatformID.WinCE) return path; else return path.Replace("file:\\", ""); } }
+        public static string AppPath { get { string path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\"; if (System.Environment.OSVersion.Platform == PlatformID.WinCE) return path; else return System.IO.Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + System.IO.Path.DirectorySeparatorChar; } }
 
         /// <summary>
         /// 将sourceDir目录下所有文件移动到destDir下。

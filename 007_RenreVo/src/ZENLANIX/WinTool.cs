@@ -122,7 +122,7 @@ namespace ZENLANIX
 		public static string GetSelfFolder()
 		{
 			// CodeBase is a file URI, so on desktop Windows the directory comes back as
-			// "file:\C:\..." and AppPath strips that prefix. The trailing backslash lets callers
+			// "file:\C:\..." ("file:/..." under Mono). The trailing backslash lets callers
 			// append a file name directly.
 			string codebase = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)+ @"\";
 			return codebase;
@@ -137,7 +137,7 @@ namespace ZENLANIX
 				if (Environment.OSVersion.Platform == PlatformID.WinCE)
 					return codebase;
 				else
-					return codebase.Replace("file:\\", "");
+					return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + Path.DirectorySeparatorChar;
 			}
 		}
 
