@@ -464,7 +464,7 @@ namespace TalveVel
                         FrmMain.ReadConfig(System.Windows.Forms.Application.StartupPath + "\\file0.dll");
                         this.Show_Message(AryList_Prompt[30].ToString(), Color.Red);
                     }
-                    this.b_Paramater_Changed = true;
+                    b_Paramater_Changed = true;
                     Prgb_Sending.Style = ProgressBarStyle.Marquee;
                     this.Init_ShowForm();
                     Prgb_Sending.Style = ProgressBarStyle.Blocks;
@@ -502,7 +502,7 @@ namespace TalveVel
                         {
                             FrmMain.B_Arr_Para[j] = read_ParaBytes[j];
                         }
-                        this.b_Paramater_Changed = true;
+                        b_Paramater_Changed = true;
                         this.Init_ShowForm();
                         this.Show_Message(AryList_Prompt[29].ToString(), Color.Black);
                     }
