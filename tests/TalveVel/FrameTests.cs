@@ -1,0 +1,62 @@
+using System;
+using System.Linq;
+using TalveVel;
+using Xunit;
+
+namespace Tests.TalveVel
+{
+    /// <summary>
+    /// The frame rules of Functions: 600 bytes of 55 before each frame, the checksum (command and
+    /// data, minus one), and a reply that counts only with its checksum and status F0.
+    /// </summary>
+    [Collection("TalveVel")]
+    public class FrameTests : IDisposable
+    {
+        readonly PtyPair pty = new PtyPair();
+
+        public FrameTests()
+        {
+            FrmMain.S_PortName = pty.B;
+            FrmMain.HardWare_Info[0] = 0x10;
+            Functions.IsDemoVersion = false;
+            Functions.set_Value();
+            new Functions();
+        }
+
+        public void Dispose()
+        {
+            pty.Dispose();
+        }
+
+        [Fact]
+        public void FrameFollowsThePreambleWithItsChecksumAndAnF0ReplyIsDone()
+        {
+            // Reply from device EF (~10), address FE (~01): command 02, status F0, sum 02 + F0 - 1.
+            ScriptedPeer peer = new ScriptedPeer(pty.A, new byte[] { 0x55, 0xAA, 0xEF, 0xFE, 0x01, 0x02, 0xF0, 0xF1 });
+
+            Assert.True(Functions.SendCmd(0x10, 0x01, 0x02, new byte[] { 0x01 }, 8, 0));
+            Assert.Equal(new byte[] { 0xAA, 0x10, 0x01, 0x01, 0x00, 0x02, 0x01, 0x02 }, peer.Frames[0]);
+            Assert.Equal(600, peer.Preambles[0].Length);
+            Assert.True(peer.Preambles[0].All(b => b == 0x55));
+        }
+
+        [Fact]
+        public void ReplyWithAWrongChecksumAnotherStatusOrNoneIsNotDone()
+        {
+            ScriptedPeer peer = new ScriptedPeer(pty.A,
+                new byte[] { 0x55, 0xAA, 0xEF, 0xFE, 0x01, 0x02, 0xF0, 0x00 },
+                new byte[] { 0x55, 0xAA, 0xEF, 0xFE, 0x01, 0x02, 0xF1, 0xF2 },
+                new byte[] { 0x55, 0xAA, 0xEF, 0xFE, 0x01, 0x02, 0xF1, 0xF2 },
+                null);
+
+            Assert.False(Functions.SendCmd(0x10, 0x01, 0x02, new byte[] { 0x01 }, 8, 0));
+            Assert.Single(peer.Frames);
+            // Another status sends the frame once more; the second answer decides.
+            Assert.False(Functions.SendCmd(0x10, 0x01, 0x02, new byte[] { 0x01 }, 8, 0));
+            Assert.Equal(3, peer.Frames.Count);
+            Assert.Equal(peer.Frames[1], peer.Frames[2]);
+            Assert.False(Functions.SendCmd(0x10, 0x01, 0x02, new byte[] { 0x01 }, 8, 0));
+            Assert.Equal(4, peer.Frames.Count);
+        }
+    }
+}
