@@ -2,6 +2,10 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -79,6 +83,9 @@ namespace TalveVel
         public static int Led_Lock_Status = 0;
         public static int ControllerNumber = 1;
         public static byte AutoCtr_num = 1;
+        /// <summary>
+        /// The port of the remote control (set in FrmSystem): LEDPANEL messages of Xml_Process.
+        /// </summary>
         public static int i_UdpPort = 8000;
         public static int i_DetectModuleCnt = 0;
         /// <summary>
@@ -150,10 +157,12 @@ namespace TalveVel
         private void FrmMain_Shown(object sender, EventArgs e)
         {
             btn_Detect_Processor_Click(sender, e);
+            Start_UdpListener();
         }
 
         private void FrmMain_FormClosed(object sender, FormClosedEventArgs e)
         {
+            Stop_UdpListener();
             Xml_Process.SaveComponentToXml(Str_FormText, this, AryList_Prompt, null);
             Functions.DisposeSerialPort();
         }
@@ -288,6 +297,11 @@ namespace TalveVel
                 MyFrmSystem.myFrmMain = this;
                 MyFrmSystem.ShowDialog();
             }
+            // A port changed in FrmSystem takes effect here.
+            if ((MyUdpClient == null) || (((IPEndPoint)MyUdpClient.Client.LocalEndPoint).Port != i_UdpPort))
+            {
+                Start_UdpListener();
+            }
         }
 
         private void btn_Intensity_Click(object sender, EventArgs e)
@@ -323,6 +337,223 @@ namespace TalveVel
             {
                 MyFormBBS.ShowDialog();
             }
+        }
+        #endregion
+
+        #region Remote control
+        private UdpClient MyUdpClient;
+
+        /// <summary>
+        /// Listens on i_UdpPort, every address of this machine; a port that cannot be had leaves the
+        /// remote control off, with the reason in the status bar.
+        /// </summary>
+        private void Start_UdpListener()
+        {
+            Stop_UdpListener();
+            try
+            {
+                MyUdpClient = new UdpClient(i_UdpPort);
+            }
+            catch (SocketException ex)
+            {
+                Show_Message(ex.Message);
+                return;
+            }
+            UdpClient Listener = MyUdpClient;
+            Thread ListenThread = new Thread(() => Udp_Listen(Listener));
+            ListenThread.IsBackground = true;
+            ListenThread.Start();
+        }
+
+        private void Stop_UdpListener()
+        {
+            if (MyUdpClient != null)
+            {
+                MyUdpClient.Close();
+                MyUdpClient = null;
+            }
+        }
+
+        /// <summary>
+        /// Hands each message to the window's thread, which talks to the controller as the forms do;
+        /// ends when the listener is closed or the window is gone.
+        /// </summary>
+        private void Udp_Listen(UdpClient Listener)
+        {
+            try
+            {
+                while (true)
+                {
+                    IPEndPoint Sender = new IPEndPoint(IPAddress.Any, 0);
+                    byte[] Received = Listener.Receive(ref Sender);
+                    this.BeginInvoke(new Action(() => Answer_UdpMessage(Listener, Encoding.UTF8.GetString(Received), Sender)));
+                }
+            }
+            catch (SocketException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+            }
+        }
+
+        private void Answer_UdpMessage(UdpClient Listener, string Str_Message, IPEndPoint Sender)
+        {
+            XmlDocument FeedBack = new XmlDocument();
+            Do_UdpMessage(FeedBack, Str_Message);
+            byte[] FeedBack_Bytes = Encoding.UTF8.GetBytes(FeedBack.OuterXml);
+            try
+            {
+                Listener.Send(FeedBack_Bytes, FeedBack_Bytes.Length, Sender);
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Builds the feedback of one message. A request gets the values asked for (none when the
+        /// controller does not answer); a control is done as the form of that setting does it and
+        /// gets SUCCESS or FAIL with the values it set; anything else gets ERROR. The values of a
+        /// control may come as several value elements or as one, separated by commas.
+        /// </summary>
+        private void Do_UdpMessage(XmlDocument FeedBack, string Str_Message)
+        {
+            Xml_Process MyXml_Process = new Xml_Process();
+            string Msg_Type = MyXml_Process.Parse_MsgType(Str_Message);
+            switch (Msg_Type)
+            {
+                case Xml_Process.Csn_R_Input:
+                    MyXml_Process.Create_R_FeedBack(FeedBack, Msg_Type, Cur_LED_Input.ToString());
+                    return;
+                case Xml_Process.Csn_R_Intensity:
+                    byte Brightness;
+                    MyXml_Process.Create_R_FeedBack(FeedBack, Msg_Type, Functions.Get_Intensity(out Brightness) ? new string[] { Brightness.ToString() } : new string[0]);
+                    return;
+                case Xml_Process.Csn_R_Black:
+                    MyXml_Process.Create_R_FeedBack(FeedBack, Msg_Type, Led_Black_Status.ToString());
+                    return;
+                case Xml_Process.Csn_R_Lock:
+                    MyXml_Process.Create_R_FeedBack(FeedBack, Msg_Type, Led_Lock_Status.ToString());
+                    return;
+                case Xml_Process.Csn_R_VideoPara:
+                    LED_Input Input = LED_Input_Array[Cur_LED_Input];
+                    MyXml_Process.Create_R_FeedBack(FeedBack, Msg_Type, new string[] { Input.InputX.ToString(), Input.InputY.ToString(), Input.LED_Width.ToString(), Input.LED_Height.ToString() });
+                    return;
+                case Xml_Process.Csn_R_Device:
+                    // Bit 0: device control on, bit 1: the second pattern (FrmSystem's two lists).
+                    byte[] DevCtrlState = Functions.Get_DevCtrlState();
+                    MyXml_Process.Create_R_FeedBack(FeedBack, Msg_Type, DevCtrlState.Length == 1 ? new string[] { (DevCtrlState[0] & 1).ToString(), ((DevCtrlState[0] >> 1) & 1).ToString() } : new string[0]);
+                    return;
+                case Xml_Process.Csn_R_Temperature:
+                    Read_Status();
+                    MyXml_Process.Create_R_FeedBack(FeedBack, Msg_Type, TemperatureStatus == 1 ? new string[] { FrmStatus.Temperature1.ToString(), FrmStatus.Temperature2.ToString() } : new string[0]);
+                    return;
+                case Xml_Process.ERROR_MESSAGE:
+                    MyXml_Process.Create_C_FeedBack(FeedBack, Msg_Type, false, "");
+                    return;
+            }
+            string[] Values = string.Join(",", MyXml_Process.Parse_Control_Content(Str_Message)).Split(',');
+            bool Result;
+            try
+            {
+                Result = Do_Control(Msg_Type, Values);
+            }
+            catch
+            {
+                // A value missing or out of range: nothing was sent.
+                Result = false;
+            }
+            MyXml_Process.Create_C_FeedBack(FeedBack, Msg_Type, Result, string.Join(",", Values));
+        }
+
+        /// <summary>
+        /// Does one control through the Functions call and the fields of the form that has it:
+        /// input (FrmSystem's test point list), intensity 0-255 (FrmIntensity), black and lock
+        /// 0/1 (FrmSystem's load mode), position and module size of the current input (FrmSystem),
+        /// device control and pattern 0/1 (FrmSystem).
+        /// </summary>
+        private bool Do_Control(string Msg_Type, string[] Values)
+        {
+            switch (Msg_Type)
+            {
+                case Xml_Process.Csn_C_Input:
+                    byte Cur_Input = byte.Parse(Values[0]);
+                    if (!Functions.Set_LED_Input(Cur_Input))
+                    {
+                        return false;
+                    }
+                    b_InPut_Changed = true;
+                    B_Arr_Para[0] = Cur_Input;
+                    Cur_LED_Input = Cur_Input;
+                    return true;
+                case Xml_Process.Csn_C_Intensity:
+                    byte Intensity = byte.Parse(Values[0]);
+                    if (!Functions.Set_Intensity_Info(new byte[] { Convert.ToByte(Intensity * Modulus_Intensity / 100) }))
+                    {
+                        return false;
+                    }
+                    B_Arr_Para[32] = Intensity;
+                    Intensity_Changed = true;
+                    Intensity_Time = 1000;
+                    return true;
+                case Xml_Process.Csn_C_Black:
+                    return Set_LoadMode(int.Parse(Values[0]), Led_Lock_Status);
+                case Xml_Process.Csn_C_Lock:
+                    return Set_LoadMode(Led_Black_Status, int.Parse(Values[0]));
+                case Xml_Process.Csn_C_VideoPara:
+                    int InputX = int.Parse(Values[0]);
+                    int InputY = int.Parse(Values[1]);
+                    byte[] b_SendPara = new byte[] { (byte)(InputX % 256), (byte)(InputX / 256), (byte)(InputY % 256), (byte)(InputY / 256), byte.Parse(Values[2]), byte.Parse(Values[3]) };
+                    if (!Functions.Set_Position(b_SendPara))
+                    {
+                        return false;
+                    }
+                    Array.Copy(b_SendPara, 0, B_Arr_Para, 8 + 6 * Cur_LED_Input, 6);
+                    init_LED_Input_Info();
+                    return true;
+                case Xml_Process.Csn_C_Device:
+                    byte b_Send = (byte)((int.Parse(Values[0]) > 0 ? 1 : 0) + (int.Parse(Values[1]) > 0 ? 2 : 0));
+                    if (!Functions.Set_DevCtrlState(b_Send))
+                    {
+                        return false;
+                    }
+                    B_Arr_Para[63] = b_Send;
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The load mode byte of FrmSystem (command 0x53): 0x01 black, 0x02 lock (only with black),
+        /// 0x08 the special load mode, which stays as it is.
+        /// </summary>
+        private static bool Set_LoadMode(int Black_Status, int Lock_Status)
+        {
+            byte[] byteCmdAry = new byte[1];
+            if (Black_Status == 1)
+            {
+                byteCmdAry[0] += 0x01;
+                if (Lock_Status == 1)
+                {
+                    byteCmdAry[0] += 0x02;
+                }
+            }
+            if (Led_Load_Status == 1)
+            {
+                byteCmdAry[0] += 0x08;
+            }
+            if (!Functions.SendCmd(HardWare_Info[0], CtrAddr[0], 0x53, byteCmdAry, 8, 0))
+            {
+                return false;
+            }
+            B_Arr_Para[7] = byteCmdAry[0];
+            Led_Black_Status = Black_Status;
+            Led_Lock_Status = Lock_Status;
+            return true;
         }
         #endregion
 
