@@ -32,20 +32,20 @@ namespace TalveVel
             if (FrmMain.TemperatureStatus == 1)
             {
                 this.treeView1.Nodes[0].Nodes.Add(AryList_Prompt[1].ToString());
-                // Temperature1 = 24 and Temperature2 = 5 display as "24.5 ℃". When both are
-                // nonzero, the value is shown only above -55. When either is zero, it is always
-                // shown.
+                // Temperature2 holds sixteenths, shown as tenths: Temperature1 = 24 and
+                // Temperature2 = 8 display as "24.5 ℃". When both are nonzero, the value is
+                // shown only above -55. When either is zero, it is always shown.
                 if (FrmStatus.Temperature1 != 0 && FrmStatus.Temperature2 != 0)
                 {
                     if (FrmStatus.Temperature1 > -55)
                     {
-                        this.treeView1.Nodes[0].Nodes[0].Nodes.Add(FrmStatus.Temperature1.ToString() + "." + FrmStatus.Temperature2.ToString() + " ℃");
+                        this.treeView1.Nodes[0].Nodes[0].Nodes.Add(FrmStatus.Temperature1.ToString() + "." + (FrmStatus.Temperature2 * 10 / 16).ToString() + " ℃");
                     }
                 }
                 else
                 {
 
-                        this.treeView1.Nodes[0].Nodes[0].Nodes.Add(FrmStatus.Temperature1.ToString() + "." + FrmStatus.Temperature2.ToString() + " ℃");
+                        this.treeView1.Nodes[0].Nodes[0].Nodes.Add(FrmStatus.Temperature1.ToString() + "." + (FrmStatus.Temperature2 * 10 / 16).ToString() + " ℃");
                 }
             }
 
@@ -90,6 +90,11 @@ namespace TalveVel
                           AryList_Prompt,
                           null,
                           MyToolTip);
+        }
+
+        private void FormBBS_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            Xml_Process.SaveComponentToXml(Str_FormText, this, AryList_Prompt, null);
         }
     }
 }
