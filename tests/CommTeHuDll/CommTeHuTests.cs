@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Comm.CommPacket;
 using Comm.Communication;
@@ -49,6 +50,17 @@ namespace Tests.CommTeHuDll
 
         public void Dispose()
         {
+            // Polling stops while the meter is still there: a poll that finds no meter shows a
+            // modal message box on the polling thread, which stays up through the later tests.
+            foreach (Type cmd in AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType("PTeHu.Cmd")).Where(t => t != null))
+            {
+                object proc = cmd.GetField("m_ToProc", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                if (proc != null)
+                {
+                    proc.GetType().GetField("Frequency").SetValue(proc, Timeout.Infinite);
+                }
+            }
+            Thread.Sleep(2500);
             Peer.Dispose();
         }
     }

@@ -1,5 +1,6 @@
 extern alias RenreVo;
 using System.Collections.Concurrent;
+using System.Threading;
 using Xunit;
 using BaseConfig = RenreVo::RenreVo.BaseConfig;
 using InfoEvent = RenreVo::RenreVo.InfoEvent;
@@ -27,6 +28,13 @@ namespace Tests.RenreVo
                 Assert.True(readings.TryTake(out reading, 10000));
                 Assert.Equal("23.5", reading.CH1);
                 Assert.Equal("45.0", reading.CH2);
+
+                // Polling stops while the meter is still there: a poll that finds no meter shows a
+                // modal message box on the polling thread, which stays up through the later tests.
+                proc.Frequency = Timeout.Infinite;
+                while (readings.TryTake(out reading, 1000))
+                {
+                }
             }
         }
     }
