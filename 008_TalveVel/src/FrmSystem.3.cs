@@ -325,6 +325,7 @@ namespace TalveVel
             b_ModulSize_Changed = false;
             // 4.Electricity/Frequecy/ReceivePort
             this.cmb_Frequency.SelectedIndex = (int)(FrmMain.B_Arr_Para[96] & 0x07);
+            this.nud_UdpPort.Value = FrmMain.i_UdpPort;
             this.cmb_DevCtrl.Items.Clear();
             this.cmb_DevCtrl.Items.Add(AryList_Prompt[41].ToString());
             this.cmb_DevCtrl.Items.Add(AryList_Prompt[42].ToString());
@@ -645,6 +646,8 @@ namespace TalveVel
                 {
                     FrmMain myFrmMain = this.myFrmMain;               
                     myFrmMain.btn_Detect_Processor_Click(null,null);
+                    // Mono ignores Close on a disabled form, and the form stays disabled until the end of this handler.
+                    this.Enabled = true;
                     this.Close(); 
                 }
             }

@@ -13,6 +13,8 @@
  * answers the getters from that; it receives firmware files (F0 with the number of 1024-byte packets,
  * then the packets "noLo noHi lenLo lenHi data fcs", each acknowledged with F0 EF). Its licence is 12
  * zero bytes, which is no valid licence, and it refuses every licence it is sent (FA, FB).
+ * The settings of TalveVel's system window also go into the parameter block, where the program keeps
+ * them, so that 44 reads them back.
  * Each frame received is logged on standard output: "RX cmd=21 dev=10 addr=FF data=00 C0 ...".
  * Usage: mono LedControllerStandIn.exe PTY [TYPE], TYPE in hex: 10 synchronous (default), 50 offline,
  * 20 simplified synchronous. It serves until the pty pair goes away.
@@ -216,9 +218,38 @@ namespace LedControllerStandIn
                     return;
                 default:
                     Settings[cmd] = data;
+                    KeepParameter(cmd, data);
                     break;
             }
             Reply(rdev, raddr, cmd, 0xF0, new byte[0]);
+        }
+
+        /// <summary>Where a setter's data stands in the parameter block that 44 reads back (as TalveVel keeps it).</summary>
+        static readonly Dictionary<byte, int> ParameterOffsets = new Dictionary<byte, int>
+        {
+            { 0x02, 0 }, { 0x15, 3 }, { 0x20, 7 }, { 0x53, 7 }, { 0x21, 64 }, { 0x25, 96 }, { 0x26, 5 }, { 0x29, 63 }, { 0x50, 85 }
+        };
+
+        /// <summary>Keeps a setting in the parameter block: the position at the current input's block, the module grid at 83-84 (columns, rows) or 2 (one byte).</summary>
+        void KeepParameter(byte cmd, byte[] data)
+        {
+            int offset;
+            if (cmd == 0x03)
+            {
+                offset = 8 + 6 * Parameters[0];
+            }
+            else if (cmd == 0x09)
+            {
+                offset = data.Length > 1 ? 83 : 2;
+            }
+            else if (!ParameterOffsets.TryGetValue(cmd, out offset))
+            {
+                return;
+            }
+            if (offset + data.Length <= 190)
+            {
+                Array.Copy(data, 0, Parameters, offset, data.Length);
+            }
         }
 
         /// <summary>What a setter last set, or zeros when it was never set.</summary>
