@@ -241,7 +241,7 @@ namespace Tests.TalveVel
                 Sent("RX cmd=21 dev=10 addr=FF data=00 CA 02 FF 00 00");
                 Assert.Equal(0xCA, FrmMain.B_Arr_Para[65]);
                 Assert.Equal("100%", Find<Label>(form, "lab_Red").Text);
-                Assert.Single(log.ToString().Split('\n').Where(l => l.Contains("cmd=21")));
+                Assert.Single(log.ToString().Split('\n'), l => l.Contains("cmd=21"));
 
                 ByUser(point, () => point.SelectedIndex = 5);
                 Sent("RX cmd=30 dev=10 addr=01 data=10");
