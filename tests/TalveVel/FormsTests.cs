@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using LedControllerStandIn;
 using TalveVel;
 using Xunit;
+using static Tests.TalveVel.FormMembers;
 
 namespace Tests.TalveVel
 {
@@ -42,35 +42,6 @@ namespace Tests.TalveVel
         public void Dispose()
         {
             pty.Dispose();
-        }
-
-        /// <summary>A private member of the owner's type or of a base type.</summary>
-        static MemberInfo Member(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                MemberInfo[] found = type.GetMember(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                if (found.Length > 0)
-                {
-                    return found[0];
-                }
-            }
-            throw new MissingMemberException(name);
-        }
-
-        static object Get(object owner, string name)
-        {
-            return ((FieldInfo)Member(owner, name)).GetValue(owner);
-        }
-
-        static T Get<T>(object owner, string name)
-        {
-            return (T)Get(owner, name);
-        }
-
-        static void Call(object owner, string name, params object[] args)
-        {
-            ((MethodInfo)Member(owner, name)).Invoke(owner, args);
         }
 
         static string Hex(IEnumerable<byte> bytes)
@@ -203,7 +174,7 @@ namespace Tests.TalveVel
             };
             using (FrmIntensity form = new FrmIntensity())
             {
-                byte[] sorted = (byte[])typeof(FrmIntensity).GetMethod("Sort_Intensity2", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { slots });
+                byte[] sorted = (byte[])Call(form, "Sort_Intensity2", slots);
                 Assert.Equal(new byte[] { 8, 4, 6, 7, 2, 3, 1, 5 }, Enumerable.Range(0, 8).Select(i => sorted[3 * i + 2]));
             }
         }
@@ -225,8 +196,7 @@ namespace Tests.TalveVel
                     Get<VScrollBar>(form, "vScrollBar6").Value = 59;
                     Get<VScrollBar>(form, "vScrollBar7").Value = 89;
                     Get<VScrollBar>(form, "vScrollBar8").Value = 19;
-                    MethodInfo save = typeof(FrmIntensity).GetMethod("Save_Adjust", BindingFlags.NonPublic | BindingFlags.Instance);
-                    byte[] table = (byte[])save.Invoke(form, null);
+                    byte[] table = (byte[])Call(form, "Save_Adjust");
                     // Red, full gain, gamma 2.0: entry 128 is 16513; green, no gain, gamma 0.5:
                     // entry 64 is 128, entry 255 is 256; blue at 80 % of full gain, gamma 4.0: 52479.
                     Assert.Equal(new byte[] { 0, 0, 0x81, 0x40, 0xFF, 0xFF }, new[] { table[0], table[1], table[256], table[257], table[510], table[511] });
@@ -235,7 +205,7 @@ namespace Tests.TalveVel
 
                     // The base level at its top (655.35) lowers the whole table by 1 %.
                     Get<VScrollBar>(form, "vScrollBar5").Value = 0;
-                    table = (byte[])save.Invoke(form, null);
+                    table = (byte[])Call(form, "Save_Adjust");
                     Assert.Equal(new byte[] { 0x70, 0xFD, 143, 2 }, new[] { table[510], table[511], table[1536], table[1537] });
                 }
             }

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using LedControllerStandIn;
 using TalveVel;
 using Xunit;
+using static Tests.TalveVel.FormMembers;
 
 namespace Tests.TalveVel
 {
@@ -144,16 +145,6 @@ namespace Tests.TalveVel
             return ((StatusStrip)form.Controls.Find("statusStrip1", true)[0]).Items["tool1b_info"].Text;
         }
 
-        static T Field<T>(Form form, string name)
-        {
-            return (T)typeof(FrmSystem).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        static void Call(Form form, string handler, params object[] args)
-        {
-            typeof(FrmSystem).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
-        }
-
         /// <summary>Brings the control's tab to the front, as the user does before using it.</summary>
         static void OnItsTab(Control control)
         {
@@ -272,7 +263,7 @@ namespace Tests.TalveVel
             {
                 using (FrmSystem form = Open(controller))
                 {
-                    Field<OpenFileDialog>(form, "openFileDialog1").FileName = file;
+                    Get<OpenFileDialog>(form, "openFileDialog1").FileName = file;
                     Press(form, "btn_ParaFile");
                     Assert.Equal("Parameters loaded from the file", Status(form));
                     Assert.Equal(5, Find<ComboBox>(form, "cmb_Frequency").SelectedIndex);
@@ -433,7 +424,7 @@ namespace Tests.TalveVel
                     typeof(FrmSystem).GetField("File_ContentBytes", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, eprom);
                     int detections = log.ToString().Split('\n').Count(l => l.Contains("cmd=FE"));
                     form.Enabled = false;
-                    Field<BackgroundWorker>(form, "backgroundWorker1").RunWorkerAsync();
+                    Get<BackgroundWorker>(form, "backgroundWorker1").RunWorkerAsync();
                     Until(() => !form.Visible, 60000);
 
                     Assert.Contains("RX cmd=F0 dev=10 addr=01 data=05 00", log.ToString());

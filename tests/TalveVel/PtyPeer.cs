@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using TalveVel;
@@ -119,6 +120,34 @@ namespace Tests.TalveVel
         public void Dispose()
         {
             timer.Dispose();
+        }
+    }
+
+    /// <summary>The private members of a form that the tests reach, as its own code uses them.</summary>
+    public static class FormMembers
+    {
+        /// <summary>A private member of the owner's type or of a base type.</summary>
+        static MemberInfo Member(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                MemberInfo[] found = type.GetMember(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (found.Length > 0)
+                {
+                    return found[0];
+                }
+            }
+            throw new MissingMemberException(name);
+        }
+
+        public static T Get<T>(object owner, string name)
+        {
+            return (T)((FieldInfo)Member(owner, name)).GetValue(owner);
+        }
+
+        public static object Call(object owner, string name, params object[] args)
+        {
+            return ((MethodInfo)Member(owner, name)).Invoke(owner, args);
         }
     }
 }
