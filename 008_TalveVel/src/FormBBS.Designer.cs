@@ -104,7 +104,6 @@ namespace TalveVel
             this.Text = "模组状态信息";
             this.Load += new System.EventHandler(this.FormBBS_Load);
             this.Shown += new System.EventHandler(this.FormBBS_Shown);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormBBS_FormClosed);
             this.ResumeLayout(false);
 
         }

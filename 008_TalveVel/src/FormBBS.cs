@@ -91,10 +91,5 @@ namespace TalveVel
                           null,
                           MyToolTip);
         }
-
-        private void FormBBS_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            Xml_Process.SaveComponentToXml(Str_FormText, this, AryList_Prompt, null);
-        }
     }
 }

@@ -77,6 +77,7 @@ namespace TalveVel
             this.label1.Size = new System.Drawing.Size(106, 16);
             this.label1.TabIndex = 21;
             this.label1.Text = "系统还可以运行";
+            this.label1.Visible = false;
             // 
             // lab_Cnt
             // 
@@ -86,6 +87,7 @@ namespace TalveVel
             this.lab_Cnt.Size = new System.Drawing.Size(16, 16);
             this.lab_Cnt.TabIndex = 22;
             this.lab_Cnt.Text = "0";
+            this.lab_Cnt.Visible = false;
             // 
             // label3
             // 
@@ -95,6 +97,7 @@ namespace TalveVel
             this.label3.Size = new System.Drawing.Size(22, 16);
             this.label3.TabIndex = 23;
             this.label3.Text = "天";
+            this.label3.Visible = false;
             // 
             // panel1
             // 

@@ -4504,6 +4504,9 @@ namespace TalveVel
         public static Boolean Authorization(String fileNmae)
         {
 
+            // With no controller (demo mode) nothing can accept a licence.
+            if (IsDemoVersion)
+                return false;
             Byte[] license_bytes = ReadFile(fileNmae);
             Boolean Res = false;
             Res = SendParaCmd(FrmMain.HardWare_Info[0], FrmMain.CtrAddr[0], 250, license_bytes, 8, 0);

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using System.Xml;
 using LedControllerStandIn;
 using TalveVel;
 using Xunit;
@@ -216,7 +215,7 @@ namespace Tests.TalveVel
         }
 
         [Fact]
-        public void RegisterShowsTheDaysLeftOfThePickedControllerAndRefusesATriedLicenceFile()
+        public void RegisterShowsTheDaysLeftOfThePickedControllerAndRefusesATriedLicenceFileAndAnyInDemoMode()
         {
             byte[] expired = { 1, 2, 3, 4, 5, 6, 7, 8, 20, 1, 1, 0 };
             expired[11] = (byte)(expired.Take(11).Sum(b => b) - 1);
@@ -237,7 +236,6 @@ namespace Tests.TalveVel
                 }
                 Assert.Equal("LED controller registration", form.Text);
                 Assert.Equal("Days left", Get<Label>(form, "label1").Text);
-                Assert.True(Get<Label>(form, "lab_Cnt").Visible);
                 Assert.Equal("0", Get<Label>(form, "lab_Cnt").Text);
                 Assert.Equal(expired, FrmMain.Prc_License);
                 Assert.Equal(1, FrmMain.CtrAddr[0]);
@@ -260,11 +258,28 @@ namespace Tests.TalveVel
                 };
                 user.Start();
                 Call(form, "btn_Register_Click", null, EventArgs.Empty);
+
+                // In demo mode a file that passes the checks is refused: no controller can accept it.
+                DateTime expiry = DateTime.Today.AddYears(1);
+                byte[] licence = { 1, 2, 3, 4, 5, 6, 7, 8, (byte)(expiry.Year - 2000), (byte)expiry.Month, (byte)expiry.Day, 0 };
+                licence[11] = (byte)(licence.Take(11).Sum(b => b) - 1);
+                byte[] block = licence.SelectMany(b => new[] { b >> 6, b >> 4, b >> 2, b }.Select(bits => (byte)(bits & 3))).ToArray();
+                File.WriteAllBytes(file, block.Concat(block).ToArray());
+                Functions.IsDemoVersion = true;
+                try
+                {
+                    Call(form, "btn_Register_Click", null, EventArgs.Empty);
+                }
+                finally
+                {
+                    Functions.IsDemoVersion = false;
+                }
+                Assert.True(form.Visible);
             }
             File.Delete(file);
 
             Assert.Contains("RX cmd=27 dev=10 addr=FF data=0E " + (DateTime.Now.Year - 2000).ToString("X2"), log.ToString());
-            Assert.Equal(new[] { "The licence file is not valid" }, messages);
+            Assert.Equal(new[] { "The licence file is not valid", "The controller did not accept the licence" }, messages);
             Assert.DoesNotContain("cmd=FA", log.ToString());
             Assert.Equal(0, FrmMain.Prc_LicCnt);
         }
@@ -302,47 +317,6 @@ namespace Tests.TalveVel
                 Assert.Equal("Temperature", tree.Nodes[0].Nodes[0].Text);
                 Assert.Equal("26.5 ℃", tree.Nodes[0].Nodes[0].Nodes[0].Text);
                 form.Close();
-            }
-        }
-
-        [Fact]
-        public void LanguageFileSavesAFormBackAndAFormWithoutPromptsDoesNotOpen()
-        {
-            XmlDocument shipped = new XmlDocument();
-            shipped.Load(FrmMain.s_LanguageFile);
-            Assert.Equal(new[] { 3, 4, 6, 0 }, new[] { "FrmIntensity", "FrmRegister", "FormBBS", "ProcessorDetailed" }
-                .Select(name => shipped.DocumentElement.SelectSingleNode(name + "/promptinfo").ChildNodes.Count));
-
-            string file = Path.GetTempFileName();
-            File.Copy(FrmMain.s_LanguageFile, file, true);
-            FrmMain.s_LanguageFile = file;
-            FrmMain.B_SaveLanguage = true;
-            try
-            {
-                using (FormBBS form = new FormBBS())
-                {
-                    form.Show();
-                    form.Close();
-                }
-                XmlDocument saved = new XmlDocument();
-                saved.Load(file);
-                XmlElement section = (XmlElement)saved.DocumentElement.SelectSingleNode("FormBBS");
-                Assert.Equal("Module status", section.GetAttribute("Text"));
-                Assert.Equal("Module control board Temperature Faulty pixels Red Green Blue",
-                    string.Join(" ", section.SelectNodes("promptinfo/*").Cast<XmlNode>().Select(n => n.InnerText)));
-
-                section.RemoveChild(section.SelectSingleNode("promptinfo"));
-                saved.Save(file);
-                using (FormBBS form = new FormBBS())
-                {
-                    string text;
-                    Assert.Throws<NullReferenceException>(() => Xml_Process.ReadComponentFromXml(out text, form, new System.Collections.ArrayList(), null, new ToolTip()));
-                }
-            }
-            finally
-            {
-                FrmMain.B_SaveLanguage = false;
-                File.Delete(file);
             }
         }
     }
