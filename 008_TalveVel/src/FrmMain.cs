@@ -151,6 +151,7 @@ namespace TalveVel
                 ReadParaInfo(Path.Combine(Application.StartupPath, "para.bin"));
                 ReadConfig(Path.Combine(Application.StartupPath, "file0.dll"));
             }
+            FrmSystem.loadPara();
             Functions.set_Value();
         }
 

@@ -47,6 +47,9 @@ namespace Tests.TalveVel
             LedController controller = new LedController { Log = TextWriter.Synchronized(log) };
             new Thread(() => controller.Serve(pty.A)) { IsBackground = true }.Start();
 
+            Array.Clear(FrmMain.B_Arr_Para, 0, FrmMain.B_Arr_Para.Length);
+            // Para.xml stands beside the program: here the test host's folder (Application.StartupPath).
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Para.xml"), Path.Combine(Application.StartupPath, "Para.xml"), true);
             using (RegisterDialogCloser closer = new RegisterDialogCloser())
             using (FrmMain main = new FrmMain())
             {
@@ -69,6 +72,8 @@ namespace Tests.TalveVel
                 Assert.Equal(25, FrmStatus.Temperature1);
                 Assert.Equal(8, FrmStatus.Temperature2);
                 Assert.Equal(1, FrmMain.TemperatureStatus);
+                // The module grid (columns, rows) of Para.xml beside the program.
+                Assert.Equal(new byte[] { 1, 1 }, new[] { FrmMain.B_Arr_Para[84], FrmMain.B_Arr_Para[83] });
 
                 // The controller reports no valid licence: the register dialog came up, and the
                 // parameters were not sent.
