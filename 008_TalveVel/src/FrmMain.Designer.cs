@@ -103,7 +103,7 @@ namespace TalveVel
             this.label_Status.Text = "Status";
             this.lab_Status.Location = new System.Drawing.Point(160, 110);
             this.lab_Status.Name = "lab_Status";
-            this.lab_Status.Size = new System.Drawing.Size(250, 24);
+            this.lab_Status.Size = new System.Drawing.Size(250, 36);
             this.label_License.Location = new System.Drawing.Point(12, 150);
             this.label_License.Name = "label_License";
             this.label_License.Size = new System.Drawing.Size(140, 24);
