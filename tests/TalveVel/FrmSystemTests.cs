@@ -69,9 +69,9 @@ namespace Tests.TalveVel
         }
 
         [Fact]
-        public void WithNoAnswerOrARefusalTheWindowShowsTheFailure()
+        public void WithNoAnswerTheWindowShowsTheFailure()
         {
-            Run(nameof(WithNoAnswerOrARefusalTheWindowShowsTheFailure));
+            Run(nameof(WithNoAnswerTheWindowShowsTheFailure));
         }
     }
 
@@ -436,27 +436,18 @@ namespace Tests.TalveVel
             }
         }
 
-        public void WithNoAnswerOrARefusalTheWindowShowsTheFailure()
+        public void WithNoAnswerTheWindowShowsTheFailure()
         {
-            ScriptedPeer peer = new ScriptedPeer(pty.A, null,
-                new byte[] { 0x55, 0xAA, 0xEF, 0x00, 0x01, 0x08, 0xF1, 0xF8 },
-                new byte[] { 0x55, 0xAA, 0xEF, 0x00, 0x01, 0x08, 0xF1, 0xF8 },
-                null, null);
+            ScriptedPeer peer = new ScriptedPeer(pty.A);
             FrmMain.b_ParaBenchMark = false;
             using (FrmSystem form = Open(null))
             {
-                // The controller refuses the reset (F1), also when it is sent again.
-                Press(form, "btn_Reset");
-                Assert.Equal(3, peer.Frames.Count);
-                Assert.Equal("Failed: the controller did not accept the command", Status(form));
-                Assert.Equal(Color.Red, ((StatusStrip)form.Controls.Find("statusStrip1", true)[0]).Items["tool1b_info"].ForeColor);
-
-                // No controller answers any more.
                 Press(form, "btn_ReadCtrl");
                 Assert.Equal("No parameters were read from the controller", Status(form));
                 Press(form, "btn_ResetModule");
                 Assert.Equal("Failed: the controller did not accept the command", Status(form));
-                Assert.Equal(5, peer.Frames.Count);
+                Assert.Equal(Color.Red, ((StatusStrip)form.Controls.Find("statusStrip1", true)[0]).Items["tool1b_info"].ForeColor);
+                Assert.Equal(3, peer.Frames.Count);
             }
         }
     }

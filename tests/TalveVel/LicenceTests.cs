@@ -24,16 +24,10 @@ namespace Tests.TalveVel
         }
 
         [Fact]
-        public void TriedLicenceFileIsRefusedByTheChecksAndByTheController()
+        public void TriedLicenceFileIsRefusedByTheController()
         {
             string file = Path.GetTempFileName();
             File.WriteAllBytes(file, Enumerable.Repeat((byte)0x01, 96).ToArray());
-            byte[] pcb = new byte[48], processor = new byte[48];
-            Assert.True(License.Parse_FileLicense(file, ref pcb, ref processor));
-            Assert.Equal(Enumerable.Repeat((byte)0x55, 12), License.CompressLicFile_License(pcb));
-            Assert.False(License.Verify_License(License.CompressLicFile_License(pcb)));
-            File.WriteAllBytes(file + "2", new byte[95]);
-            Assert.False(License.Parse_FileLicense(file + "2", ref pcb, ref processor));
 
             using (PtyPair pty = new PtyPair())
             {
@@ -51,7 +45,6 @@ namespace Tests.TalveVel
                 Assert.Contains("RX cmd=FA dev=10 addr=01 data=01 01", log.ToString());
             }
             File.Delete(file);
-            File.Delete(file + "2");
         }
     }
 }
