@@ -240,17 +240,17 @@ namespace GLDateView {
 		}
 
 		/// <summary>
-		/// Exact same year, month and day as the current day returns true without rebuilding or
-		/// raising events. Same year and month only moves the selection within the existing weeks
-		/// through setDay.
+		/// Exact same year, month and day as the current day, with its month shown, returns true
+		/// without rebuilding or raising events. The shown year and month only moves the selection
+		/// within the existing weeks through setDay; any other month is rebuilt.
 		/// </summary>
 		bool BuildCalendar( int year, int month, int day ) {
 			if(mCurrent != null) {
 				// setting day
-				if(year == mCurrent.Year && month == mCurrent.Month && day == mCurrent.Day) return true;
+				if(year == mCurrent.Year && month == mCurrent.Month && day == mCurrent.Day && year == mYear && month == mMonth) return true;
 
 				// same year and same month
-				if(year == mCurrent.Year && month == mCurrent.Month) return setDay( day );
+				if(year == mYear && month == mMonth) return setDay( day );
 			}
 
 			DateTime min = CultureInfo.CurrentCulture.Calendar.MinSupportedDateTime.Date;

@@ -253,7 +253,6 @@ namespace JustPlayer
             lb_Progress.Content = fileslist.Count.ToString() + " files completely uploaded";
             ((App)System.Windows.Application.Current).MediasInfos.Clear(); //清除缓存
             MediasLoad(insertintoPath, Sourcethumbpath);
-            App.wm.mediaGallery1.MGList.MediasAdd(insertintoPath);
         }
         /// <summary>
         ///上传完成后，刷新多媒体库
