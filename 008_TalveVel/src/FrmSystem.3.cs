@@ -273,10 +273,10 @@ namespace TalveVel
                 {
                     int module_C = Convert.ToInt32((xn.ChildNodes[0]).InnerText);                    
                     int module_R = Convert.ToInt32((xn.ChildNodes[1]).InnerText);
-                    // Rows are stored at offset 83 and columns at offset 84. The (byte) casts keep
+                    // Columns are stored at offset 83 and rows at offset 84. The (byte) casts keep
                     // only the low 8 bits, so 300 becomes 44.
-                    FrmMain.B_Arr_Para[83] = (byte)(module_R);//Module_R    
-                    FrmMain.B_Arr_Para[84] = (byte)(module_C);//Module_C
+                    FrmMain.B_Arr_Para[83] = (byte)(module_C);//Module_C    
+                    FrmMain.B_Arr_Para[84] = (byte)(module_R);//Module_R
                 }
                 //data_Bus
                 xn = root.SelectSingleNode("Bandwidth");

@@ -48,8 +48,10 @@ namespace Tests.TalveVel
             new Thread(() => controller.Serve(pty.A)) { IsBackground = true }.Start();
 
             Array.Clear(FrmMain.B_Arr_Para, 0, FrmMain.B_Arr_Para.Length);
-            // Para.xml stands beside the program: here the test host's folder (Application.StartupPath).
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Para.xml"), Path.Combine(Application.StartupPath, "Para.xml"), true);
+            // Para.xml stands beside the program (here the test host's folder, Application.StartupPath),
+            // with a module grid of 4 columns and 3 rows.
+            string para = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Para.xml"));
+            File.WriteAllText(Path.Combine(Application.StartupPath, "Para.xml"), para.Replace("<C>1</C>", "<C>4</C>").Replace("<R>1</R>", "<R>3</R>"));
             using (RegisterDialogCloser closer = new RegisterDialogCloser())
             using (FrmMain main = new FrmMain())
             {
@@ -73,7 +75,7 @@ namespace Tests.TalveVel
                 Assert.Equal(8, FrmStatus.Temperature2);
                 Assert.Equal(1, FrmMain.TemperatureStatus);
                 // The module grid (columns, rows) of Para.xml beside the program.
-                Assert.Equal(new byte[] { 1, 1 }, new[] { FrmMain.B_Arr_Para[84], FrmMain.B_Arr_Para[83] });
+                Assert.Equal(new byte[] { 4, 3 }, new[] { FrmMain.B_Arr_Para[83], FrmMain.B_Arr_Para[84] });
 
                 // The controller reports no valid licence: the register dialog came up, and the
                 // parameters were not sent.
