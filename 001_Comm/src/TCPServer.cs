@@ -1,5 +1,6 @@
 using System;
 using System.Net.Sockets;
+using System.Threading;
 using Comm.Communication;
 using Comm.PacketFactory;
 using Comm.CommPacket;
@@ -9,8 +10,6 @@ namespace Comm
     class TCPServer
     {
         private TcpListener tcpListener;
-        private TcpClient tcpClient;
-        private NetworkStream nS;
         private CommFactory commFactory;
         public TCPServer(int Port, CommFactory commFactory)
         {
@@ -19,8 +18,9 @@ namespace Comm
         }
 
         /// <summary>
-        /// Blocks the calling thread forever, accepting one connection after another and answering
-        /// each request frame of it through the factory's stream and packet until the client closes.
+        /// Blocks the calling thread forever, accepting one connection after another; each is served
+        /// on its own thread, answering each request frame of it through the factory's stream and
+        /// packet until the client closes.
         /// </summary>
         public void Start()
         {
@@ -30,29 +30,42 @@ namespace Comm
             {
                 try
                 {
-                    tcpClient = tcpListener.AcceptTcpClient();
-                    // Each accepted connection replaces the previous client and stream fields.
-                    nS = tcpClient.GetStream();
-                    BaseNetStream bns = commFactory.BuildNS();
-                    bns.ns = nS;
-                    byte[] buff;
-                    while (null != (buff = bns.Recv()))
+                    // Each accepted connection keeps its own client and stream, so a client that stays
+                    // connected holds up no other.
+                    TcpClient tcpClient = tcpListener.AcceptTcpClient();
+                    new Thread(() =>
                     {
-                        CommPak cp = commFactory.BuildCommPak(buff);
-                        cp.Parse();
-                        bns.Send(cp);
-                    }
+                        try
+                        {
+                            NetworkStream nS = tcpClient.GetStream();
+                            BaseNetStream bns = commFactory.BuildNS();
+                            bns.ns = nS;
+                            byte[] buff;
+                            while (null != (buff = bns.Recv()))
+                            {
+                                CommPak cp = commFactory.BuildCommPak(buff);
+                                // One request is parsed at a time, as the plug-ins draw and encode
+                                // a shared image.
+                                lock (commFactory)
+                                {
+                                    cp.Parse();
+                                }
+                                bns.Send(cp);
+                            }
+                        }
+                        catch (Exception)
+                        {
+
+                        }
+                        finally
+                        {
+                            tcpClient.Close();
+                        }
+                    }) { IsBackground = true }.Start();
                 }
                 catch (Exception)
                 {
 
-                }
-                finally
-                {
-                    if (null != tcpClient)
-                    {
-                        tcpClient.Close();
-                    }
                 }
             }
         }

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using Comm.CommPacket;
 using Comm.Communication;
 using CommTeHuDll;
@@ -130,6 +131,17 @@ namespace Tests.CommTeHuDll
         {
             byte[] reply = Send(0x02, new byte[] { 9, 8, 7 });
             Assert.Equal(new byte[] { 4, 0, 0x02, 9, 8, 7 }, reply);
+        }
+
+        [Fact]
+        public void SecondClientIsAnsweredWhileTheFirstStaysConnected()
+        {
+            using (System.Net.Sockets.TcpClient first = new System.Net.Sockets.TcpClient("127.0.0.1", 1752))
+            {
+                Task<byte[]> second = Task.Run(() => Send(0x02, new byte[] { 5 }));
+                Assert.True(second.Wait(10000));
+                Assert.Equal(new byte[] { 2, 0, 0x02, 5 }, second.Result);
+            }
         }
 
         [Fact]
