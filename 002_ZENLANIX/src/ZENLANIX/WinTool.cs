@@ -33,6 +33,8 @@ namespace ZENLANIX
         private static extern int Process32Next(IntPtr hSnapshot, ref PROCESSENTRY32 lppe);
         [DllImport("Kernel32.dll", SetLastError = true)]
         private static extern IntPtr CreateToolhelp32Snapshot(uint dwFlags, uint th32ProcessID);
+        [DllImport("Kernel32.dll", SetLastError = true)]
+        private static extern bool CloseHandle(IntPtr hObject);
 
         private const uint TH32CS_SNAPPROCESS = 0x00000002U;
         private const uint TH32CS_SNAPNOHEAPS = 0x40000000U;
@@ -62,6 +64,13 @@ namespace ZENLANIX
             catch
             {
                 
+            }
+            finally
+            {
+                if (IntPtr.Zero != hSnapShot)
+                {
+                    CloseHandle(hSnapShot);
+                }
             }
             return ret;
         }
