@@ -17,15 +17,19 @@ namespace ZENLANIX
         /// <param name="hdTypePath"></param>
         public HDCrl(string[] hdTypePath)
         {
-            // Each plug-in must expose a class named after its file plus ".Cmd"; GetType returns
-            // null if absent.
+            // Each plug-in must expose a class named after its file plus ".Cmd"; a file without it
+            // is skipped, so the commands of the other plug-ins are still found.
             for (int i = 0; i < hdTypePath.Length; i++)
             {
                 // Any load failure throws out of the constructor, which CmdRunner treats as failed
                 // init.
                 Assembly CallAssembly = Assembly.LoadFile(hdTypePath[i]);
                 string clsName = Path.GetFileNameWithoutExtension(hdTypePath[i]) + ".Cmd";
-                m_Type.Add(CallAssembly.GetType(clsName));
+                Type type = CallAssembly.GetType(clsName);
+                if (null != type)
+                {
+                    m_Type.Add(type);
+                }
             }
             
         }
