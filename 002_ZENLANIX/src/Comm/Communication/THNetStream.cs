@@ -31,18 +31,12 @@ namespace Comm.Communication
 
         public override void Send(CommPak commPak)
         {
-            try
-            {
-                byte[] outBuff = commPak.BuildOut();
-                ns.Write(outBuff, 0, outBuff.Length);
-            }
-            catch (Exception)
-            {
-            }
+            byte[] outBuff = commPak.BuildOut();
+            ns.Write(outBuff, 0, outBuff.Length);
         }
 
         /// <summary>
-        /// Write errors propagate, unlike Send(CommPak), which swallows them.
+        /// Write errors propagate, as in Send(CommPak).
         /// </summary>
         public override void Send(byte[] buff)
         {
