@@ -209,27 +209,27 @@ namespace GLDateView {
 
 		#region Helper Methods
 		/// <summary>
-		/// Walks every cell in order. Each non-matching cell before the match sets mCurrent to
-		/// null, so when no day matches, the method returns false with mCurrent left null.
+		/// Walks every cell in order past the previous month's days. When no day matches, the
+		/// method returns false and the current day stays.
 		/// </summary>
 		bool setDay( int day ) {
 			foreach(GLCalendarWeek week in this)
 				foreach(GLCalendarDay d in week)
-					if(d.IsEmpty == false && d.Day == day) {
-						if(mCurrent != null)
-							mCurrent.IsCurrent = false;
+					if(d.IsEmpty == false && d.IsPreviousMonth == false && d.Day == day) {
+						GLCalendarDay old = mCurrent;
 
 						mCurrent = d;
 						OnPropertyChanged( new PropertyChangedEventArgs( "Current" ) );
 						OnPropertyChanged( new PropertyChangedEventArgs( "Day" ) );
 						d.OnPropertyChanged( "IsCurrent" );
+						if(old != null)
+							old.OnPropertyChanged( "IsCurrent" );
 						OnSelectedChanged( new EventArgs() );
 
 						return true;
 					}
 					else
 					{
-						mCurrent = null;
 						OnPropertyChanged( new PropertyChangedEventArgs( "IsCurrent" ) );
 					}
 			return false;
@@ -268,9 +268,8 @@ namespace GLDateView {
 			// and do not use this value.
 			int rows = (int)Math.Ceiling( daysOfMonth / 7f );
 			// A day outside 1..daysOfMonth falls back to the current day's number, or 1 when there
-			// is none. Moving from the 31st into a 30-day month therefore falls back to the
-			// current day, which is still 31, and no day is marked current.
-			if(day < 1 || day > daysOfMonth) day = mCurrent == null ? 1 : mCurrent.Day;
+			// is none, kept within the month: moving from the 31st into a 30-day month gives the 30th.
+			if(day < 1 || day > daysOfMonth) day = mCurrent == null || mCurrent.Day < 1 ? 1 : Math.Min( mCurrent.Day, daysOfMonth );
 			//clear
 			Clear();
 			int x = 0;
@@ -318,9 +317,8 @@ namespace GLDateView {
 				if(x < 7) Add( week );
 			}
 
-			// The newly built day is taken as current only when there is no current day. Otherwise
-			// mCurrent still points at a day from the grid that was just cleared.
-			if(mCurrent == null) {
+			// The newly built day becomes current, in place of the day of the grid just cleared.
+			if(glCurrent != null) {
 				mCurrent = glCurrent;
 				OnSelectedChanged( new EventArgs() );
 			}
