@@ -368,17 +368,19 @@ namespace GLDateView {
 		#region Static Singleton
 		static RoutedUICommand mSelect = new RoutedUICommand( "Select", "Select", typeof( GLCalendarDay ) );
 		static GLCalendarDay() {
-			CommandManager.RegisterClassCommandBinding( typeof( GLCalendarDay ),
+			CommandManager.RegisterClassCommandBinding( typeof( GLCalendarControl ),
 			new CommandBinding( Select,
 				new ExecutedRoutedEventHandler( OnSelect ) ) );
 		}
 		public static RoutedUICommand Select { get { return mSelect; } }
 		/// <summary>
-		/// Class binding: the sender is the day object the command was routed to.
+		/// Class binding on the control the day buttons sit in: the day is the data of the element
+		/// that sent the command.
 		/// </summary>
 		private static void OnSelect( object sender, ExecutedRoutedEventArgs e ) {
 			Console.WriteLine("====");
-			GLCalendarDay current = sender as GLCalendarDay;
+			FrameworkElement source = e.OriginalSource as FrameworkElement;
+			GLCalendarDay current = source == null ? null : source.DataContext as GLCalendarDay;
 			if(current == null) return;
 			current.IsCurrent = true;
 		}
@@ -470,7 +472,7 @@ namespace GLDateView {
 		#region Dependency Properties
 		public static readonly DependencyProperty ItemsProperty =
 			DependencyProperty.Register( "Items",
-			typeof( GLCalendar ), typeof( GLCalendarControl ), new UIPropertyMetadata( new GLCalendar( DateTime.Now ) ) );
+			typeof( GLCalendar ), typeof( GLCalendarControl ), new UIPropertyMetadata( new GLCalendar( DateTime.Now ), new PropertyChangedCallback( OnItemsChanged ) ) );
 
 		public static readonly DependencyProperty ChangeableProperty =
 			DependencyProperty.Register( "Changeable",
@@ -536,13 +538,20 @@ namespace GLDateView {
 		#endregion static constructions
 
 		public GLCalendarControl() {
+			// OnItemsChanged wires this calendar, and any assigned later through Items, to
+			// CurrentDay and SelectedChanged.
 			SetValue( ItemsProperty, new GLCalendar( DateTime.Now ) );
-			// Subscribes only to the calendar created here. A calendar assigned later through
-			// Items is not wired to CurrentDay or SelectedChanged.
-			this.Items.SelectedChanged += new EventHandler( Items_SelectedChanged );
 		}
 
 		#region Public Properties
+		static void OnItemsChanged( DependencyObject d, DependencyPropertyChangedEventArgs e ) {
+			GLCalendarControl control = (GLCalendarControl)d;
+			if(e.OldValue != null)
+				((GLCalendar)e.OldValue).SelectedChanged -= control.Items_SelectedChanged;
+			if(e.NewValue != null)
+				((GLCalendar)e.NewValue).SelectedChanged += control.Items_SelectedChanged;
+			control.Items_SelectedChanged( control, EventArgs.Empty );
+		}
 		public GLCalendar Items {
 			get { return (GLCalendar)GetValue( ItemsProperty ); }
 			set {
