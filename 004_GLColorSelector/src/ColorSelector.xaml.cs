@@ -184,9 +184,10 @@ namespace GLColorSelector
         {
             ListBox lb = sender as ListBox;
             string str;
-            // SelectedItem is null when the selection is cleared, and this line then throws. Only
-            // user picks reach here, because the initial "White" value is never selected in the
-            // ListBox.
+            // SelectedItem is null when the selection is cleared (the items changed); the last
+            // pick then stays. The initial "White" value is never selected in the ListBox.
+            if (lb.SelectedItem == null)
+                return;
             str = lb.SelectedItem.ToString();
             // This goes through the property setter, not the field, so bound screens are told
             // about the change.
