@@ -82,13 +82,14 @@ namespace ZENLANIX
         private static System.Threading.Mutex Run = new System.Threading.Mutex(true);
 
         /// <summary>
-        /// Always returns false, whatever the write outcome.
+        /// Returns true once the line is written; a failed write throws.
         /// </summary>
         public static bool Write(string info, string filename)
         {
             bool ret = false;
             string path = WinTool.AppPath+"Log\\" + filename;
             CreateNewLog(info, path);
+            ret = true;
             return ret;
         }
 
@@ -99,6 +100,7 @@ namespace ZENLANIX
             string path = WinTool.AppPath+"Log\\SysLog.txt";
 
             CreateNewLog(info, path);
+            ret = true;
             return ret;
         }
 

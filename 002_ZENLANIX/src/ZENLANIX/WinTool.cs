@@ -167,7 +167,10 @@ namespace ZENLANIX
                     // becomes "AA-BB".
                     info += MO["MacAddress"].ToString();//取得MAC地址
                 }
+                MO.Dispose();
             }
+            MOC.Dispose();
+            MC.Dispose();
             string MacStr = info.ToUpper().Replace(':', '-');
             return MacStr;
         }
@@ -180,8 +183,8 @@ namespace ZENLANIX
             XmlSerializer xs = new XmlSerializer(obj.GetType());
             MemoryStream mstream = new MemoryStream();
             xs.Serialize(mstream, obj);
-            // GetBuffer may hold unused tail bytes past the written length.
-            byte[] buffer = mstream.GetBuffer();
+            // ToArray holds the written bytes only, without the unused tail of the buffer.
+            byte[] buffer = mstream.ToArray();
             MemoryStream myStream = new MemoryStream(buffer);
             object newobj = null;
             try
