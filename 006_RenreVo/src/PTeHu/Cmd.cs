@@ -38,6 +38,11 @@ namespace PTeHu
         private static RectangleF HumiRect;
         private static Color BackColor;
         private static StringFormat strFormat;
+        /// <summary>
+        /// Held while the canvas is drawn or encoded: readings are drawn on the polling thread, the
+        /// host takes the image on its own.
+        /// </summary>
+        private static object BmpLock = new object();
 
         /// <summary>
         /// Both texts start at "0.0" so the first Draw during initialization has something to show
@@ -71,13 +76,12 @@ namespace PTeHu
             // canvas that the first reading will be drawn on.
             Refresh();
 
-            m_ToProc.Run();
-
-            // The string format must exist before the first Draw; a reading that lands before this
-            // line would draw with a null format.
+            // The string format must exist before the first Draw, so before polling starts.
             strFormat = new StringFormat();
             strFormat.Alignment = StringAlignment.Center;
             strFormat.LineAlignment = StringAlignment.Center;
+
+            m_ToProc.Run();
 
             Draw();
 
@@ -100,22 +104,25 @@ namespace PTeHu
         /// </summary>
         private static void Draw()
         {
-            // Clear wipes the whole canvas with the configured colour every time, so the
-            // transparent fill from Refresh lasts only until the first Draw.
-            Ghi.Clear(BackColor);
-            Ghi.DrawString(m_Config.tc.DesText, TempFont, TempBrush, TempDesRect, strFormat);
-            // Only the temperature takes its unit from config; humidity is always drawn as a
-            // percentage.
-            Ghi.DrawString(TempText + " " + m_Config.mc.Tempunit, TempFont, TempBrush, TempRect, strFormat);
-            Ghi.DrawString(m_Config.hc.DesText, HumiFont, HumiBrush, HumiDesRect, strFormat);
-            Ghi.DrawString(HumiText + " %", HumiFont, HumiBrush, HumiRect, strFormat);
-
-            if (null != OnShowInfo)   //信息反馈
+            lock (BmpLock)
             {
-                EArgs e = new EArgs();
-                // The handler gets the shared bitmap itself, which the next Draw will overwrite.
-                e.bmp = Bmp;
-                OnShowInfo(null, e);
+                // Clear wipes the whole canvas every time, with the configured colour or, when the
+                // background is transparent, with transparency.
+                Ghi.Clear(m_Config.fc.IsTransparent ? Color.Transparent : BackColor);
+                Ghi.DrawString(m_Config.tc.DesText, TempFont, TempBrush, TempDesRect, strFormat);
+                // Only the temperature takes its unit from config; humidity is always drawn as a
+                // percentage.
+                Ghi.DrawString(TempText + " " + m_Config.mc.Tempunit, TempFont, TempBrush, TempRect, strFormat);
+                Ghi.DrawString(m_Config.hc.DesText, HumiFont, HumiBrush, HumiDesRect, strFormat);
+                Ghi.DrawString(HumiText + " %", HumiFont, HumiBrush, HumiRect, strFormat);
+
+                if (null != OnShowInfo)   //信息反馈
+                {
+                    EArgs e = new EArgs();
+                    // The handler gets the shared bitmap itself, which the next Draw will overwrite.
+                    e.bmp = Bmp;
+                    OnShowInfo(null, e);
+                }
             }
         }
         /// <summary>
@@ -131,16 +138,19 @@ namespace PTeHu
             result = BuildResponse(isSucceed);
 
             MemoryStream memoryStream = new MemoryStream();
-            // Encoding as BMP gives a 54-byte header plus the pixel data, so at the default 144 x
-            // 64 the size depends on the pixel format of the bitmap.
-            Bmp.Save(memoryStream, ImageFormat.Bmp);
-            Buff = new byte[memoryStream.Length];
-            memoryStream.Position = 0;
-            memoryStream.Read(Buff, 0, Buff.Length);
-            memoryStream.Flush();
-            memoryStream.Close();
+            lock (BmpLock)
+            {
+                // Encoding as BMP gives a 54-byte header plus the pixel data, so at the default 144 x
+                // 64 the size depends on the pixel format of the bitmap.
+                Bmp.Save(memoryStream, ImageFormat.Bmp);
+                Buff = new byte[memoryStream.Length];
+                memoryStream.Position = 0;
+                memoryStream.Read(Buff, 0, Buff.Length);
+                memoryStream.Flush();
+                memoryStream.Close();
 
-            result.Add("data", Buff);
+                result.Add("data", Buff);
+            }
             return result;
         }
         /// <summary>
@@ -168,6 +178,7 @@ namespace PTeHu
                 unit = GraphicsUnit.Pixel;
                 Ghi.FillRectangle(backBrush, Bmp.GetBounds(ref unit));
             }
+            backBrush.Dispose();
 
             // The splitters are percentages; with the defaults 144 x 64 at 20 and 50 the split is
             // at x = 28, y = 32.
