@@ -1,6 +1,7 @@
 extern alias RenreVo;
 using System.Collections.Concurrent;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 using BaseConfig = RenreVo::RenreVo.BaseConfig;
 using InfoEvent = RenreVo::RenreVo.InfoEvent;
@@ -8,6 +9,7 @@ using ToProc = RenreVo::RenreVo.ToProc;
 
 namespace Tests.RenreVo
 {
+    [Collection("Meter goes")]
     public class ToProcTests
     {
         [Fact]
@@ -29,12 +31,14 @@ namespace Tests.RenreVo
                 Assert.Equal("23.5", reading.CH1);
                 Assert.Equal("45.0", reading.CH2);
 
-                // Polling stops while the meter is still there: a poll that finds no meter shows a
-                // modal message box on the polling thread, which stays up through the later tests.
+                // The meter goes: the data read times out, and the poll shows its message box and
+                // passes on no reading. Polling stops before the box is closed.
+                peer.Dispose();
+                Form box = MeterPeer.FailedPollBox();
+                Assert.NotNull(box);
                 proc.Frequency = Timeout.Infinite;
-                while (readings.TryTake(out reading, 1000))
-                {
-                }
+                box.Invoke(new MethodInvoker(box.Close));
+                Assert.All(readings, r => Assert.Equal("23.5", r.CH1));
             }
         }
     }

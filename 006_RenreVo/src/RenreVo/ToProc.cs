@@ -20,8 +20,8 @@ namespace RenreVo
         /// </summary>
         public int Frequency = 20000; 
         /// <summary>
-        /// Stays null if the port could not be opened; every call on it then throws and is caught
-        /// in Proc.
+        /// Stays null while the port cannot be opened; Proc then tries to open it again on each
+        /// cycle.
         /// </summary>
         Pack pack;//数据包
         /// <summary>
@@ -64,6 +64,10 @@ namespace RenreVo
                     // requests are sent.
                     if (!isConnect)
                     {
+                        if (null == pack)
+                        {
+                            Init();   // the port was absent or in use so far
+                        }
                         isConnect = Connect();//第一次获取数据，先请求连接
                     }
                     if (isConnect)
@@ -126,9 +130,8 @@ namespace RenreVo
             CH2 = BitConverter.ToInt16(pack.ReadBytes, Len);   //获取湿度值  
             pack.CH2 = (double)(CH2 / 10d);
 
-            // The values are passed on even when the read or CRC check failed, so stale or partial
-            // bytes can reach the display.
-            if (null != RecvDataHandler)   //信息反馈
+            // The values are passed on only when the read and CRC check succeeded.
+            if (isSucceed && null != RecvDataHandler)   //信息反馈
             {
                 RenreVoEvent e = new RenreVoEvent(pack.CH1.ToString("F01"),pack.CH2.ToString("F01"));
                 RecvDataHandler (this,e);

@@ -141,9 +141,8 @@ namespace RenreVo
             pack.CH2 = shortTemp / 10.0;
            
 
-            // Listeners are told before the failure check, so they receive values even when the
-            // exchange failed.
-            if (null != recvDataHandler)
+            // Listeners are told only of a reading whose exchange succeeded.
+            if (b_ret && null != recvDataHandler)
             {
                 InfoEvent e = new InfoEvent(pack.CH1.ToString("F01"), pack.CH2.ToString("F01"));
                 recvDataHandler(this, e);
