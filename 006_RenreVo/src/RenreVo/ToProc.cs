@@ -96,10 +96,10 @@ namespace RenreVo
             isSucceed = pack.SendPack((byte)ToCmd.Connect);
             // The reply body is 3 bytes; byte 15 is the first of them, after the 4-byte head,
             // 10-byte key and 1-byte message id.
-            isSucceed = pack.ReadPack(3); //接收返回
+            isSucceed &= pack.ReadPack(3); //接收返回
 
             //测试连接
-            isSucceed = (1 == pack.ReadBytes[15] ? true : false);
+            isSucceed &= (1 == pack.ReadBytes[15] ? true : false);
            
 
             return isSucceed;

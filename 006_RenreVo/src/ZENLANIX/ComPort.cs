@@ -32,10 +32,10 @@ namespace ZENLANIX
         /// <returns></returns>
         public bool WriteBuff(byte[] buff, int offSet, int length)
         {
-            Boolean isSucceed = true;
+            Boolean isSucceed = false;
             try
             {
-                // A closed port still reports success without sending anything.
+                // A closed port sends nothing and reports failure.
                 if (IsOpen)
                 {
 
@@ -47,6 +47,7 @@ namespace ZENLANIX
                     // The fixed 500 ms pause gives the device time to answer before the caller
                     // starts reading.
                     Thread.Sleep(500);
+                    isSucceed = true;
                 }    
             }
             catch (Exception )

@@ -108,11 +108,10 @@ namespace RenreVo
             bool b_ret = false;
 
             b_ret = pack.SendPack(81);//Send Connect Command
-            b_ret = pack.ReadPack(3);
+            b_ret &= pack.ReadPack(3);
 
-            // Only byte 15 of the reply decides success; the earlier send and read results are
-            // overwritten.
-            b_ret = pack.ReadBytes[15] == 1 ? true : false;
+            // Success needs the send, a whole reply with a good CRC, and 1 in byte 15 of the reply.
+            b_ret &= pack.ReadBytes[15] == 1 ? true : false;
 
             return b_ret;
         }

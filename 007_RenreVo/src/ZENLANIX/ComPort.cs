@@ -15,12 +15,12 @@ namespace ZENLANIX
 
 
         /// <summary>
-        /// Clears both buffers first so a reply read afterwards belongs to this write. Returns true
-        /// even when the port is closed and nothing was sent.
+        /// Clears both buffers first so a reply read afterwards belongs to this write. Returns false
+        /// when the port is closed and nothing was sent.
         /// </summary>
         public bool WriteBuff(byte[] buff, int offSet, int length)
         {
-            bool bRet = true;
+            bool bRet = false;
             try
             {
                 if(this.IsOpen)
@@ -32,6 +32,7 @@ namespace ZENLANIX
 
                     // Gives the unit half a second to answer before the caller starts reading.
                     System.Threading.Thread.Sleep(500);
+                    bRet = true;
                 }
 
             }
