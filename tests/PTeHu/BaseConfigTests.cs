@@ -8,7 +8,7 @@ namespace Tests.PTeHu
     public class BaseConfigTests
     {
         [Fact]
-        public void LoadReadsTheFileAndFallsBackToDefaultsWithoutIt()
+        public void LoadReadsTheFileAndFallsBackToDefaultsThatSaveWrites()
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
@@ -33,6 +33,9 @@ namespace Tests.PTeHu
             Assert.Equal(144, missing.fc.Width);
             Assert.Equal("COM1", missing.mc.Port);
             Assert.Equal(2, missing.mc.Interval);
+            missing.mc.Port = "/tmp/ttyMeter";
+            missing.Save();
+            Assert.Equal("/tmp/ttyMeter", BaseConfig.Load(Path.Combine(dir, "absent.xml")).mc.Port);
             Directory.Delete(dir, true);
         }
     }

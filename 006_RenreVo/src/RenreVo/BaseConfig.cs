@@ -95,7 +95,7 @@ namespace RenreVo
         /// </summary>
         public void Save()
         {
-            // Save needs the path set by Load; a config from the fallback has no path.
+            // Save writes to the path given to Load, also for a config from the fallback.
             XmlSerializer xs = new XmlSerializer(this.GetType());
 
             // FileMode.Create overwrites the whole file.
@@ -112,29 +112,31 @@ namespace RenreVo
         /// <returns></returns>
         public static BaseConfig Load(string path)
         {
-            // Any failure (missing file, bad XML, locked file) gives a default config whose path
-            // is null.
+            // Any failure (missing file, bad XML, locked file) gives a default config bound to the
+            // same path.
             try
             {
                 XmlSerializer xs = new XmlSerializer(typeof(BaseConfig));
 
-                // The stream is only closed on success; if Deserialize throws it stays open until
-                // it is finalized.
-                FileStream fs = new FileStream(path, FileMode.Open);
-                
-                BaseConfig item = xs.Deserialize(fs) as BaseConfig;                         
+                // The stream is closed also when Deserialize throws.
+                using (FileStream fs = new FileStream(path, FileMode.Open))
+                {
+                    BaseConfig item = xs.Deserialize(fs) as BaseConfig;
 
-                fs.Flush();
-                fs.Close();
+                    fs.Flush();
+                    fs.Close();
 
-                item.path = path;
+                    item.path = path;
 
-                return item;
+                    return item;
+                }
             }
             catch (Exception)
             {
-                // Defaults are returned but never written to disk.
-                return new BaseConfig();
+                // Defaults are returned, not written to disk until Save.
+                BaseConfig item = new BaseConfig();
+                item.path = path;
+                return item;
             }
 
         }

@@ -109,14 +109,16 @@ namespace RenreVo
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(BaseConfig));
-                FileStream fsSave = new FileStream(path, FileMode.Open);
-                // A root that is not a BaseConfig gives null, which throws on the next line and
-                // falls to the defaults.
-                BaseConfig myparas = serializer.Deserialize(fsSave) as BaseConfig;
-                fsSave.Flush();
-                fsSave.Close();
-                myparas.path = path;
-                return myparas;
+                using (FileStream fsSave = new FileStream(path, FileMode.Open))
+                {
+                    // A root that is not a BaseConfig gives null, which throws below and falls to
+                    // the defaults. Malformed XML throws here, and the stream is closed all the same.
+                    BaseConfig myparas = serializer.Deserialize(fsSave) as BaseConfig;
+                    fsSave.Flush();
+                    fsSave.Close();
+                    myparas.path = path;
+                    return myparas;
+                }
             }
             catch (Exception)
             {
