@@ -24,9 +24,6 @@ namespace RenreVo
         {
             get
             {
-                // The FontFamily constructor throws for an unknown name outside the try, so a bad
-                // Name fails the caller instead of falling back.
-                FontFamily family = new FontFamily(Name);
                 FontStyle fs = FontStyle.Regular;
                 if (Bold)
                 {
@@ -40,10 +37,11 @@ namespace RenreVo
                 {
                     fs |= FontStyle.Underline;
                 }
-                Font tempfont = new Font("Arial", 12, FontStyle.Regular);  //字体配置
+                Font tempfont = null;  //字体配置
                 try
                 {
-                    // Falls back to Arial 12 regular if this style or size is rejected.
+                    // Falls back to Arial 12 regular if this name, style or size is rejected.
+                    FontFamily family = new FontFamily(Name);
                     tempfont = new Font(family, Size, fs);
                 }
                 catch (Exception)

@@ -40,9 +40,6 @@ namespace RenreVo
         {
             get
             {
-                // FontFamily is built outside the try, so only errors from the Font constructor
-                // fall back to Arial 12.
-                FontFamily family = new FontFamily(Name);
                 FontStyle style = FontStyle.Regular;
                 if (Bold)
                     style |= FontStyle.Bold;
@@ -50,9 +47,11 @@ namespace RenreVo
                     style |= FontStyle.Italic;
                 if (Underline)
                     style |= FontStyle.Underline;
-                Font t = new Font("Arial", 12f, FontStyle.Regular);
+                Font t = null;
                 try
                 {
+                    // An unknown name, or a size or style that is rejected, falls back to Arial 12.
+                    FontFamily family = new FontFamily(Name);
                     t = new Font(family, Size, style);
                 }
                 catch (Exception)
