@@ -132,7 +132,10 @@ namespace ZENLANIX
                     // is empty if none is found.
                     strMac += mo["MacAddress"].ToString();
                 }
+                mo.Dispose();
             }
+            moc.Dispose();
+            mc.Dispose();
             string Result = strMac.ToUpper().Replace(':', '-');
             return Result;
         }
@@ -148,9 +151,8 @@ namespace ZENLANIX
             XmlSerializer ser = new XmlSerializer(obj.GetType());
             MemoryStream ms = new MemoryStream();
             ser.Serialize(ms, obj);
-            // GetBuffer can include unused trailing bytes past the real data, which the
-            // deserializer then sees.
-            byte[] Bytes = ms.GetBuffer();
+            // ToArray holds the written bytes only, without the unused tail of the buffer.
+            byte[] Bytes = ms.ToArray();
             MemoryStream ms2 = new MemoryStream(Bytes);
             object tm = null;
             try

@@ -44,6 +44,9 @@ namespace ZENLANIX
 		[DllImport("Kernel32.dll", SetLastError = true)]
 		static extern IntPtr CreateToolhelp32Snapshot(UInt32 dwFlags, UInt32 th32ProcessID);
 
+		[DllImport("Kernel32.dll")]
+		static extern int CloseHandle(IntPtr hObject);
+
 		/// <summary>
 		/// 摄氏度转化成华氏度
 		/// </summary>
@@ -83,6 +86,7 @@ namespace ZENLANIX
 					}
 					while (Process32Next(hSnapshot, ref pe32) != 0);
 				}
+				CloseHandle(hSnapshot);
 			}
 			catch
 			{
@@ -257,7 +261,10 @@ namespace ZENLANIX
 					// becomes "AA-BB".
 					mac = mac + mo["MacAddress"].ToString();
 				}
+				mo.Dispose();
 			}
+			moc2.Dispose();
+			mc.Dispose();
 			string newmac = mac.ToUpper().Replace(':', '-');
 			return newmac;
 		}
@@ -316,7 +323,8 @@ namespace ZENLANIX
 			//序列化对象
 			MemoryStream ms = new MemoryStream();
 			SerializerObj.Serialize(ms, obj);
-			byte[] bytes = ms.GetBuffer();
+			// ToArray holds the written bytes only, without the unused tail of the buffer.
+			byte[] bytes = ms.ToArray();
 			MemoryStream msNew = new MemoryStream(bytes);
 			object o = null;
 			try
