@@ -29,8 +29,9 @@ namespace ZENLANIX
             string path = AppDomain.CurrentDomain.BaseDirectory + "Log\\" + filename;
 
             CreateNewLog(info, path);
+            // A failed write throws before this line.
+            bRes = true;
 
-            // Always returns false whatever the write did.
             return bRes;
         }
         /// <summary>
@@ -45,6 +46,7 @@ namespace ZENLANIX
             string path = AppDomain.CurrentDomain.BaseDirectory + "Log\\SysLog.txt";
 
             CreateNewLog(info, path);
+            bRes = true;
 
             return bRes;
         }

@@ -10,6 +10,7 @@ namespace ZENLANIX
             // AppPath ends with a backslash, so logs go to a Log folder beside the executable.
             string strPath = WinTool.AppPath + "Log\\" + filename;
             CreateNewLog(info, strPath);
+            ret = true;
             return ret;
         }
         public static bool Write(string info)
@@ -17,6 +18,7 @@ namespace ZENLANIX
             bool ret = false;
             string strPath = WinTool.AppPath + "Log\\SysLog.txt";
             CreateNewLog(info, strPath);
+            ret = true;
             return ret;
         }
         private static void CreateNewLog(string info, string path)
