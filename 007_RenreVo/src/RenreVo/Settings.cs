@@ -40,9 +40,6 @@ namespace RenreVo
         {
             get
             {
-                // FontFamily is built outside the try, so only errors from the Font constructor
-                // fall back to Arial 12.
-                FontFamily family = new FontFamily(Name);
                 FontStyle style = FontStyle.Regular;
                 if (Bold)
                     style |= FontStyle.Bold;
@@ -50,9 +47,11 @@ namespace RenreVo
                     style |= FontStyle.Italic;
                 if (Underline)
                     style |= FontStyle.Underline;
-                Font t = new Font("Arial", 12f, FontStyle.Regular);
+                Font t = null;
                 try
                 {
+                    // An unknown name, or a size or style that is rejected, falls back to Arial 12.
+                    FontFamily family = new FontFamily(Name);
                     t = new Font(family, Size, style);
                 }
                 catch (Exception)
@@ -109,14 +108,16 @@ namespace RenreVo
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(BaseConfig));
-                FileStream fsSave = new FileStream(path, FileMode.Open);
-                // A root that is not a BaseConfig gives null, which throws on the next line and
-                // falls to the defaults.
-                BaseConfig myparas = serializer.Deserialize(fsSave) as BaseConfig;
-                fsSave.Flush();
-                fsSave.Close();
-                myparas.path = path;
-                return myparas;
+                using (FileStream fsSave = new FileStream(path, FileMode.Open))
+                {
+                    // A root that is not a BaseConfig gives null, which throws below and falls to
+                    // the defaults. Malformed XML throws here, and the stream is closed all the same.
+                    BaseConfig myparas = serializer.Deserialize(fsSave) as BaseConfig;
+                    fsSave.Flush();
+                    fsSave.Close();
+                    myparas.path = path;
+                    return myparas;
+                }
             }
             catch (Exception)
             {

@@ -108,11 +108,10 @@ namespace RenreVo
             bool b_ret = false;
 
             b_ret = pack.SendPack(81);//Send Connect Command
-            b_ret = pack.ReadPack(3);
+            b_ret &= pack.ReadPack(3);
 
-            // Only byte 15 of the reply decides success; the earlier send and read results are
-            // overwritten.
-            b_ret = pack.ReadBytes[15] == 1 ? true : false;
+            // Success needs the send, a whole reply with a good CRC, and 1 in byte 15 of the reply.
+            b_ret &= pack.ReadBytes[15] == 1 ? true : false;
 
             return b_ret;
         }
@@ -141,9 +140,8 @@ namespace RenreVo
             pack.CH2 = shortTemp / 10.0;
            
 
-            // Listeners are told before the failure check, so they receive values even when the
-            // exchange failed.
-            if (null != recvDataHandler)
+            // Listeners are told only of a reading whose exchange succeeded.
+            if (b_ret && null != recvDataHandler)
             {
                 InfoEvent e = new InfoEvent(pack.CH1.ToString("F01"), pack.CH2.ToString("F01"));
                 recvDataHandler(this, e);
