@@ -207,12 +207,13 @@ namespace JustPlayer
         {
             // Seconds are left out of the text form.
             string ret = Hour.ToString("D2") + ":" + Minute.ToString("D2");
+            // Each command is followed by a space, so one target does not run into the next command.
             ret += " ";
             foreach (var cmd in Cmds)
             {
-                ret = ret + cmd.Cmd + " " + cmd.Target;
+                ret = ret + cmd.Cmd + " " + cmd.Target + " ";
             }
-            return ret;
+            return ret.TrimEnd();
         }
 
         public int CompareTo(object obj)
@@ -263,16 +264,16 @@ namespace JustPlayer
 
         /// <summary>
         /// Toggles one file in the colon-separated Target: it is removed if present, otherwise
-        /// appended. Matching here is case-sensitive.
+        /// appended. Matching here is case-sensitive. An empty Target holds no file.
         /// </summary>
         public void UpdateTarget(string target)
         {
-            List<string> targets = null;
+            List<string> targets = new List<string>();
             if (Target.Contains(':'))
             {
                 targets = Target.Split(':').ToList();
             }
-            else
+            else if (Target != "")
             {
                 targets = new List<string> { Target };
             }

@@ -70,5 +70,14 @@ namespace Tests.JustPlayer
             File.Delete(path);
             File.Delete(futureOnly);
         }
+
+        [Fact]
+        public void FileToggledOnAfterEveryFileWasToggledOffIsTheOnlyOneUsed()
+        {
+            ScheduleCmd cmd = new ScheduleCmd("play", "morning");
+            cmd.UpdateTarget("morning");
+            cmd.UpdateTarget("evening");
+            Assert.Equal(new[] { "evening" }, cmd.GetUsingFiles());
+        }
     }
 }
