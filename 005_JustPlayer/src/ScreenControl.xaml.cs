@@ -15,16 +15,18 @@ namespace JustPlayer
         private string[] nodeNameList;
         private string[] nodeNameListN;
         /// <summary>
-        /// One value array is shared by the analog and the numeric clock. Each save writes all four
-        /// entries as they stand, so a clock's saved position, margin or size can come from the
-        /// last action on the other clock.
+        /// The analog clock's values (nodeValueList) and the numeric clock's (nodeValueListN), read
+        /// from PlayerConfig.xml at start. Each save writes all four entries of its clock as they
+        /// stand.
         /// </summary>
         private string[] nodeValueList;
+        private string[] nodeValueListN;
         public ScreenControl()
         {
             nodeNameList = new string[4];
             nodeNameListN = new string[4];
             nodeValueList = new string[4];
+            nodeValueListN = new string[4];
             //时间及其他相关的节点名
             nodeNameList[0] = "clockShow";
             nodeNameList[1] = "position";
@@ -38,6 +40,7 @@ namespace JustPlayer
             nodeValueList[1] = "";
             nodeValueList[2] = "";
             nodeValueList[3] = "";
+            nodeValueList.CopyTo(nodeValueListN, 0);
 
             InitializeComponent();
             if (App.IsReady)
@@ -60,8 +63,8 @@ namespace JustPlayer
                     // starts topmost. Empty strings mark values not yet set.
                     XDocument doc = new XDocument(dec, new XElement("playerWindow",
                                                     new XElement("windowMain",
-                                                        new XAttribute("left", App.playWindow.Left),
-                                                        new XAttribute("top", App.playWindow.Top),
+                                                        new XAttribute("left", App.playWindow != null ? (object)App.playWindow.Left : ""),
+                                                        new XAttribute("top", App.playWindow != null ? (object)App.playWindow.Top : ""),
                                                         new XAttribute("width", ""),
                                                         new XAttribute("height", ""),
                                                         new XAttribute("topmost", true),
@@ -91,6 +94,22 @@ namespace JustPlayer
 
                     doc.Save(this.configPath + "PlayerConfig.xml");
                 }
+                // The clocks start as saved, so a save from a box or a corner button keeps what it
+                // does not change.
+                foreach (XElement item in XDocument.Load(this.configPath + "PlayerConfig.xml").Element("playerWindow").Elements("windowMain"))
+                {
+                    nodeValueList[0] = item.Attribute(nodeNameList[0]).Value;
+                    nodeValueListN[0] = item.Attribute(nodeNameListN[0]).Value;
+                    for (int i = 1; i < 4; i++)
+                    {
+                        nodeValueList[i] = item.Element("clock").Attribute(nodeNameList[i]).Value;
+                        nodeValueListN[i] = item.Element("numericClock").Attribute(nodeNameListN[i]).Value;
+                    }
+                }
+                textBox_Margin.Text = nodeValueList[2];
+                textBox_Size.Text = nodeValueList[3];
+                textBox_NMargin.Text = nodeValueListN[2];
+                textBox_NSize.Text = nodeValueListN[3];
             }
         }
         #region "MediaControl"
@@ -259,26 +278,34 @@ namespace JustPlayer
         #region "ScreenControl"
         private void textbox_X_LostFocus(object sender, RoutedEventArgs e)
         {
-            // The window moves before the save. A parse failure throws before either step.
-            App.playWindow.Left = double.Parse(textbox_X.Text);
+            // The window moves before the save. Text that is not a number changes neither.
+            double value;
+            if (!double.TryParse(textbox_X.Text, out value)) return;
+            App.playWindow.Left = value;
             this.ScreenSettingSave("left", textbox_X.Text);
         }
 
         private void textbox_Y_LostFocus(object sender, RoutedEventArgs e)
         {
-            App.playWindow.Top = double.Parse(textbox_Y.Text);
+            double value;
+            if (!double.TryParse(textbox_Y.Text, out value)) return;
+            App.playWindow.Top = value;
             this.ScreenSettingSave("top", textbox_Y.Text);
         }
 
         private void textbox_W_LostFocus(object sender, RoutedEventArgs e)
         {
-            App.playWindow.Width = double.Parse(textbox_W.Text);
+            double value;
+            if (!double.TryParse(textbox_W.Text, out value)) return;
+            App.playWindow.Width = value;
             this.ScreenSettingSave("width", textbox_W.Text);
         }
 
         private void textbox_H_LostFocus(object sender, RoutedEventArgs e)
         {
-            App.playWindow.Height = double.Parse(textbox_H.Text);
+            double value;
+            if (!double.TryParse(textbox_H.Text, out value)) return;
+            App.playWindow.Height = value;
             this.ScreenSettingSave("height", textbox_H.Text);
         }
 
@@ -288,7 +315,9 @@ namespace JustPlayer
             // just as leaving the box does.
             if (e.KeyStates == System.Windows.Input.Keyboard.GetKeyStates(System.Windows.Input.Key.Return))
             {
-                App.playWindow.Left = double.Parse(textbox_X.Text);
+                double value;
+                if (!double.TryParse(textbox_X.Text, out value)) return;
+                App.playWindow.Left = value;
                 this.ScreenSettingSave("left", textbox_X.Text);
             }
         }
@@ -297,7 +326,9 @@ namespace JustPlayer
         {
             if (e.KeyStates == System.Windows.Input.Keyboard.GetKeyStates(System.Windows.Input.Key.Return))
             {
-                App.playWindow.Top = double.Parse(textbox_Y.Text);
+                double value;
+                if (!double.TryParse(textbox_Y.Text, out value)) return;
+                App.playWindow.Top = value;
                 this.ScreenSettingSave("top", textbox_Y.Text);
             }
         }
@@ -306,7 +337,9 @@ namespace JustPlayer
         {
             if (e.KeyStates == System.Windows.Input.Keyboard.GetKeyStates(System.Windows.Input.Key.Return))
             {
-                App.playWindow.Width = double.Parse(textbox_W.Text);
+                double value;
+                if (!double.TryParse(textbox_W.Text, out value)) return;
+                App.playWindow.Width = value;
                 this.ScreenSettingSave("width", textbox_W.Text);
             }
         }
@@ -315,7 +348,9 @@ namespace JustPlayer
         {
             if (e.KeyStates == System.Windows.Input.Keyboard.GetKeyStates(System.Windows.Input.Key.Return))
             {
-                App.playWindow.Height = double.Parse(textbox_H.Text);
+                double value;
+                if (!double.TryParse(textbox_H.Text, out value)) return;
+                App.playWindow.Height = value;
                 this.ScreenSettingSave("height", textbox_H.Text);
             }
         }
@@ -324,10 +359,10 @@ namespace JustPlayer
         #region "clockSettting"
         private void rb_LeftTop_Click(object sender, RoutedEventArgs e)
         {
-            // double.Parse uses the current culture and throws on empty or non-numeric text. When
-            // that happens, nothing below runs and nothing is saved.
-            Double clockMargin = double.Parse(this.textBox_Margin.Text);
-            Double clockSize = double.Parse(this.textBox_Size.Text);
+            // The boxes are read in the current culture. Empty or non-numeric text leaves the clock
+            // and the file as they are.
+            Double clockMargin, clockSize;
+            if (!double.TryParse(this.textBox_Margin.Text, out clockMargin) || !double.TryParse(this.textBox_Size.Text, out clockSize)) return;
             App.playWindow.clockElement.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
             App.playWindow.clockElement.VerticalAlignment = System.Windows.VerticalAlignment.Top;
             App.playWindow.clockElement.Width = clockSize;
@@ -345,8 +380,8 @@ namespace JustPlayer
 
         private void rb_RightTop_Click(object sender, RoutedEventArgs e)
         {
-            Double clockMargin = double.Parse(this.textBox_Margin.Text);
-            Double clockSize = double.Parse(this.textBox_Size.Text);
+            Double clockMargin, clockSize;
+            if (!double.TryParse(this.textBox_Margin.Text, out clockMargin) || !double.TryParse(this.textBox_Size.Text, out clockSize)) return;
             App.playWindow.clockElement.HorizontalAlignment = System.Windows.HorizontalAlignment.Right;
             App.playWindow.clockElement.VerticalAlignment = System.Windows.VerticalAlignment.Top;
             App.playWindow.clockElement.Width = clockSize;
@@ -363,8 +398,8 @@ namespace JustPlayer
 
         private void rb_LeftBottom_Click(object sender, RoutedEventArgs e)
         {
-            Double clockMargin = double.Parse(this.textBox_Margin.Text);
-            Double clockSize = double.Parse(this.textBox_Size.Text);
+            Double clockMargin, clockSize;
+            if (!double.TryParse(this.textBox_Margin.Text, out clockMargin) || !double.TryParse(this.textBox_Size.Text, out clockSize)) return;
             App.playWindow.clockElement.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
             App.playWindow.clockElement.VerticalAlignment = System.Windows.VerticalAlignment.Bottom;
             App.playWindow.clockElement.Width = clockSize;
@@ -381,8 +416,8 @@ namespace JustPlayer
 
         private void rb_RightBottom_Click(object sender, RoutedEventArgs e)
         {
-            Double clockMargin = double.Parse(this.textBox_Margin.Text);
-            Double clockSize = double.Parse(this.textBox_Size.Text);
+            Double clockMargin, clockSize;
+            if (!double.TryParse(this.textBox_Margin.Text, out clockMargin) || !double.TryParse(this.textBox_Size.Text, out clockSize)) return;
             App.playWindow.clockElement.HorizontalAlignment = System.Windows.HorizontalAlignment.Right;
             App.playWindow.clockElement.VerticalAlignment = System.Windows.VerticalAlignment.Bottom;
             App.playWindow.clockElement.Width = clockSize;
@@ -403,7 +438,7 @@ namespace JustPlayer
             {
                 // Saves only when the clock was showing. If the clock is already hidden, the click
                 // leaves the file untouched. Only the flag changes; position, margin and size are
-                // written back as the shared array holds them.
+                // written back as the clock's array holds them.
                 App.playWindow.clockElement.Visibility = Visibility.Collapsed;
                 nodeValueList[0] = "false";
                 clockSettingSave(nodeNameList, nodeValueList);
@@ -440,8 +475,8 @@ namespace JustPlayer
         #region "NumericClockSetting"
         private void rb_NLeftTop_Click(object sender, RoutedEventArgs e)
         {
-            Double clockMargin = double.Parse(this.textBox_NMargin.Text);
-            Double clockSize = double.Parse(this.textBox_NSize.Text);
+            Double clockMargin, clockSize;
+            if (!double.TryParse(this.textBox_NMargin.Text, out clockMargin) || !double.TryParse(this.textBox_NSize.Text, out clockSize)) return;
             App.playWindow.lb_clockNumeric.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
             App.playWindow.lb_clockNumeric.VerticalAlignment = System.Windows.VerticalAlignment.Top;
             App.playWindow.lb_clockNumeric.FontSize = clockSize;
@@ -449,59 +484,59 @@ namespace JustPlayer
             // Font size 16 with margin 5 gives (5, 5, 16, 16).
             App.playWindow.lb_clockNumeric.Margin = new Thickness(clockMargin, clockMargin, clockSize, clockSize);
             App.playWindow.lb_clockNumeric.Visibility = Visibility.Visible;
-            nodeValueList[0] = "true";
-            nodeValueList[1] = "lefttop";
-            nodeValueList[2] = clockMargin.ToString();
-            nodeValueList[3] = clockSize.ToString();
-            clockSettingSaveN(nodeNameListN, nodeValueList);
+            nodeValueListN[0] = "true";
+            nodeValueListN[1] = "lefttop";
+            nodeValueListN[2] = clockMargin.ToString();
+            nodeValueListN[3] = clockSize.ToString();
+            clockSettingSaveN(nodeNameListN, nodeValueListN);
         }
 
         private void rb_NRightTop_Click(object sender, RoutedEventArgs e)
         {
-            Double clockMargin = double.Parse(this.textBox_NMargin.Text);
-            Double clockSize = double.Parse(this.textBox_NSize.Text);
+            Double clockMargin, clockSize;
+            if (!double.TryParse(this.textBox_NMargin.Text, out clockMargin) || !double.TryParse(this.textBox_NSize.Text, out clockSize)) return;
             App.playWindow.lb_clockNumeric.HorizontalAlignment = System.Windows.HorizontalAlignment.Right;
             App.playWindow.lb_clockNumeric.VerticalAlignment = System.Windows.VerticalAlignment.Top;
             App.playWindow.lb_clockNumeric.FontSize = clockSize;
             App.playWindow.lb_clockNumeric.Margin = new Thickness(clockSize, clockMargin, clockMargin, clockSize);
             App.playWindow.lb_clockNumeric.Visibility = Visibility.Visible;
-            nodeValueList[0] = "true";
-            nodeValueList[1] = "righttop";
-            nodeValueList[2] = clockMargin.ToString();
-            nodeValueList[3] = clockSize.ToString();
-            clockSettingSaveN(nodeNameListN, nodeValueList);
+            nodeValueListN[0] = "true";
+            nodeValueListN[1] = "righttop";
+            nodeValueListN[2] = clockMargin.ToString();
+            nodeValueListN[3] = clockSize.ToString();
+            clockSettingSaveN(nodeNameListN, nodeValueListN);
         }
 
         private void rb_NLeftBottom_Click(object sender, RoutedEventArgs e)
         {
-            Double clockMargin = double.Parse(this.textBox_NMargin.Text);
-            Double clockSize = double.Parse(this.textBox_NSize.Text);
+            Double clockMargin, clockSize;
+            if (!double.TryParse(this.textBox_NMargin.Text, out clockMargin) || !double.TryParse(this.textBox_NSize.Text, out clockSize)) return;
             App.playWindow.lb_clockNumeric.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
             App.playWindow.lb_clockNumeric.VerticalAlignment = System.Windows.VerticalAlignment.Bottom;
             App.playWindow.lb_clockNumeric.FontSize = clockSize;
             App.playWindow.lb_clockNumeric.Margin = new Thickness(clockMargin, clockSize, clockSize, clockMargin);
             App.playWindow.lb_clockNumeric.Visibility = Visibility.Visible;
-            nodeValueList[0] = "true";
-            nodeValueList[1] = "leftbottom";
-            nodeValueList[2] = clockMargin.ToString();
-            nodeValueList[3] = clockSize.ToString();
-            clockSettingSaveN(nodeNameListN, nodeValueList);
+            nodeValueListN[0] = "true";
+            nodeValueListN[1] = "leftbottom";
+            nodeValueListN[2] = clockMargin.ToString();
+            nodeValueListN[3] = clockSize.ToString();
+            clockSettingSaveN(nodeNameListN, nodeValueListN);
         }
 
         private void rb_NRightBottom_Click(object sender, RoutedEventArgs e)
         {
-            Double clockMargin = double.Parse(this.textBox_NMargin.Text);
-            Double clockSize = double.Parse(this.textBox_NSize.Text);
+            Double clockMargin, clockSize;
+            if (!double.TryParse(this.textBox_NMargin.Text, out clockMargin) || !double.TryParse(this.textBox_NSize.Text, out clockSize)) return;
             App.playWindow.lb_clockNumeric.HorizontalAlignment = System.Windows.HorizontalAlignment.Right;
             App.playWindow.lb_clockNumeric.VerticalAlignment = System.Windows.VerticalAlignment.Bottom;
             App.playWindow.lb_clockNumeric.FontSize = clockSize;
             App.playWindow.lb_clockNumeric.Margin = new Thickness(clockSize, clockSize, clockMargin, clockMargin);
             App.playWindow.lb_clockNumeric.Visibility = Visibility.Visible;
-            nodeValueList[0] = "true";
-            nodeValueList[1] = "rightbottom";
-            nodeValueList[2] = clockMargin.ToString();
-            nodeValueList[3] = clockSize.ToString();
-            clockSettingSaveN(nodeNameListN, nodeValueList);
+            nodeValueListN[0] = "true";
+            nodeValueListN[1] = "rightbottom";
+            nodeValueListN[2] = clockMargin.ToString();
+            nodeValueListN[3] = clockSize.ToString();
+            clockSettingSaveN(nodeNameListN, nodeValueListN);
         }
 
         private void checkBox_IsDateShow_Checked(object sender, RoutedEventArgs e)
@@ -534,12 +569,12 @@ namespace JustPlayer
         private void rb_NCancel_Click(object sender, RoutedEventArgs e)
         {
             // Saves only when the numeric clock was visible, and it writes just the flag change
-            // along with the shared values.
+            // along with the numeric clock's values.
             if (App.playWindow.lb_clockNumeric.Visibility == Visibility.Visible)
             {
                 App.playWindow.lb_clockNumeric.Visibility = Visibility.Collapsed;
-                nodeValueList[0] = "false";
-                clockSettingSaveN(nodeNameListN, nodeValueList);
+                nodeValueListN[0] = "false";
+                clockSettingSaveN(nodeNameListN, nodeValueListN);
             }
         }
 
@@ -579,8 +614,8 @@ namespace JustPlayer
         /// </summary>
         private void ClockLostfocus()
         {
-            Double clockMargin = double.Parse(this.textBox_Margin.Text);
-            Double clockSize = double.Parse(this.textBox_Size.Text);
+            Double clockMargin, clockSize;
+            if (!double.TryParse(this.textBox_Margin.Text, out clockMargin) || !double.TryParse(this.textBox_Size.Text, out clockSize)) return;
             App.playWindow.clockElement.Width = clockSize;
             // A uniform margin: margin 5 gives (5, 5, 5, 5) whatever corner the clock sits in.
             App.playWindow.clockElement.Margin = new Thickness(clockMargin, clockMargin, clockMargin, clockMargin);
@@ -594,13 +629,13 @@ namespace JustPlayer
         /// </summary>
         private void NumericClockLostfocus()
         {
-            Double clockMargin = double.Parse(this.textBox_NMargin.Text);
-            Double clockSize = double.Parse(this.textBox_NSize.Text);
+            Double clockMargin, clockSize;
+            if (!double.TryParse(this.textBox_NMargin.Text, out clockMargin) || !double.TryParse(this.textBox_NSize.Text, out clockSize)) return;
             App.playWindow.lb_clockNumeric.FontSize = clockSize;
             App.playWindow.lb_clockNumeric.Margin = new Thickness(clockMargin, clockMargin, clockMargin, clockMargin);
-            nodeValueList[2] = clockMargin.ToString();
-            nodeValueList[3] = clockSize.ToString();
-            clockSettingSaveN(nodeNameListN, nodeValueList);
+            nodeValueListN[2] = clockMargin.ToString();
+            nodeValueListN[3] = clockSize.ToString();
+            clockSettingSaveN(nodeNameListN, nodeValueListN);
         }
 
         /// <summary>
@@ -725,12 +760,12 @@ namespace JustPlayer
 
         /// <summary>
         /// The height is saved as raw text, then parsed for both subtitle bars inside the loop.
-        /// This means it is applied once per windowSubtitle element, and an unparsable value throws
-        /// before the file is saved.
+        /// This means it is applied once per windowSubtitle element. An empty box changes nothing.
         /// </summary>
         private void TextBox_LostFocus(object sender, RoutedEventArgs e)
         {
-            if (File.Exists(this.configPath + "PlayerConfig.xml"))
+            double height;
+            if (File.Exists(this.configPath + "PlayerConfig.xml") && double.TryParse(textBox_SubtitleHeight.Text, out height))
             {
                 XDocument loadXml = XDocument.Load(this.configPath + "PlayerConfig.xml");
                 var infos = from info in loadXml.Element("playerWindow").Elements("windowSubtitle")
@@ -738,8 +773,8 @@ namespace JustPlayer
                 foreach (XElement item in infos)
                 {
                     item.SetAttributeValue("height", textBox_SubtitleHeight.Text);
-                    App.playWindow.playSubtitleTop.Height = double.Parse(textBox_SubtitleHeight.Text);
-                    App.playWindow.playSubtitleBottem.Height = double.Parse(textBox_SubtitleHeight.Text);
+                    App.playWindow.playSubtitleTop.Height = height;
+                    App.playWindow.playSubtitleBottem.Height = height;
                 }
 
                 loadXml.Save(this.configPath + "PlayerConfig.xml");
@@ -753,7 +788,8 @@ namespace JustPlayer
             TextBoxNumeric.textBoxKeyDown(sender, e);
             if (e.KeyStates == System.Windows.Input.Keyboard.GetKeyStates(System.Windows.Input.Key.Return))
             {
-                if (File.Exists(this.configPath + "PlayerConfig.xml"))
+                double height;
+                if (File.Exists(this.configPath + "PlayerConfig.xml") && double.TryParse(textBox_SubtitleHeight.Text, out height))
                 {
                     XDocument loadXml = XDocument.Load(this.configPath + "PlayerConfig.xml");
                     var infos = from info in loadXml.Element("playerWindow").Elements("windowSubtitle")
@@ -761,8 +797,8 @@ namespace JustPlayer
                     foreach (XElement item in infos)
                     {
                         item.SetAttributeValue("height", textBox_SubtitleHeight.Text);
-                        App.playWindow.playSubtitleTop.Height = double.Parse(textBox_SubtitleHeight.Text);
-                        App.playWindow.playSubtitleBottem.Height = double.Parse(textBox_SubtitleHeight.Text);
+                        App.playWindow.playSubtitleTop.Height = height;
+                        App.playWindow.playSubtitleBottem.Height = height;
                     }
 
                     loadXml.Save(this.configPath + "PlayerConfig.xml");
