@@ -101,8 +101,7 @@ namespace JustPlayer
                             XElement xe = ele0c;
                             string p = xe.Attribute("position").Value;
                             double margin = Double.Parse(xe.Attribute("margin").Value);
-                            // Size is parsed, so a missing or bad value still throws, but it is
-                            // never applied to the label.
+                            // The size is the label's font size, as ScreenControl sets it.
                             double size = Double.Parse(xe.Attribute("size").Value);
                             switch (p)
                             {
@@ -124,6 +123,7 @@ namespace JustPlayer
                                     break;
                             }
                             this.lb_clockNumeric.Margin = new Thickness(margin,margin,margin,margin);
+                            this.lb_clockNumeric.FontSize = size;
                         }
                         this.lb_clockNumeric.Visibility = Visibility.Visible;
                     }
@@ -153,9 +153,9 @@ namespace JustPlayer
                     if (x.Attribute("left").Value == "") { break; }
                     sw = Int32.Parse(x.Attribute("width").Value);
                     sh = Int32.Parse(x.Attribute("height").Value);
-                    // The subtitle's rollingSpeed is written to the main playElement, replacing
+                    // The subtitle's rollingSpeed goes to the subtitle strips; the main element keeps
                     // the value set from windowMain.
-                    this.playElement.RollingSpeed = Int32.Parse(x.Attribute("rollingSpeed").Value);
+                    this.playSubtitleTop.RollingSpeed = this.playSubtitleBottem.RollingSpeed = Int32.Parse(x.Attribute("rollingSpeed").Value);
                     pl = x.Attribute("currentList").Value;
                     string type = x.Attribute("subtitleType").Value;
                     // Only the exact string "Top" selects the top strip; any other value,
@@ -260,6 +260,7 @@ namespace JustPlayer
 
         private void playWindow_Closed(object sender, EventArgs e)
         {
+            tm.Stop();
             // Never creates the file; layout is saved only when a config already exists.
             if (!File.Exists(configPath + "PlayerConfig.xml"))
             {
@@ -270,13 +271,12 @@ namespace JustPlayer
             foreach(XElement e0 in ele0)
             {
                 XElement x = e0;
-                // Doubles are written with the current culture's ToString, and the constructor
-                // reads them back with Int32.Parse, so a fractional size such as 800.5 would fail
-                // on the next start.
-                x.SetAttributeValue("left", this.Left);
-                x.SetAttributeValue("top", this.Top);
-                x.SetAttributeValue("width",this.Width);
-                x.SetAttributeValue("height", this.Height);
+                // Written as whole numbers, since the constructor reads them back with Int32.Parse;
+                // a fractional size such as 800.5 is saved as 800.
+                x.SetAttributeValue("left", (int)this.Left);
+                x.SetAttributeValue("top", (int)this.Top);
+                x.SetAttributeValue("width", (int)this.Width);
+                x.SetAttributeValue("height", (int)this.Height);
                 x.SetAttributeValue("rollingSpeed", this.playElement.RollingSpeed);
             }
             IEnumerable<XElement> ele1 = from c in xd.Element("playerWindow").Elements("windowSubtitle") select c;
@@ -285,15 +285,17 @@ namespace JustPlayer
                 XElement x = e1;
                 // Every subtitle strip takes the window's width on save; its height is left as it
                 // was.
-                x.SetAttributeValue("width", this.Width);
+                x.SetAttributeValue("width", (int)this.Width);
             }
             xd.Save(configPath + "PlayerConfig.xml");
         }
         #endregion
 
+        /// <summary>Stopped when the window closes.</summary>
+        DispatcherTimer tm;
         private void TimeShow()
         {
-            DispatcherTimer tm = new DispatcherTimer();
+            tm = new DispatcherTimer();
             // One-second period, matching the seconds shown by the numeric clock.
             tm.Interval = TimeSpan.FromSeconds(1);;
             tm.Tick += new EventHandler(tm_Tick);
@@ -304,13 +306,15 @@ namespace JustPlayer
             try
             {
                 // Missing or unreadable settings, or text other than true or false, are swallowed
-                // and IsDateShow stays false.
-                IsolatedStorageFileStream myFs = new IsolatedStorageFileStream("JustPlayer.Settings", FileMode.Open);
-                StreamReader sr = new StreamReader(myFs);
-                string _ss = sr.ReadToEnd();
-                IsDateShow =Boolean.Parse(_ss);
-                Console.WriteLine(_ss);
-                myFs.Close();
+                // and IsDateShow stays false; the file is closed either way.
+                using (IsolatedStorageFileStream myFs = new IsolatedStorageFileStream("JustPlayer.Settings", FileMode.Open))
+                {
+                    StreamReader sr = new StreamReader(myFs);
+                    string _ss = sr.ReadToEnd();
+                    IsDateShow =Boolean.Parse(_ss);
+                    Console.WriteLine(_ss);
+                    myFs.Close();
+                }
             }
             catch (Exception)
             {
@@ -321,12 +325,12 @@ namespace JustPlayer
         {
             if (IsDateShow)
             {
-                // "hh" is a 12-hour clock with no AM/PM marker, so 15:05:09 shows as 03:05:09.
-                this.lb_clockNumeric.Content = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+                // "HH" is the 24-hour clock, so 15:05:09 shows as 15:05:09.
+                this.lb_clockNumeric.Content = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             }
             else 
             {
-                this.lb_clockNumeric.Content = DateTime.Now.ToString("hh:mm:ss");
+                this.lb_clockNumeric.Content = DateTime.Now.ToString("HH:mm:ss");
             }
             // Colour is re-read every tick, so changes in the control screen appear within a
             // second.
