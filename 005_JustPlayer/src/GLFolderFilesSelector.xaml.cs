@@ -242,6 +242,11 @@ namespace JustPlayer
                     {
                         File.Copy(mediasDBRoot + "\\swfDefault.jpg", Sourcethumbpath + "\\" + fileName + ".jpg", true);
                     }
+                    else if (App.AppFileType == "Subtitle")
+                    {
+                        //字幕的缩略图是字幕文件本身，同字幕编辑器保存的一样，不按图片解码
+                        File.Copy(insertintoPath + "\\" + fileName, Sourcethumbpath + "\\" + fileName, true);
+                    }
                     else
                     {
                         //备份缩略图
@@ -279,7 +284,12 @@ namespace JustPlayer
                 mnfo.FileType = App.AppFileType;
                 mnfo.Provider = "Anyone";
                 mnfo.Duration = null;
-                mnfo.FileSourcePath = path + "\\" + fileList[i].Name;
+                // A video's or other file's thumbnail is its file name plus ".jpg".
+                if (App.AppFileType == "Video" || App.AppFileType == "Other")
+                {
+                    mnfo.FileName = System.IO.Path.GetFileNameWithoutExtension(fileList[i].Name);
+                }
+                mnfo.FileSourcePath = path + "\\" + mnfo.FileName;
                 mnfo.FileThumbnailPath = thumbpath + "\\" + fileList[i].Name;
                 ((App)System.Windows.Application.Current).MediasInfos.Add(mnfo); //动态上传媒体文件库
             }

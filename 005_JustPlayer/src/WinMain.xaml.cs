@@ -251,13 +251,9 @@ namespace JustPlayer
                 // 因为视频的缩略图和视频格式不一样，需要单独处理
                 if (fileType == "Video" || fileType == "Other")
                 {
-                    // The first two dot-separated parts of the thumbnail name are taken as the
-                    // source file name, so "clip.avi.jpg" gives "clip.avi". The thumbnail name
-                    // needs at least one dot before its image extension, or fileNames[1] is out of
-                    // range. A name with more dots keeps only its first two parts, so
-                    // "a.b.avi.jpg" gives "a.b".
-                    string[] fileNames = myfiles[i].Name.Split('.');
-                    string mediaName = fileNames[0] + "." + fileNames[1];
+                    // The thumbnail name less its image extension is the source file name, so
+                    // "clip.avi.jpg" gives "clip.avi" and "a.b.avi.jpg" gives "a.b.avi".
+                    string mediaName = System.IO.Path.GetFileNameWithoutExtension(myfiles[i].Name);
                     m.FileName = mediaName;
                     m.FileSourcePath = srcpath + @"\" + mediaName;
                 }

@@ -126,11 +126,10 @@ namespace JustPlayer {
 				mi.Duration = null;
 				mi.FileSourcePath = srcpath + "\\" + filesInfo[i].Name;
 				mi.FileThumbnailPath = thumbpath + "\\" + filesInfo[i].Name;
-				// A video thumbnail's first two name parts give the video's own name, e.g.
+				// A video thumbnail's name less its image extension is the video's own name, e.g.
 				// "a.avi.jpg" points to "a.avi" in the Video folder.
 				if (fileType == "Video") {
-					string[] shortName = filesInfo[i].Name.Split('.');
-					string realName = shortName[0] + "." + shortName[1];
+					string realName = System.IO.Path.GetFileNameWithoutExtension(filesInfo[i].Name);
 					mi.FileName = realName;
 					mi.FileSourcePath = srcpath + "\\" + realName;
 				}

@@ -99,10 +99,9 @@ namespace JustPlayer {
                 item.FileThumbnailPath =thumbpath+ "\\" +  files[i].Name;
                 if(fileType=="Video")
                 {
-                    string[] temp = files[i].Name.Split('.');
                     // A video thumbnail carries the source extension before its own, so
                     // "clip.mp4.jpg" gives the source name "clip.mp4".
-                    string newname = temp[0] + "." + temp[1];
+                    string newname = System.IO.Path.GetFileNameWithoutExtension(files[i].Name);
                     item.FileName = newname;
                     item.FileSourcePath = srcpath + "\\" + newname; 
                 }
