@@ -913,7 +913,7 @@ namespace JustPlayer
         {
             TreeListItem item = new TreeListItem();
             string queryList = App.treesPath + @"\subtitleListTree.xml";
-            int listName = Name_List_Schedule_Query(queryList, "playlist", "NewSubtitlelist", treeListN);
+            int listName = Name_List_Schedule_Query(queryList, "playlist", "NewSubtitlelist", treeSubListN);
             string playListName = "NewSubtitlelist" + listName;
             if (comb_LanguageType.SelectedIndex == 0)
             {
@@ -991,7 +991,6 @@ namespace JustPlayer
                     wm.btn_NO.Visibility = Visibility.Collapsed;
 
                     wm.ShowDialog();
-                    MessageBox.Show("Please select the list");
                     return;
                 }
                 Win_MessageBox win = new Win_MessageBox();
@@ -1433,9 +1432,11 @@ namespace JustPlayer
                 if (filesSelect.list.SelectedItem != null && filesSelect.list.SelectedItem != "")
                 {
                     // Main playback stops before the presentation opens. Each subtitle band that
-                    // is visible is stopped and its flag set, so menu_PPTStop_Click restarts only
-                    // those bands.
+                    // is visible is stopped and its flag set (the others' cleared), so
+                    // menu_PPTStop_Click restarts only those bands.
                     App.playWindow.playElement.Stop();
+                    IsSubtitleTopVisible = false;
+                    IsSubtitleBottemVisible = false;
                     if (App.playWindow.playSubtitleTop.Visibility == Visibility.Visible)
                     { 
                         App.playWindow.playSubtitleTop.Stop();
@@ -1634,7 +1635,7 @@ namespace JustPlayer
             // item.
             if (comb_LanguageType.SelectedIndex == 0)
             {
-                controlStyleLanguage = "fr-FR";
+                controlStyleLanguage = "zh-CN";
             }
             else
             { 
