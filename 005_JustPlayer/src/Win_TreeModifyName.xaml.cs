@@ -49,8 +49,8 @@ namespace JustPlayer
                 }
 
             }
-            // The window closes in every case: after a rename, after a duplicate warning, and when
-            // the new name is blank.
+            // The window closes in every case: after a rename, after a duplicate or file name
+            // warning, and when the new name is blank.
             this.Close();
         }
 
@@ -60,8 +60,8 @@ namespace JustPlayer
         }
 
         /// <summary>
-        /// Renames a playlist in listTree.xml and in the in-memory list, then renames its file
-        /// under playListRootPath. If listTree.xml does not exist, nothing happens.
+        /// Renames a playlist's file under playListRootPath, then the playlist in listTree.xml and
+        /// in the in-memory list. If listTree.xml does not exist, nothing happens.
         /// </summary>
         private void PlayListNameModify(string oldName, string newName)
         {
@@ -96,6 +96,10 @@ namespace JustPlayer
                         return;
                     }
                 }
+                if (!MoveFile(playListRootPath + @"\" + oldName + ".xml", playListRootPath + @"\" + newName + ".xml"))
+                {
+                    return;
+                }
                 // The position counter assumes TreeListItems holds the entries in the same order
                 // as the list elements in listTree.xml, so the index at which the old name is
                 // found in the file is the index removed from the collection.
@@ -108,22 +112,14 @@ namespace JustPlayer
                         ttt.ListName = l.Attribute("name").Value.ToString();
                         ttt.ListType = l.Attribute("type").Value.ToString();
                         ((App)Application.Current).TreeListItems.RemoveAt(i);
-                        // The renamed item is added at the end of the collection rather than at
-                        // its old position, so after saving, the renamed entry moves to the last
-                        // place in listTree.xml. For example, renaming the first of three lists
-                        // makes it the third.
+                        // The renamed item takes its old position, so the saved listTree.xml
+                        // keeps the order.
                         ttt.ListName = newName;
-                        ((App)Application.Current).TreeListItems.Add(ttt);
+                        ((App)Application.Current).TreeListItems.Insert(i, ttt);
                         break;
                     }
                     i++;
                 }
-                // The stored file is only moved when it exists, so a name held in the index
-                // without a file is still renamed in the index. File.Move throws if a file with
-                // the new name already exists, and then the index is not saved.
-                if (File.Exists(playListRootPath + @"\" + oldName + ".xml"))
-                    File.Move(playListRootPath + @"\" + oldName + ".xml", playListRootPath + @"\" + newName + ".xml");
-
                 // The index file is rebuilt entirely from the in-memory collection, not from the
                 // loaded document. Whatever the collection holds at this point becomes the saved
                 // list, including any entries that were never in the file.
@@ -171,6 +167,10 @@ namespace JustPlayer
                         return;
                     }
                 }
+                if (!MoveFile(playListRootPath + @"\" + oldName + ".xml", playListRootPath + @"\" + newName + ".xml"))
+                {
+                    return;
+                }
                 // As for playlists, this relies on TreeSubtitleListItems being in the same order
                 // as the list elements in the file.
                 int i = 0;
@@ -183,13 +183,11 @@ namespace JustPlayer
                         ttt.ListType = l.Attribute("type").Value.ToString();
                         ((App)Application.Current).TreeSubtitleListItems.RemoveAt(i);
                         ttt.ListName = newName;
-                        ((App)Application.Current).TreeSubtitleListItems.Add(ttt);
+                        ((App)Application.Current).TreeSubtitleListItems.Insert(i, ttt);
                         break;
                     }
                     i++;
                 }
-                if (File.Exists(playListRootPath + @"\" + oldName + ".xml"))
-                    File.Move(playListRootPath + @"\" + oldName + ".xml", playListRootPath + @"\" + newName + ".xml");
 
                 var newListTreeValues = new XDocument(
                            new XDeclaration("1.0", "utf-8", "yes"),
@@ -237,8 +235,12 @@ namespace JustPlayer
                         return;
                     }
                 }
+                if (!MoveFile(scheduleRootPath + @"\" + oldName + ".xml", scheduleRootPath + @"\" + newName + ".xml"))
+                {
+                    return;
+                }
                 // Relies on TreeScheduleItems being in the same order as the schedule elements.
-                // The renamed entry is appended at the end.
+                // The renamed entry keeps its place.
                 int i = 0;
                 foreach (var l in scheduleValues)
                 {
@@ -249,13 +251,11 @@ namespace JustPlayer
                         ttt.ScheduleType = l.Attribute("type").Value.ToString();
                         ((App)Application.Current).TreeScheduleItems.RemoveAt(i);
                         ttt.ScheduleName = newName;
-                        ((App)Application.Current).TreeScheduleItems.Add(ttt);
+                        ((App)Application.Current).TreeScheduleItems.Insert(i, ttt);
                         break;
                     }
                     i++;
                 }
-                if (File.Exists(scheduleRootPath + @"\" + oldName + ".xml"))
-                    File.Move(scheduleRootPath + @"\" + oldName + ".xml", scheduleRootPath + @"\" + newName + ".xml");
 
                 var newScheduleTreeValues = new XDocument(
                            new XDeclaration("1.0", "utf-8", "yes"),
@@ -302,6 +302,10 @@ namespace JustPlayer
                         return;
                     }
                 }
+                if (!MoveFile(scheduleRootPath + @"\" + oldName + ".xml", scheduleRootPath + @"\" + newName + ".xml"))
+                {
+                    return;
+                }
                 // Relies on TreeSubtitleScheduleItems being in the same order as the schedule
                 // elements in subtitleScheduleTree.xml.
                 int i = 0;
@@ -314,13 +318,11 @@ namespace JustPlayer
                         ttt.ScheduleType = l.Attribute("type").Value.ToString();
                         ((App)Application.Current).TreeSubtitleScheduleItems.RemoveAt(i);
                         ttt.ScheduleName = newName;
-                        ((App)Application.Current).TreeSubtitleScheduleItems.Add(ttt);
+                        ((App)Application.Current).TreeSubtitleScheduleItems.Insert(i, ttt);
                         break;
                     }
                     i++;
                 }
-                if (File.Exists(scheduleRootPath + @"\" + oldName + ".xml"))
-                    File.Move(scheduleRootPath + @"\" + oldName + ".xml", scheduleRootPath + @"\" + newName + ".xml");
 
                 var newScheduleTreeValues = new XDocument(
                            new XDeclaration("1.0", "utf-8", "yes"),
@@ -335,5 +337,38 @@ namespace JustPlayer
             }
         }
 
+        /// <summary>
+        /// Moves the stored file when it exists, so a name held in the index without a file is still
+        /// renamed in the index. A name the file system refuses (a character a file name can't
+        /// hold, or a file of that name already there) is told to the user, and false is returned
+        /// with nothing changed.
+        /// </summary>
+        private bool MoveFile(string oldPath, string newPath)
+        {
+            try
+            {
+                if (File.Exists(oldPath))
+                    File.Move(oldPath, newPath);
+                return true;
+            }
+            catch (Exception)
+            {
+                Win_MessageBox wm = new Win_MessageBox();
+                if (App.wm.comb_LanguageType.SelectedIndex == 0)
+                {
+                    wm.lb_Title.Content = "名字修改";
+                    wm.text_Message.Text = "文件名无效或文件已存在";
+                }
+                else
+                {
+                    wm.lb_Title.Content = "Name Modify";
+                    wm.text_Message.Text = "invalid file name, or the file already exists";
+                }
+                wm.btn_Cancel.Visibility = Visibility.Collapsed;
+                wm.btn_NO.Visibility = Visibility.Collapsed;
+                wm.ShowDialog();
+                return false;
+            }
+        }
     }
 }
