@@ -409,12 +409,15 @@ namespace JustPlayer
                 // not refresh it. A null path or a missing thumbnail file throws here.
                 if (bmpSource == null)
                 {
-                    FileStream fileStream = File.Open(FileThumbnailPath, FileMode.Open);
                     // OnLoad decodes the whole image before the stream is closed, so the thumbnail
-                    // file is not held open and the delete handler can remove it later.
-                    BitmapDecoder decoder = BitmapDecoder.Create(fileStream, BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
-                    fileStream.Close();
-                    bmpSource = decoder.Frames[0];
+                    // file is not held open and the delete handler can remove it later; a file
+                    // that does not decode is closed too.
+                    using (FileStream fileStream = File.Open(FileThumbnailPath, FileMode.Open))
+                    {
+                        BitmapDecoder decoder = BitmapDecoder.Create(fileStream, BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
+                        fileStream.Close();
+                        bmpSource = decoder.Frames[0];
+                    }
                 }
                 return bmpSource;
             }

@@ -186,6 +186,7 @@ namespace JustPlayer
         {
             border_Font.Visibility = Visibility.Visible;
             border_Color.Visibility = Visibility.Hidden;
+            border_BackColor.Visibility = Visibility.Hidden;
         }
 
         /// <summary>

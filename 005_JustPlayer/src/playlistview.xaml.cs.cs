@@ -408,7 +408,9 @@ namespace JustPlayer {
                     App.playWindow.playSubtitleTop.MediaPath = App.publishMediasPath;
                     App.playWindow.playSubtitleTop.LogPath = App.publishLogsPath;
                     //播放速度
-                    App.playWindow.playSubtitleTop.RollingSpeed = int.Parse(plMain.text_Speed.Text);
+                    int speed;
+                    // An empty speed box keeps the strip's speed.
+                    if (int.TryParse(plMain.text_Speed.Text, out speed)) App.playWindow.playSubtitleTop.RollingSpeed = speed;
                     App.playWindow.playSubtitleTop.Open(destPath);
                     App.playWindow.playSubtitleTop.Play();
 
@@ -438,7 +440,9 @@ namespace JustPlayer {
                     App.playWindow.playSubtitleBottem.MediaPath = App.publishMediasPath;
                     App.playWindow.playSubtitleBottem.LogPath = App.publishLogsPath;
                     //播放速度
-                    App.playWindow.playSubtitleBottem.RollingSpeed = int.Parse(plMain.text_Speed.Text);
+                    int speed;
+                    // An empty speed box keeps the strip's speed.
+                    if (int.TryParse(plMain.text_Speed.Text, out speed)) App.playWindow.playSubtitleBottem.RollingSpeed = speed;
 
                     App.playWindow.playSubtitleBottem.Open(destPath);
                     App.playWindow.playSubtitleBottem.Play();
