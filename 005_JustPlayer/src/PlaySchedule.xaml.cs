@@ -379,9 +379,8 @@ namespace JustPlayer
                 myInfo[i].Provider = ((MediasInfo)items[i]).Provider;
                 myInfo[i + 1].Provider = ((MediasInfo)items[i + 1]).Provider;
 
-                // Start times are compared as text, not as times. "9:00" sorts after "10:00"
-                // because '9' > '1', so times need equal width, e.g. "09:00".
-                int p = String.Compare(myInfo[i].Provider, myInfo[i + 1].Provider);
+                // Start times are compared as times, so "9:0:0" sorts before "10:0:0".
+                int p = TimeNode.ParseTime(myInfo[i].Provider) - TimeNode.ParseTime(myInfo[i + 1].Provider);
                 if (p > 0)
                 {
                     (System.Windows.Application.Current as App).ScheduleItems.Move(i, i + 1);

@@ -203,6 +203,18 @@ namespace JustPlayer
             get { return Time % 100; }
         }
 
+        /// <summary>
+        /// A start time as the schedule views keep it, "H:M:S" (e.g. "8:5:0"), packed as HHMMSS so
+        /// that times order as numbers; a part left empty counts as 0.
+        /// </summary>
+        public static int ParseTime(string text)
+        {
+            int[] time = new int[3];
+            string[] parts = text.Split(':');
+            for (int i = 0; i < 3 && i < parts.Length; i++) int.TryParse(parts[i], out time[i]);
+            return new TimeNode(time[0], time[1], time[2]).Time;
+        }
+
         public override string ToString()
         {
             // Seconds are left out of the text form.

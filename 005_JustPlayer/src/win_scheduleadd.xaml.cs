@@ -133,8 +133,8 @@ namespace JustPlayer
                 arr_Schedul[i].Provider = objc_Schedul[i].Provider;
                 arr_Schedul[i + 1].Provider = objc_Schedul[i + 1].Provider;
 
-                // Only the Provider text is compared, using String.Compare.
-                int temp = String.Compare(arr_Schedul[i].Provider, arr_Schedul[i + 1].Provider);
+                // The Provider start times are compared as times, so "10:0:0" comes after "8:0:0".
+                int temp = TimeNode.ParseTime(arr_Schedul[i].Provider) - TimeNode.ParseTime(arr_Schedul[i + 1].Provider);
 
                 if (temp > 0)
                 {
