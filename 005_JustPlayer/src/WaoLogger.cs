@@ -203,16 +203,29 @@ namespace JustPlayer
             get { return Time % 100; }
         }
 
+        /// <summary>
+        /// A start time as the schedule views keep it, "H:M:S" (e.g. "8:5:0"), packed as HHMMSS so
+        /// that times order as numbers; a part left empty counts as 0.
+        /// </summary>
+        public static int ParseTime(string text)
+        {
+            int[] time = new int[3];
+            string[] parts = text.Split(':');
+            for (int i = 0; i < 3 && i < parts.Length; i++) int.TryParse(parts[i], out time[i]);
+            return new TimeNode(time[0], time[1], time[2]).Time;
+        }
+
         public override string ToString()
         {
             // Seconds are left out of the text form.
             string ret = Hour.ToString("D2") + ":" + Minute.ToString("D2");
+            // Each command is followed by a space, so one target does not run into the next command.
             ret += " ";
             foreach (var cmd in Cmds)
             {
-                ret = ret + cmd.Cmd + " " + cmd.Target;
+                ret = ret + cmd.Cmd + " " + cmd.Target + " ";
             }
-            return ret;
+            return ret.TrimEnd();
         }
 
         public int CompareTo(object obj)
@@ -263,16 +276,16 @@ namespace JustPlayer
 
         /// <summary>
         /// Toggles one file in the colon-separated Target: it is removed if present, otherwise
-        /// appended. Matching here is case-sensitive.
+        /// appended. Matching here is case-sensitive. An empty Target holds no file.
         /// </summary>
         public void UpdateTarget(string target)
         {
-            List<string> targets = null;
+            List<string> targets = new List<string>();
             if (Target.Contains(':'))
             {
                 targets = Target.Split(':').ToList();
             }
-            else
+            else if (Target != "")
             {
                 targets = new List<string> { Target };
             }

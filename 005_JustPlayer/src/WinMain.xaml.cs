@@ -251,13 +251,9 @@ namespace JustPlayer
                 // 因为视频的缩略图和视频格式不一样，需要单独处理
                 if (fileType == "Video" || fileType == "Other")
                 {
-                    // The first two dot-separated parts of the thumbnail name are taken as the
-                    // source file name, so "clip.avi.jpg" gives "clip.avi". The thumbnail name
-                    // needs at least one dot before its image extension, or fileNames[1] is out of
-                    // range. A name with more dots keeps only its first two parts, so
-                    // "a.b.avi.jpg" gives "a.b".
-                    string[] fileNames = myfiles[i].Name.Split('.');
-                    string mediaName = fileNames[0] + "." + fileNames[1];
+                    // The thumbnail name less its image extension is the source file name, so
+                    // "clip.avi.jpg" gives "clip.avi" and "a.b.avi.jpg" gives "a.b.avi".
+                    string mediaName = System.IO.Path.GetFileNameWithoutExtension(myfiles[i].Name);
                     m.FileName = mediaName;
                     m.FileSourcePath = srcpath + @"\" + mediaName;
                 }
@@ -917,7 +913,7 @@ namespace JustPlayer
         {
             TreeListItem item = new TreeListItem();
             string queryList = App.treesPath + @"\subtitleListTree.xml";
-            int listName = Name_List_Schedule_Query(queryList, "playlist", "NewSubtitlelist", treeListN);
+            int listName = Name_List_Schedule_Query(queryList, "playlist", "NewSubtitlelist", treeSubListN);
             string playListName = "NewSubtitlelist" + listName;
             if (comb_LanguageType.SelectedIndex == 0)
             {
@@ -995,7 +991,6 @@ namespace JustPlayer
                     wm.btn_NO.Visibility = Visibility.Collapsed;
 
                     wm.ShowDialog();
-                    MessageBox.Show("Please select the list");
                     return;
                 }
                 Win_MessageBox win = new Win_MessageBox();
@@ -1437,9 +1432,11 @@ namespace JustPlayer
                 if (filesSelect.list.SelectedItem != null && filesSelect.list.SelectedItem != "")
                 {
                     // Main playback stops before the presentation opens. Each subtitle band that
-                    // is visible is stopped and its flag set, so menu_PPTStop_Click restarts only
-                    // those bands.
+                    // is visible is stopped and its flag set (the others' cleared), so
+                    // menu_PPTStop_Click restarts only those bands.
                     App.playWindow.playElement.Stop();
+                    IsSubtitleTopVisible = false;
+                    IsSubtitleBottemVisible = false;
                     if (App.playWindow.playSubtitleTop.Visibility == Visibility.Visible)
                     { 
                         App.playWindow.playSubtitleTop.Stop();
@@ -1638,7 +1635,7 @@ namespace JustPlayer
             // item.
             if (comb_LanguageType.SelectedIndex == 0)
             {
-                controlStyleLanguage = "fr-FR";
+                controlStyleLanguage = "zh-CN";
             }
             else
             { 

@@ -99,10 +99,9 @@ namespace JustPlayer {
                 item.FileThumbnailPath =thumbpath+ "\\" +  files[i].Name;
                 if(fileType=="Video")
                 {
-                    string[] temp = files[i].Name.Split('.');
                     // A video thumbnail carries the source extension before its own, so
                     // "clip.mp4.jpg" gives the source name "clip.mp4".
-                    string newname = temp[0] + "." + temp[1];
+                    string newname = System.IO.Path.GetFileNameWithoutExtension(files[i].Name);
                     item.FileName = newname;
                     item.FileSourcePath = srcpath + "\\" + newname; 
                 }
@@ -409,7 +408,9 @@ namespace JustPlayer {
                     App.playWindow.playSubtitleTop.MediaPath = App.publishMediasPath;
                     App.playWindow.playSubtitleTop.LogPath = App.publishLogsPath;
                     //播放速度
-                    App.playWindow.playSubtitleTop.RollingSpeed = int.Parse(plMain.text_Speed.Text);
+                    int speed;
+                    // An empty speed box keeps the strip's speed.
+                    if (int.TryParse(plMain.text_Speed.Text, out speed)) App.playWindow.playSubtitleTop.RollingSpeed = speed;
                     App.playWindow.playSubtitleTop.Open(destPath);
                     App.playWindow.playSubtitleTop.Play();
 
@@ -439,7 +440,9 @@ namespace JustPlayer {
                     App.playWindow.playSubtitleBottem.MediaPath = App.publishMediasPath;
                     App.playWindow.playSubtitleBottem.LogPath = App.publishLogsPath;
                     //播放速度
-                    App.playWindow.playSubtitleBottem.RollingSpeed = int.Parse(plMain.text_Speed.Text);
+                    int speed;
+                    // An empty speed box keeps the strip's speed.
+                    if (int.TryParse(plMain.text_Speed.Text, out speed)) App.playWindow.playSubtitleBottem.RollingSpeed = speed;
 
                     App.playWindow.playSubtitleBottem.Open(destPath);
                     App.playWindow.playSubtitleBottem.Play();
