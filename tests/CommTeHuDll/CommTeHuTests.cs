@@ -66,6 +66,7 @@ namespace Tests.CommTeHuDll
         }
     }
 
+    [Collection("PTeHu.Cmd")]
     public class CommTeHuTests : IClassFixture<ServiceFixture>
     {
         readonly ServiceFixture service;

@@ -11,8 +11,10 @@ namespace Tests.PTeHu
 {
     /// <summary>
     /// The plug-in as the host calls it, on a config.xml of the test's own that names no meter (the one
-    /// beside the tests' PTeHu.exe is RenreVo's).
+    /// beside the tests' PTeHu.exe is RenreVo's). The image service's tests load the same Cmd, so the
+    /// two don't run at once.
     /// </summary>
+    [Collection("PTeHu.Cmd")]
     public class CmdTests
     {
         static byte[] InitializeTeHu(string fc)
