@@ -547,15 +547,15 @@ namespace TalveVel
                         if ((Byte)(B_Recieved[3] + B_Recieved[4] + (255 - B_Recieved[5])) == 0)
                         {
                             // A well-formed reply whose status is not 0xF0 is not a failure yet.
-                            // The frame goes out once more, and only the second reply decides the
-                            // result.
+                            // The frame goes out once more, after the 0x55 run as the first time,
+                            // and only the second reply decides the result.
                             if (B_Recieved[4] == 0xF0)
                             {
                                 Result = true;
                             }
                             else
                             {
-                                MySerialPort.Write(Rcd_Start, 0, 1);
+                                MySerialPort.Write(Const_Command, 0, 600);
                                 Thread.Sleep(Const_Command_Delay);
                                 MySerialPort.Write(Data_Send, 1, Data_Send.Length - 1);
                                 Wait_Com_Send(60);

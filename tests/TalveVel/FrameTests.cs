@@ -51,10 +51,11 @@ namespace Tests.TalveVel
 
             Assert.False(Functions.SendCmd(0x10, 0x01, 0x02, new byte[] { 0x01 }, 8, 0));
             Assert.Single(peer.Frames);
-            // Another status sends the frame once more; the second answer decides.
+            // Another status sends the frame once more, after the 55 run; the second answer decides.
             Assert.False(Functions.SendCmd(0x10, 0x01, 0x02, new byte[] { 0x01 }, 8, 0));
             Assert.Equal(3, peer.Frames.Count);
             Assert.Equal(peer.Frames[1], peer.Frames[2]);
+            Assert.Equal(peer.Preambles[1], peer.Preambles[2]);
             Assert.False(Functions.SendCmd(0x10, 0x01, 0x02, new byte[] { 0x01 }, 8, 0));
             Assert.Equal(4, peer.Frames.Count);
         }
