@@ -2150,9 +2150,7 @@ namespace TalveVel
             Rcd_Start[0] = Data_Send[0];
 
             MySerialPort.Write(Const_Command, 0, Const_Command.Length);
-            // This write starts at index 0 and sends Length - 1 bytes, which differs from the
-            // other senders.
-            MySerialPort.Write(Data_Send, 0, Data_Send.Length - 1);
+            MySerialPort.Write(Data_Send, 1, Data_Send.Length - 1);
 
             Wait_Com_Send(20);
 

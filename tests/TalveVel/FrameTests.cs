@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using TalveVel;
 using Xunit;
 
@@ -58,6 +59,21 @@ namespace Tests.TalveVel
             Assert.Equal(peer.Preambles[1], peer.Preambles[2]);
             Assert.False(Functions.SendCmd(0x10, 0x01, 0x02, new byte[] { 0x01 }, 8, 0));
             Assert.Equal(4, peer.Frames.Count);
+        }
+
+        [Fact]
+        public void ReadCmdSendsTheWholeFrameAndGivesTheReplyFromItsStatus()
+        {
+            // Command 40, status F0 and seven bytes, sum 40 + F0 + 1 + ... + 7 - 1.
+            ScriptedPeer peer = new ScriptedPeer(pty.A, new byte[] { 0x55, 0xAA, 0xEF, 0xFE, 0x08, 0x40, 0xF0, 1, 2, 3, 4, 5, 6, 7, 0x4B });
+
+            // On a thread of its own: with no reply, Mono's SerialPort waits for ever in the read of no bytes that follows.
+            byte[] data = null;
+            Thread read = new Thread(() => data = Functions.ReadCmd(0x10, 0x01, 0x40, new byte[0], 0)) { IsBackground = true };
+            read.Start();
+            Assert.True(read.Join(10000), "no reply");
+            Assert.Equal(new byte[] { 0xF0, 1, 2, 3, 4, 5, 6, 7 }, data);
+            Assert.Equal(new byte[] { 0xAA, 0x10, 0x01, 0x00, 0x00, 0x40, 0x3F }, peer.Frames[0]);
         }
     }
 }
