@@ -1801,16 +1801,15 @@ namespace TalveVel
                 Recieved_String += " " + BytesToString(B_Recieved);
                 Str_Cmd_Send_Recieve += "|R: " + Recieved_String;
 
-                if (B_Recieved.Length >= 4)
+                if (B_Recieved.Length >= 5)
                 {
                     // B[2] is the payload length, and the payload is taken from B[4], so the
                     // returned array starts with the status byte 0xF0. Callers test Data_Return[0]
                     // for 0xF0 for this reason.
                     if (B_Recieved[4] == 0xF0)
                     {
-                        // The length check stops a short reply from being copied past its end. The
-                        // index test reads B[4] even though only 4 bytes are guaranteed.
-                        if (B_Recieved.Length >= B_Recieved[2] + 3)
+                        // The length check stops a short reply from being copied past its end.
+                        if (B_Recieved.Length >= B_Recieved[2] + 4)
                         {
                             Data_Return = new Byte[B_Recieved[2]];
                             for (i = 0; i < Data_Return.Length; i++)
@@ -1844,9 +1843,9 @@ namespace TalveVel
                             Recieved_String += " " + BytesToString(B_Recieved);
                             Str_Cmd_Send_Recieve += "|R: " + Recieved_String;
 
-                            if ((B_Recieved.Length >= 4) && (B_Recieved[4] == 0xF0))
+                            if ((B_Recieved.Length >= 5) && (B_Recieved[4] == 0xF0))
                             {
-                                if (B_Recieved.Length >= B_Recieved[2] + 3)
+                                if (B_Recieved.Length >= B_Recieved[2] + 4)
                                 {
                                     Data_Return = new Byte[B_Recieved[2]];
                                     for (i = 0; i < Data_Return.Length; i++)
@@ -1953,7 +1952,7 @@ namespace TalveVel
                     // payload is then copied from index 4, with its length taken from index 2.
                     if ((B_Recieved.Length >= 7) && (B_Recieved[3] == Command))
                     {
-                        if (B_Recieved.Length >= B_Recieved[2] + 3)
+                        if (B_Recieved.Length >= B_Recieved[2] + 4)
                         {
                             Data_Return = new Byte[B_Recieved[2]];
                             for (i = 0; i < Data_Return.Length; i++)
@@ -2275,11 +2274,11 @@ namespace TalveVel
                     Recieved_String += " " + BytesToString(B_Recieved);
                     Str_Cmd_Send_Recieve += "|R: " + Recieved_String;
 
-                    if (B_Recieved.Length >= 4)
+                    if (B_Recieved.Length >= 5)
                     {
                         if (B_Recieved[4] == 0xF0)
                         {
-                            if (B_Recieved.Length >= B_Recieved[2] + 3)
+                            if (B_Recieved.Length >= B_Recieved[2] + 4)
                             {
                                 Data_Return = new Byte[B_Recieved[2]];
                                 for (i = 0; i < Data_Return.Length; i++)
@@ -2315,9 +2314,9 @@ namespace TalveVel
                                     Recieved_String += " " + BytesToString(B_Recieved);
                                     Str_Cmd_Send_Recieve += "|R: " + Recieved_String;
 
-                                    if ((B_Recieved.Length >= 4) && (B_Recieved[4] == 0xF0))
+                                    if ((B_Recieved.Length >= 5) && (B_Recieved[4] == 0xF0))
                                     {
-                                        if (B_Recieved.Length >= B_Recieved[2] + 3)
+                                        if (B_Recieved.Length >= B_Recieved[2] + 4)
                                         {
                                             Data_Return = new Byte[B_Recieved[2]];
                                             for (i = 0; i < Data_Return.Length; i++)
@@ -2417,7 +2416,7 @@ namespace TalveVel
                     {
                         if (B_Recieved[4] == 0xF0)
                         {
-                            if (B_Recieved.Length >= B_Recieved[2] + 3)
+                            if (B_Recieved.Length >= B_Recieved[2] + 4)
                             {
                                 Data_Return = new Byte[B_Recieved[2]];
                                 for (i = 0; i < Data_Return.Length; i++)
@@ -2451,7 +2450,7 @@ namespace TalveVel
 
                                     if ((B_Recieved.Length >= 5) && (B_Recieved[4] == 0xF0))
                                     {
-                                        if (B_Recieved.Length >= B_Recieved[2] + 3)
+                                        if (B_Recieved.Length >= B_Recieved[2] + 4)
                                         {
                                             Data_Return = new Byte[B_Recieved[2]];
                                             for (i = 0; i < Data_Return.Length; i++)

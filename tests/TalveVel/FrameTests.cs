@@ -75,5 +75,26 @@ namespace Tests.TalveVel
             Assert.Equal(new byte[] { 0xF0, 1, 2, 3, 4, 5, 6, 7 }, data);
             Assert.Equal(new byte[] { 0xAA, 0x10, 0x01, 0x00, 0x00, 0x40, 0x3F }, peer.Frames[0]);
         }
+
+        [Fact]
+        public void ReplyCutShortIsNoReadingAndLeavesThePortFree()
+        {
+            float temperature;
+            ScriptedPeer peer = new ScriptedPeer(pty.A,
+                // Noise, then the temperature reply (command 43) up to its command byte.
+                new byte[] { 0x00, 0x00, 0x55, 0xAA, 0xEF, 0xFE, 0x03, 0x43 },
+                // The reply up to its first data byte.
+                new byte[] { 0x55, 0xAA, 0xEF, 0xFE, 0x03, 0x43, 0xF0, 0x98 },
+                // Noise, then the parameter reply (command 44, to address FF) up to its command byte.
+                new byte[] { 0x00, 0x00, 0x55, 0xAA, 0xEF, 0x00, 0xC2, 0x44 });
+
+            Assert.False(Functions.Get_Temperature(out temperature));
+            Assert.False(Functions.IsComBusy);
+            Assert.False(Functions.Get_Temperature(out temperature));
+            Assert.False(Functions.IsComBusy);
+            Assert.Empty(Functions.Read_ParaFromPrcEx());
+            Assert.False(Functions.IsComBusy);
+            Assert.Equal(3, peer.Frames.Count);
+        }
     }
 }
