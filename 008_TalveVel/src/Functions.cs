@@ -1214,9 +1214,9 @@ namespace TalveVel
 
                         if ((Byte)(B_Recieved[3] + B_Recieved[4] + (255 - B_Recieved[5])) == 0)
                         {
-                            // In this overload Content[5] is the byte compared with the echoed
-                            // command.
-                            if ((B_Recieved[3] == Content[5]) && (B_Recieved[4] == 0xF0))
+                            // In this overload Content is the whole frame, so Content[6] is the
+                            // byte compared with the echoed command.
+                            if ((B_Recieved[3] == Content[6]) && (B_Recieved[4] == 0xF0))
                             {
                                 Result = true;
                             }
@@ -1254,7 +1254,7 @@ namespace TalveVel
 
                                         if ((Byte)(B_Recieved[3] + B_Recieved[4] + (255 - B_Recieved[5])) == 0)
                                         {
-                                            if ((B_Recieved[3] == Content[5]) && (B_Recieved[4] == 0xF0))
+                                            if ((B_Recieved[3] == Content[6]) && (B_Recieved[4] == 0xF0))
                                             {
                                                 Result = true;
                                             }
@@ -1375,9 +1375,7 @@ namespace TalveVel
                                     Wait_Com_Recieve(R_Count, 30);
                                     if (MySerialPort.BytesToRead >= R_Count)
                                     {
-                                        // The retry syncs on 55 AA plus the complemented device
-                                        // and address taken from the frame itself.
-                                        Recieved_String = Fix_RecievedData(Data_Send[2], Data_Send[3]);
+                                        Recieved_String = Fix_RecievedD();
                                         Wait_Com_Recieve(R_Count - 2, 30);
                                         if (MySerialPort.BytesToRead >= R_Count - 2)
                                         {
@@ -1388,9 +1386,7 @@ namespace TalveVel
 
                                             if ((Byte)(B_Recieved[3] + B_Recieved[4] + (255 - B_Recieved[5])) == 0)
                                             {
-                                                // The retry compares with Content[5], not with
-                                                // Content[6] as the first attempt does.
-                                                if ((B_Recieved[3] == Content[5]) && (B_Recieved[4] == 0xF0))
+                                                if ((B_Recieved[3] == Content[6]) && (B_Recieved[4] == 0xF0))
                                                 {
                                                     Result = true;
                                                 }

@@ -13,6 +13,7 @@
  * answers the getters from that; it receives firmware files (F0 with the number of 1024-byte packets,
  * then the packets "noLo noHi lenLo lenHi data fcs", each acknowledged with F0 EF). Its licence is 12
  * zero bytes, which is no valid licence, and it refuses every licence it is sent (FA, FB).
+ * Refuse > 0 refuses that many of the next frames addressed to it (status F1), as a busy controller does.
  * The settings of TalveVel's system window also go into the parameter block, where the program keeps
  * them, so that 44 reads them back.
  * Each frame received is logged on standard output: "RX cmd=21 dev=10 addr=FF data=00 C0 ...".
@@ -37,6 +38,7 @@ namespace LedControllerStandIn
         /// <summary>Sensor reading in sixteenths of a degree (25.5 degrees).</summary>
         public int Temperature = 408;
         public byte[] Parameters = new byte[192];
+        public int Refuse = 0;
         public readonly Dictionary<byte, byte[]> Settings = new Dictionary<byte, byte[]>();
         public readonly List<byte> Firmware = new List<byte>();
         public TextWriter Log = Console.Out;
@@ -169,6 +171,12 @@ namespace LedControllerStandIn
                 return;
             }
             byte rdev = (byte)~dev, raddr = (byte)~addr;
+            if (Refuse > 0)
+            {
+                Refuse--;
+                Reply(rdev, raddr, cmd, 0xF1, new byte[0]);
+                return;
+            }
             switch (cmd)
             {
                 case 0xFA:

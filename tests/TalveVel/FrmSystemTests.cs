@@ -423,11 +423,13 @@ namespace Tests.TalveVel
                     new Random(6).NextBytes(eprom);
                     typeof(FrmSystem).GetField("File_ContentBytes", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, eprom);
                     int detections = log.ToString().Split('\n').Count(l => l.Contains("cmd=FE"));
+                    // The controller refuses the file's header once: it goes again.
+                    controller.Refuse = 1;
                     form.Enabled = false;
                     Get<BackgroundWorker>(form, "backgroundWorker1").RunWorkerAsync();
                     Until(() => !form.Visible, 60000);
 
-                    Assert.Contains("RX cmd=F0 dev=10 addr=01 data=05 00", log.ToString());
+                    Assert.Equal(2, log.ToString().Split('\n').Count(l => l.Contains("RX cmd=F0 dev=10 addr=01 data=05 00")));
                     Assert.Contains("RX packet 4 (904 bytes)", log.ToString());
                     Assert.Equal(eprom, controller.Firmware.ToArray());
                     Assert.True(log.ToString().Split('\n').Count(l => l.Contains("cmd=FE")) > detections);
