@@ -113,13 +113,13 @@ namespace TalveVel
 				nud_athena_h.Minimum = 16;
 				nud_athena_h.Value = 16;
 
-				// Athena 16x16 stores height 16/4-1 = 3 and width 16/8-1 = 1. The Athena box
-				// handlers further down divide the height by 8 instead, so 16 there gives 1.
+				// Athena 16x16 stores height 16/8-1 = 1 and width 16/8-1 = 1, in the units of 8
+				// that the Athena box handlers further down and Update_moduleSize use.
 				selectScanModule();
 				Set_ScanMode(80);
 				FrmMain.Module_Size.Height = Decimal.ToInt32(nud_athena_h.Value);
 				FrmMain.Module_Size.Width = Decimal.ToInt32(nud_athena_w.Value);
-				FrmMain.LED_Input_Array[FrmMain.Cur_LED_Input].LED_Height = (byte)(FrmMain.Module_Size.Height / 4 - 1);
+				FrmMain.LED_Input_Array[FrmMain.Cur_LED_Input].LED_Height = (byte)(FrmMain.Module_Size.Height / 8 - 1);
 				FrmMain.LED_Input_Array[FrmMain.Cur_LED_Input].LED_Width = (byte)(FrmMain.Module_Size.Width / 8 - 1);
 
 				b_ModulSize_Changed = true;
@@ -143,7 +143,7 @@ namespace TalveVel
 				Set_ScanMode(81);
 				FrmMain.Module_Size.Height = Decimal.ToInt32(nud_athena_h.Value);
 				FrmMain.Module_Size.Width = Decimal.ToInt32(nud_athena_w.Value);
-				FrmMain.LED_Input_Array[FrmMain.Cur_LED_Input].LED_Height = (byte)(FrmMain.Module_Size.Height / 4 - 1);
+				FrmMain.LED_Input_Array[FrmMain.Cur_LED_Input].LED_Height = (byte)(FrmMain.Module_Size.Height / 8 - 1);
 				FrmMain.LED_Input_Array[FrmMain.Cur_LED_Input].LED_Width = (byte)(FrmMain.Module_Size.Width / 8 - 1);
 
 				b_ModulSize_Changed = true;
@@ -267,8 +267,7 @@ namespace TalveVel
 			if (nud_athena_w.Focused)
 			{
 				FrmMain.Module_Size.Width = Decimal.ToInt32(nud_athena_w.Value);
-				// Athena box edits use height/8-1, unlike the Athena radio handlers, which use
-				// height/4-1.
+				// Athena box edits use height/8-1, as the Athena radio handlers do.
 				FrmMain.LED_Input_Array[FrmMain.Cur_LED_Input].LED_Height = (byte)(FrmMain.Module_Size.Height / 8 - 1);
 				FrmMain.LED_Input_Array[FrmMain.Cur_LED_Input].LED_Width = (byte)(FrmMain.Module_Size.Width / 8 - 1);
 
@@ -735,8 +734,9 @@ namespace TalveVel
 		private void radioButton_artemis26_CheckedChanged(object sender, EventArgs e)
 		{
 			// This handler tests only Focused, not Checked, so it also runs when the button is
-			// being unchecked while focused. Maximum is left as it was, so the Value of 72 must
-			// already lie within it. The stored result is height 12/4-1 = 2 and width 72/8-1 = 8.
+			// being unchecked while focused. The width's Maximum, which the fixed-size models
+			// narrow (to 64 or 48), goes back to the box's full range, so that the Value of 72 lies
+			// within it. The stored result is height 12/4-1 = 2 and width 72/8-1 = 8.
 			if (radioButton_artemis26.Focused)
 			{
 				nud_artemis_h.Increment = 12;
@@ -745,6 +745,7 @@ namespace TalveVel
 
 				nud_artemis_w.Increment = 12;
 				nud_artemis_w.Minimum = 12;
+				nud_artemis_w.Maximum = 256;
 				nud_artemis_w.Value = 72;
 
 				selectScanModule();

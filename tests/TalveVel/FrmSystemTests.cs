@@ -315,6 +315,16 @@ namespace Tests.TalveVel
                 Assert.Equal(73, FrmMain.B_Arr_Para[3]);
                 Assert.Equal(5, FrmMain.B_Arr_Para[98]);
                 Assert.Equal(8, FrmMain.B_Arr_Para[8 + 5]);
+                // artemis 26 after it: 72 x 12, width 72/8-1, height 12/4-1.
+                RadioButton artemis26 = Find<RadioButton>(form, "radioButton_artemis26");
+                ByUser(artemis26, () => artemis26.Checked = true);
+                Sent("RX cmd=03 dev=10 addr=FF data=00 00 00 00 08 02");
+
+                // athena 24: 16 x 16, height in units of 8 as Update_moduleSize reads it back.
+                Find<RadioButton>(form, "radioButton_athena").Checked = true;
+                RadioButton athena24 = Find<RadioButton>(form, "radioButton_athena24");
+                ByUser(athena24, () => athena24.Checked = true);
+                Sent("RX cmd=03 dev=10 addr=FF data=00 00 00 00 01 01");
 
                 // zeus 8: scan mode 17; its size comes from the boxes (32 x 16: 3 and 1).
                 Find<RadioButton>(form, "radioButton_zeus").Checked = true;
