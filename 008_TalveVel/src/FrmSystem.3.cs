@@ -259,13 +259,14 @@ namespace TalveVel
                 if (xn != null)
                 {
                     // The first child of Position is X and the second is Y; each is stored as low
-                    // byte then high byte at offsets 20 to 23.
+                    // byte then high byte at the start of the current input's block (offset 8 + 6 ×
+                    // input, so 20 to 23 for input 2).
                     int positionX = Convert.ToInt32((xn.ChildNodes[0]).InnerText);
                     int PositionY = Convert.ToInt32((xn.ChildNodes[1]).InnerText);
-                    FrmMain.B_Arr_Para[20] = (byte)(positionX % 256);//positionX                    
-                    FrmMain.B_Arr_Para[21] = (byte)(positionX / 256);//positionX
-                    FrmMain.B_Arr_Para[22] = (byte)(PositionY % 256);//PositionY                    
-                    FrmMain.B_Arr_Para[23] = (byte)(PositionY / 256);//PositionY
+                    FrmMain.B_Arr_Para[8 + 6 * FrmMain.Cur_LED_Input] = (byte)(positionX % 256);//positionX                    
+                    FrmMain.B_Arr_Para[9 + 6 * FrmMain.Cur_LED_Input] = (byte)(positionX / 256);//positionX
+                    FrmMain.B_Arr_Para[10 + 6 * FrmMain.Cur_LED_Input] = (byte)(PositionY % 256);//PositionY                    
+                    FrmMain.B_Arr_Para[11 + 6 * FrmMain.Cur_LED_Input] = (byte)(PositionY / 256);//PositionY
                 }
                 // Module
                 xn = root.SelectSingleNode("Module");

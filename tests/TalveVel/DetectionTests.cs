@@ -48,10 +48,11 @@ namespace Tests.TalveVel
             new Thread(() => controller.Serve(pty.A)) { IsBackground = true }.Start();
 
             Array.Clear(FrmMain.B_Arr_Para, 0, FrmMain.B_Arr_Para.Length);
+            FrmMain.Cur_LED_Input = 0;
             // Para.xml stands beside the program (here the test host's folder, Application.StartupPath),
-            // with a module grid of 4 columns and 3 rows.
+            // with the position 300, 200 and a module grid of 4 columns and 3 rows.
             string para = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Para.xml"));
-            File.WriteAllText(Path.Combine(Application.StartupPath, "Para.xml"), para.Replace("<C>1</C>", "<C>4</C>").Replace("<R>1</R>", "<R>3</R>"));
+            File.WriteAllText(Path.Combine(Application.StartupPath, "Para.xml"), para.Replace("<X>0</X>", "<X>300</X>").Replace("<Y>0</Y>", "<Y>200</Y>").Replace("<C>1</C>", "<C>4</C>").Replace("<R>1</R>", "<R>3</R>"));
             using (RegisterDialogCloser closer = new RegisterDialogCloser())
             using (FrmMain main = new FrmMain())
             {
@@ -74,7 +75,9 @@ namespace Tests.TalveVel
                 Assert.Equal(25, FrmStatus.Temperature1);
                 Assert.Equal(8, FrmStatus.Temperature2);
                 Assert.Equal(1, FrmMain.TemperatureStatus);
-                // The module grid (columns, rows) of Para.xml beside the program.
+                // The position, in the current input's block, and the module grid (columns, rows) of
+                // Para.xml beside the program.
+                Assert.Equal(new byte[] { 0x2C, 0x01, 0xC8, 0x00 }, FrmMain.B_Arr_Para.Skip(8).Take(4));
                 Assert.Equal(new byte[] { 4, 3 }, new[] { FrmMain.B_Arr_Para[83], FrmMain.B_Arr_Para[84] });
 
                 // The controller reports no valid licence: the register dialog came up, and the
