@@ -11,9 +11,9 @@ namespace TalveVel
         }
 
         /// <summary>
-        /// Rebuilds the tree from scratch, so the designer's sample nodes never appear. Children
-        /// are reached by position, and the pixel group is taken as the second child, so it relies
-        /// on the temperature group having been added first.
+        /// Rebuilds the tree from scratch, so the designer's sample nodes never appear. The
+        /// temperature group is reached by position; the pixel group is kept as it is added, after
+        /// the temperature group or as the only child.
         /// </summary>
         public void AddNodes()
         {
@@ -51,26 +51,26 @@ namespace TalveVel
 
             if (FrmMain.LightlessStatus == 1)
             {
-                this.treeView1.Nodes[0].Nodes.Add(AryList_Prompt[2].ToString());
-                this.treeView1.Nodes[0].Nodes[1].Nodes.Add(AryList_Prompt[3].ToString());
+                TreeNode Node_Pixel = this.treeView1.Nodes[0].Nodes.Add(AryList_Prompt[2].ToString());
+                Node_Pixel.Nodes.Add(AryList_Prompt[3].ToString());
 
                 // Each listed pixel becomes one child node. An empty list leaves the colour group
                 // with no children.
                 for (int i = 0; i < FrmStatus.R_AList.Count; i++)
                 {
-                    this.treeView1.Nodes[0].Nodes[1].Nodes[0].Nodes.Add(FrmStatus.R_AList[i].ToString());
+                    Node_Pixel.Nodes[0].Nodes.Add(FrmStatus.R_AList[i].ToString());
                 }
 
-                this.treeView1.Nodes[0].Nodes[1].Nodes.Add(AryList_Prompt[4].ToString());
+                Node_Pixel.Nodes.Add(AryList_Prompt[4].ToString());
                 for (int i = 0; i < FrmStatus.G_GList.Count; i++)
                 {
-                    this.treeView1.Nodes[0].Nodes[1].Nodes[1].Nodes.Add(FrmStatus.G_GList[i].ToString());
+                    Node_Pixel.Nodes[1].Nodes.Add(FrmStatus.G_GList[i].ToString());
                 }
 
-                this.treeView1.Nodes[0].Nodes[1].Nodes.Add(AryList_Prompt[5].ToString());
+                Node_Pixel.Nodes.Add(AryList_Prompt[5].ToString());
                 for (int i = 0; i < FrmStatus.B_BList.Count; i++)
                 {
-                    this.treeView1.Nodes[0].Nodes[1].Nodes[2].Nodes.Add(FrmStatus.B_BList[i].ToString());
+                    Node_Pixel.Nodes[2].Nodes.Add(FrmStatus.B_BList[i].ToString());
                 }
             }
             this.treeView1.EndUpdate();

@@ -318,6 +318,28 @@ namespace Tests.TalveVel
                 Assert.Equal("26.5 ℃", tree.Nodes[0].Nodes[0].Nodes[0].Text);
                 form.Close();
             }
+
+            // Faulty pixels and no temperature: the pixel group is the root's only child.
+            FrmMain.TemperatureStatus = 0;
+            FrmMain.LightlessStatus = 1;
+            FrmStatus.R_AList.Add("3, 4");
+            try
+            {
+                using (FormBBS form = new FormBBS())
+                {
+                    form.Show();
+                    TreeNode pixels = Get<TreeView>(form, "treeView1").Nodes[0].Nodes[0];
+                    Assert.Equal("Faulty pixels", pixels.Text);
+                    Assert.Equal(new[] { "Red", "Green", "Blue" }, pixels.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                    Assert.Equal("3, 4", pixels.Nodes[0].Nodes[0].Text);
+                    form.Close();
+                }
+            }
+            finally
+            {
+                FrmMain.LightlessStatus = 0;
+                FrmStatus.R_AList.Clear();
+            }
         }
     }
 }
