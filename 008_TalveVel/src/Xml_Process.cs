@@ -594,8 +594,11 @@ namespace TalveVel
                     // RemoveAll on promptinfo also drops its attributes.
                     objnode.RemoveAll();
                 }
-                // If no promptinfo exists, objelement is null, and adding even one prompt then
-                // fails.
+                else
+                {
+                    // A form section with no promptinfo yet gets one.
+                    objnode = xml_Process.XMLAddNodeName(objXmlDoc, (System.Xml.XmlElement)objelement.SelectSingleNode("//" + aForm.Name), "promptinfo");
+                }
                 objelement = (System.Xml.XmlElement)objnode;
                 tmpi = 0;
                 while (tmpi < AryList_Prompt.Count)

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using LedControllerStandIn;
 using TalveVel;
 using Xunit;
@@ -339,6 +340,33 @@ namespace Tests.TalveVel
             {
                 FrmMain.LightlessStatus = 0;
                 FrmStatus.R_AList.Clear();
+            }
+        }
+
+        [Fact]
+        public void PromptsAreSavedForAFormWhoseSectionHasNoPromptinfoYet()
+        {
+            string file = Path.GetTempFileName();
+            XmlDocument language = new XmlDocument();
+            language.Load(FrmMain.s_LanguageFile);
+            XmlNode section = language.DocumentElement.SelectSingleNode("FormBBS");
+            section.RemoveChild(section.SelectSingleNode("promptinfo"));
+            language.Save(file);
+            FrmMain.s_LanguageFile = file;
+            FrmMain.B_SaveLanguage = true;
+            try
+            {
+                using (Form form = new Form { Name = "FormBBS" })
+                {
+                    Xml_Process.SaveSerialToXml("", form, new System.Collections.ArrayList { "Module control board", "Temperature" }, null);
+                }
+                language.Load(file);
+                Assert.Equal(new[] { "Module control board", "Temperature" }, language.SelectNodes("//FormBBS/promptinfo/*").Cast<XmlNode>().Select(n => n.InnerText));
+            }
+            finally
+            {
+                FrmMain.B_SaveLanguage = false;
+                File.Delete(file);
             }
         }
     }
