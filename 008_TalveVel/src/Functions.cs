@@ -176,6 +176,7 @@ namespace TalveVel
                 {
                     if (MyCnn != null)
                     {
+                        MyCnn.Dispose();
                         MyCnn = null;
                     }
                     String ConStr = " Provider = Microsoft.Jet.OLEDB.4.0 ; Data Source = " + Str_Mdb;
@@ -546,10 +547,11 @@ namespace TalveVel
                         // 0x21 + 0xF0 - 1 = 0x110, so B[5] must be 0x10.
                         if ((Byte)(B_Recieved[3] + B_Recieved[4] + (255 - B_Recieved[5])) == 0)
                         {
-                            // A well-formed reply whose status is not 0xF0 is not a failure yet.
-                            // The frame goes out once more, after the 0x55 run as the first time,
-                            // and only the second reply decides the result.
-                            if (B_Recieved[4] == 0xF0)
+                            // A well-formed reply whose status is not 0xF0, or that echoes another
+                            // command, is not a failure yet. The frame goes out once more, after
+                            // the 0x55 run as the first time, and only the second reply decides
+                            // the result.
+                            if ((B_Recieved[3] == Command) && (B_Recieved[4] == 0xF0))
                             {
                                 Result = true;
                             }
@@ -1499,9 +1501,8 @@ namespace TalveVel
 
 
                     // Each row has room for the trailing checksum byte, so the array is BagCount ×
-                    // (BagLength + 1). Data_Return is sized from that total, and only BagLength
-                    // bytes per packet are copied in. Two 4-byte packets give 10 bytes, with the
-                    // last 2 left zero.
+                    // (BagLength + 1). Only BagLength bytes per packet are copied into Data_Return,
+                    // which holds the data alone: two 4-byte packets give 8 bytes.
                     Byte[,] B_AllBag = new Byte[BagCount, BagLength + 1];
 
                     for (Int32 j1 = 0; j1 < BagCount; j1++)
@@ -1541,7 +1542,7 @@ namespace TalveVel
 
                     //多维转一维
                     Int32 TotalLength = 0;
-                    Data_Return = new Byte[B_AllBag.Length];
+                    Data_Return = new Byte[BagCount * BagLength];
                     for (Int32 h1 = 0; h1 < BagCount; h1++)
                     {
                         for (Int32 h2 = 0; h2 < BagLength; h2++)
@@ -3082,8 +3083,8 @@ namespace TalveVel
             }
 
             Byte[] B_Content1 = new Byte[6];
-            // The first two values are 16-bit little-endian. Anything above 1024 is replaced by
-            // 1024 (00 04) for the first and 768 (00 03) for the second.
+            // The first two values are 16-bit little-endian. Anything above 1024 in the first is
+            // replaced by 1024 (00 04), anything above 768 in the second by 768 (00 03).
             if (B_Content[0] + B_Content[1] * 256 > 1024)
             {
                 B_Content1[0] = 0x00;
@@ -3094,7 +3095,7 @@ namespace TalveVel
                 B_Content1[0] = B_Content[0];
                 B_Content1[1] = B_Content[1];
             }
-            if (B_Content[2] + B_Content[3] * 256 > 1024)
+            if (B_Content[2] + B_Content[3] * 256 > 768)
             {
                 B_Content1[2] = 0x00;
                 B_Content1[3] = 0x03;
@@ -5660,9 +5661,8 @@ namespace TalveVel
             }
             catch
             {
-                // A read error gives an empty array, which Convert_File then writes as an empty
-                // target.
-                return new Byte[0];
+                // A read error goes on to Convert_File, which then reports failure.
+                throw;
             }
         }
 
