@@ -415,9 +415,8 @@ namespace TalveVel
                     }
                 }
                 // The path is relative to the document root, so the form element must be a direct
-                // child of the root. If the form has no promptinfo element, SelectSingleNode
-                // returns null and the ChildNodes call throws.
-                System.Xml.XmlNodeList objnodeslist = objRoot.SelectSingleNode(aForm.Name + "//promptinfo").ChildNodes;
+                // child of the root. A form with no promptinfo element gets no prompts.
+                System.Xml.XmlNodeList objnodeslist = objRoot.SelectNodes(aForm.Name + "//promptinfo/node()");
                 AryList_Prompt.Clear();
                 tmpi = 0;
                 while (tmpi < objnodeslist.Count)
@@ -492,7 +491,7 @@ namespace TalveVel
                         }
                     }
                 }
-                System.Xml.XmlNodeList objnodeslist = objRoot.SelectSingleNode(aForm.Name + "//promptinfo").ChildNodes;
+                System.Xml.XmlNodeList objnodeslist = objRoot.SelectNodes(aForm.Name + "//promptinfo/node()");
                 AryList_Prompt.Clear();
                 tmpi = 0;
                 while (tmpi < objnodeslist.Count)
