@@ -176,6 +176,7 @@ namespace TalveVel
                 {
                     if (MyCnn != null)
                     {
+                        MyCnn.Dispose();
                         MyCnn = null;
                     }
                     String ConStr = " Provider = Microsoft.Jet.OLEDB.4.0 ; Data Source = " + Str_Mdb;
@@ -546,16 +547,17 @@ namespace TalveVel
                         // 0x21 + 0xF0 - 1 = 0x110, so B[5] must be 0x10.
                         if ((Byte)(B_Recieved[3] + B_Recieved[4] + (255 - B_Recieved[5])) == 0)
                         {
-                            // A well-formed reply whose status is not 0xF0 is not a failure yet.
-                            // The frame goes out once more, and only the second reply decides the
-                            // result.
-                            if (B_Recieved[4] == 0xF0)
+                            // A well-formed reply whose status is not 0xF0, or that echoes another
+                            // command, is not a failure yet. The frame goes out once more, after
+                            // the 0x55 run as the first time, and only the second reply decides
+                            // the result.
+                            if ((B_Recieved[3] == Command) && (B_Recieved[4] == 0xF0))
                             {
                                 Result = true;
                             }
                             else
                             {
-                                MySerialPort.Write(Rcd_Start, 0, 1);
+                                MySerialPort.Write(Const_Command, 0, 600);
                                 Thread.Sleep(Const_Command_Delay);
                                 MySerialPort.Write(Data_Send, 1, Data_Send.Length - 1);
                                 Wait_Com_Send(60);
@@ -1214,9 +1216,9 @@ namespace TalveVel
 
                         if ((Byte)(B_Recieved[3] + B_Recieved[4] + (255 - B_Recieved[5])) == 0)
                         {
-                            // In this overload Content[5] is the byte compared with the echoed
-                            // command.
-                            if ((B_Recieved[3] == Content[5]) && (B_Recieved[4] == 0xF0))
+                            // In this overload Content is the whole frame, so Content[6] is the
+                            // byte compared with the echoed command.
+                            if ((B_Recieved[3] == Content[6]) && (B_Recieved[4] == 0xF0))
                             {
                                 Result = true;
                             }
@@ -1254,7 +1256,7 @@ namespace TalveVel
 
                                         if ((Byte)(B_Recieved[3] + B_Recieved[4] + (255 - B_Recieved[5])) == 0)
                                         {
-                                            if ((B_Recieved[3] == Content[5]) && (B_Recieved[4] == 0xF0))
+                                            if ((B_Recieved[3] == Content[6]) && (B_Recieved[4] == 0xF0))
                                             {
                                                 Result = true;
                                             }
@@ -1375,9 +1377,7 @@ namespace TalveVel
                                     Wait_Com_Recieve(R_Count, 30);
                                     if (MySerialPort.BytesToRead >= R_Count)
                                     {
-                                        // The retry syncs on 55 AA plus the complemented device
-                                        // and address taken from the frame itself.
-                                        Recieved_String = Fix_RecievedData(Data_Send[2], Data_Send[3]);
+                                        Recieved_String = Fix_RecievedD();
                                         Wait_Com_Recieve(R_Count - 2, 30);
                                         if (MySerialPort.BytesToRead >= R_Count - 2)
                                         {
@@ -1388,9 +1388,7 @@ namespace TalveVel
 
                                             if ((Byte)(B_Recieved[3] + B_Recieved[4] + (255 - B_Recieved[5])) == 0)
                                             {
-                                                // The retry compares with Content[5], not with
-                                                // Content[6] as the first attempt does.
-                                                if ((B_Recieved[3] == Content[5]) && (B_Recieved[4] == 0xF0))
+                                                if ((B_Recieved[3] == Content[6]) && (B_Recieved[4] == 0xF0))
                                                 {
                                                     Result = true;
                                                 }
@@ -1503,9 +1501,8 @@ namespace TalveVel
 
 
                     // Each row has room for the trailing checksum byte, so the array is BagCount ×
-                    // (BagLength + 1). Data_Return is sized from that total, and only BagLength
-                    // bytes per packet are copied in. Two 4-byte packets give 10 bytes, with the
-                    // last 2 left zero.
+                    // (BagLength + 1). Only BagLength bytes per packet are copied into Data_Return,
+                    // which holds the data alone: two 4-byte packets give 8 bytes.
                     Byte[,] B_AllBag = new Byte[BagCount, BagLength + 1];
 
                     for (Int32 j1 = 0; j1 < BagCount; j1++)
@@ -1545,7 +1542,7 @@ namespace TalveVel
 
                     //多维转一维
                     Int32 TotalLength = 0;
-                    Data_Return = new Byte[B_AllBag.Length];
+                    Data_Return = new Byte[BagCount * BagLength];
                     for (Int32 h1 = 0; h1 < BagCount; h1++)
                     {
                         for (Int32 h2 = 0; h2 < BagLength; h2++)
@@ -1801,16 +1798,15 @@ namespace TalveVel
                 Recieved_String += " " + BytesToString(B_Recieved);
                 Str_Cmd_Send_Recieve += "|R: " + Recieved_String;
 
-                if (B_Recieved.Length >= 4)
+                if (B_Recieved.Length >= 5)
                 {
                     // B[2] is the payload length, and the payload is taken from B[4], so the
                     // returned array starts with the status byte 0xF0. Callers test Data_Return[0]
                     // for 0xF0 for this reason.
                     if (B_Recieved[4] == 0xF0)
                     {
-                        // The length check stops a short reply from being copied past its end. The
-                        // index test reads B[4] even though only 4 bytes are guaranteed.
-                        if (B_Recieved.Length >= B_Recieved[2] + 3)
+                        // The length check stops a short reply from being copied past its end.
+                        if (B_Recieved.Length >= B_Recieved[2] + 4)
                         {
                             Data_Return = new Byte[B_Recieved[2]];
                             for (i = 0; i < Data_Return.Length; i++)
@@ -1844,9 +1840,9 @@ namespace TalveVel
                             Recieved_String += " " + BytesToString(B_Recieved);
                             Str_Cmd_Send_Recieve += "|R: " + Recieved_String;
 
-                            if ((B_Recieved.Length >= 4) && (B_Recieved[4] == 0xF0))
+                            if ((B_Recieved.Length >= 5) && (B_Recieved[4] == 0xF0))
                             {
-                                if (B_Recieved.Length >= B_Recieved[2] + 3)
+                                if (B_Recieved.Length >= B_Recieved[2] + 4)
                                 {
                                     Data_Return = new Byte[B_Recieved[2]];
                                     for (i = 0; i < Data_Return.Length; i++)
@@ -1953,7 +1949,7 @@ namespace TalveVel
                     // payload is then copied from index 4, with its length taken from index 2.
                     if ((B_Recieved.Length >= 7) && (B_Recieved[3] == Command))
                     {
-                        if (B_Recieved.Length >= B_Recieved[2] + 3)
+                        if (B_Recieved.Length >= B_Recieved[2] + 4)
                         {
                             Data_Return = new Byte[B_Recieved[2]];
                             for (i = 0; i < Data_Return.Length; i++)
@@ -2150,9 +2146,7 @@ namespace TalveVel
             Rcd_Start[0] = Data_Send[0];
 
             MySerialPort.Write(Const_Command, 0, Const_Command.Length);
-            // This write starts at index 0 and sends Length - 1 bytes, which differs from the
-            // other senders.
-            MySerialPort.Write(Data_Send, 0, Data_Send.Length - 1);
+            MySerialPort.Write(Data_Send, 1, Data_Send.Length - 1);
 
             Wait_Com_Send(20);
 
@@ -2277,11 +2271,11 @@ namespace TalveVel
                     Recieved_String += " " + BytesToString(B_Recieved);
                     Str_Cmd_Send_Recieve += "|R: " + Recieved_String;
 
-                    if (B_Recieved.Length >= 4)
+                    if (B_Recieved.Length >= 5)
                     {
                         if (B_Recieved[4] == 0xF0)
                         {
-                            if (B_Recieved.Length >= B_Recieved[2] + 3)
+                            if (B_Recieved.Length >= B_Recieved[2] + 4)
                             {
                                 Data_Return = new Byte[B_Recieved[2]];
                                 for (i = 0; i < Data_Return.Length; i++)
@@ -2317,9 +2311,9 @@ namespace TalveVel
                                     Recieved_String += " " + BytesToString(B_Recieved);
                                     Str_Cmd_Send_Recieve += "|R: " + Recieved_String;
 
-                                    if ((B_Recieved.Length >= 4) && (B_Recieved[4] == 0xF0))
+                                    if ((B_Recieved.Length >= 5) && (B_Recieved[4] == 0xF0))
                                     {
-                                        if (B_Recieved.Length >= B_Recieved[2] + 3)
+                                        if (B_Recieved.Length >= B_Recieved[2] + 4)
                                         {
                                             Data_Return = new Byte[B_Recieved[2]];
                                             for (i = 0; i < Data_Return.Length; i++)
@@ -2419,7 +2413,7 @@ namespace TalveVel
                     {
                         if (B_Recieved[4] == 0xF0)
                         {
-                            if (B_Recieved.Length >= B_Recieved[2] + 3)
+                            if (B_Recieved.Length >= B_Recieved[2] + 4)
                             {
                                 Data_Return = new Byte[B_Recieved[2]];
                                 for (i = 0; i < Data_Return.Length; i++)
@@ -2453,7 +2447,7 @@ namespace TalveVel
 
                                     if ((B_Recieved.Length >= 5) && (B_Recieved[4] == 0xF0))
                                     {
-                                        if (B_Recieved.Length >= B_Recieved[2] + 3)
+                                        if (B_Recieved.Length >= B_Recieved[2] + 4)
                                         {
                                             Data_Return = new Byte[B_Recieved[2]];
                                             for (i = 0; i < Data_Return.Length; i++)
@@ -3089,8 +3083,8 @@ namespace TalveVel
             }
 
             Byte[] B_Content1 = new Byte[6];
-            // The first two values are 16-bit little-endian. Anything above 1024 is replaced by
-            // 1024 (00 04) for the first and 768 (00 03) for the second.
+            // The first two values are 16-bit little-endian. Anything above 1024 in the first is
+            // replaced by 1024 (00 04), anything above 768 in the second by 768 (00 03).
             if (B_Content[0] + B_Content[1] * 256 > 1024)
             {
                 B_Content1[0] = 0x00;
@@ -3101,7 +3095,7 @@ namespace TalveVel
                 B_Content1[0] = B_Content[0];
                 B_Content1[1] = B_Content[1];
             }
-            if (B_Content[2] + B_Content[3] * 256 > 1024)
+            if (B_Content[2] + B_Content[3] * 256 > 768)
             {
                 B_Content1[2] = 0x00;
                 B_Content1[3] = 0x03;
@@ -5667,9 +5661,8 @@ namespace TalveVel
             }
             catch
             {
-                // A read error gives an empty array, which Convert_File then writes as an empty
-                // target.
-                return new Byte[0];
+                // A read error goes on to Convert_File, which then reports failure.
+                throw;
             }
         }
 

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using LedControllerStandIn;
 using TalveVel;
 using Xunit;
@@ -317,6 +318,55 @@ namespace Tests.TalveVel
                 Assert.Equal("Temperature", tree.Nodes[0].Nodes[0].Text);
                 Assert.Equal("26.5 ℃", tree.Nodes[0].Nodes[0].Nodes[0].Text);
                 form.Close();
+            }
+
+            // Faulty pixels and no temperature: the pixel group is the root's only child.
+            FrmMain.TemperatureStatus = 0;
+            FrmMain.LightlessStatus = 1;
+            FrmStatus.R_AList.Add("3, 4");
+            try
+            {
+                using (FormBBS form = new FormBBS())
+                {
+                    form.Show();
+                    TreeNode pixels = Get<TreeView>(form, "treeView1").Nodes[0].Nodes[0];
+                    Assert.Equal("Faulty pixels", pixels.Text);
+                    Assert.Equal(new[] { "Red", "Green", "Blue" }, pixels.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                    Assert.Equal("3, 4", pixels.Nodes[0].Nodes[0].Text);
+                    form.Close();
+                }
+            }
+            finally
+            {
+                FrmMain.LightlessStatus = 0;
+                FrmStatus.R_AList.Clear();
+            }
+        }
+
+        [Fact]
+        public void PromptsAreSavedForAFormWhoseSectionHasNoPromptinfoYet()
+        {
+            string file = Path.GetTempFileName();
+            XmlDocument language = new XmlDocument();
+            language.Load(FrmMain.s_LanguageFile);
+            XmlNode section = language.DocumentElement.SelectSingleNode("FormBBS");
+            section.RemoveChild(section.SelectSingleNode("promptinfo"));
+            language.Save(file);
+            FrmMain.s_LanguageFile = file;
+            FrmMain.B_SaveLanguage = true;
+            try
+            {
+                using (Form form = new Form { Name = "FormBBS" })
+                {
+                    Xml_Process.SaveSerialToXml("", form, new System.Collections.ArrayList { "Module control board", "Temperature" }, null);
+                }
+                language.Load(file);
+                Assert.Equal(new[] { "Module control board", "Temperature" }, language.SelectNodes("//FormBBS/promptinfo/*").Cast<XmlNode>().Select(n => n.InnerText));
+            }
+            finally
+            {
+                FrmMain.B_SaveLanguage = false;
+                File.Delete(file);
             }
         }
     }
