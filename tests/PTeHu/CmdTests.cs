@@ -39,12 +39,17 @@ namespace Tests.PTeHu
         [Fact]
         public void ImageTakenWhileAReadingIsDrawnIsWhole()
         {
-            byte[] image = InitializeTeHu("");
+            InitializeTeHu("");
+            // The reference is taken after the reading that the thread draws again, so a reading left
+            // by another test doesn't make it differ.
             MethodInfo reading = typeof(Cmd).GetMethod("m_ToProc_RecvDataHandler", BindingFlags.NonPublic | BindingFlags.Static);
+            object[] zero = { null, new RenreVoEvent("0.0", "0.0") };
+            reading.Invoke(null, zero);
+            byte[] image = (byte[])Cmd.GetTeHu(null)["data"];
             Thread poll = new Thread(() =>
             {
                 for (int i = 0; i < 300; i++)
-                    reading.Invoke(null, new object[] { null, new RenreVoEvent("0.0", "0.0") });
+                    reading.Invoke(null, zero);
             });
             poll.Start();
             while (poll.IsAlive)
