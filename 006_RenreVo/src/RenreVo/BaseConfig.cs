@@ -41,8 +41,8 @@ namespace RenreVo
                 try
                 {
                     // Falls back to Arial 12 regular if this name, style or size is rejected.
-                    FontFamily family = new FontFamily(Name);
-                    tempfont = new Font(family, Size, fs);
+                    using (FontFamily family = new FontFamily(Name))
+                        tempfont = new Font(family, Size, fs);
                 }
                 catch (Exception)
                 {

@@ -51,8 +51,8 @@ namespace RenreVo
                 try
                 {
                     // An unknown name, or a size or style that is rejected, falls back to Arial 12.
-                    FontFamily family = new FontFamily(Name);
-                    t = new Font(family, Size, style);
+                    using (FontFamily family = new FontFamily(Name))
+                        t = new Font(family, Size, style);
                 }
                 catch (Exception)
                 {
