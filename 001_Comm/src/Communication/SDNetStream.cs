@@ -32,7 +32,6 @@ namespace Comm.Communication
         {
             try
             {
-                #region MyRegion
                 while (true)
                 {
                     int rLenth = 0;
@@ -85,7 +84,6 @@ namespace Comm.Communication
                         }
                     }
                 } 
-                #endregion
             }
             catch (Exception)
             {
