@@ -9,8 +9,7 @@ namespace Comm.PacketFactory
     {
         public override CommPak BuildCommPak(byte[] buff)
         {
-            CommPak cp = new SDCommPak(buff);
-            return cp;
+            return new SDCommPak(buff);
         }
     }
 }

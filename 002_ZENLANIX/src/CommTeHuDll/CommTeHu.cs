@@ -83,13 +83,11 @@ namespace CommTeHuDll
         /// </summary>
         public byte[] Send(byte[] buff)
         {
-            byte[] b = tcpClient.Send(buff);
-            return b;
+            return tcpClient.Send(buff);
         }
         public byte[] Send(Comm.CommPacket.CommPak commPak)
         {
-            byte[] b = tcpClient.Send(commPak);
-            return b;
+            return tcpClient.Send(commPak);
         }
     }
 }

@@ -43,8 +43,7 @@ namespace ZENLANIX
             // Looks up a public static method matching the command name case-insensitively in each
             // plug-in in order; the first match is cached.
             bool ret = false;
-            string lstr = cmd.ToLower();
-            string key = lstr; ;
+            string key = cmd.ToLower();
             try
             {
                 for (int i = 0; i < m_Type.Count; i++)

@@ -171,8 +171,7 @@ namespace ZENLANIX
             }
             MOC.Dispose();
             MC.Dispose();
-            string MacStr = info.ToUpper().Replace(':', '-');
-            return MacStr;
+            return info.ToUpper().Replace(':', '-');
         }
         /// <summary>
         /// Deep copy via XML round trip; only public serializable members survive, and a failed

@@ -26,8 +26,7 @@ namespace Comm.PacketFactory
 
         public override BaseNetStream BuildNS()
         {
-            BaseNetStream b = new THNetStream();
-            return b;
+            return new THNetStream();
         }
     }
 }
