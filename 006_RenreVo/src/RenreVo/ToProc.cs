@@ -124,11 +124,11 @@ namespace RenreVo
             Int16 CH2 = 0;
 
             CH1 = BitConverter.ToInt32(pack.ReadBytes, Len);   //获取温度值
-            pack.CH1 = (double)(CH1 / 10d);
+            pack.CH1 = CH1 / 10d;
 
             Len += 4;
             CH2 = BitConverter.ToInt16(pack.ReadBytes, Len);   //获取湿度值  
-            pack.CH2 = (double)(CH2 / 10d);
+            pack.CH2 = CH2 / 10d;
 
             // The values are passed on only when the read and CRC check succeeded.
             if (isSucceed && null != RecvDataHandler)   //信息反馈
