@@ -119,15 +119,15 @@ namespace RenreVo
 
             // Temperature is read as 4 bytes at offset 16 and humidity as 2 bytes at offset 20,
             // little-endian on Windows, in tenths: 235 becomes 23.5.
-            int Len = 16;
+            int offset = 16;
             Int32 CH1 = 0;
             Int16 CH2 = 0;
 
-            CH1 = BitConverter.ToInt32(pack.ReadBytes, Len);   //获取温度值
+            CH1 = BitConverter.ToInt32(pack.ReadBytes, offset);   //获取温度值
             pack.CH1 = CH1 / 10d;
 
-            Len += 4;
-            CH2 = BitConverter.ToInt16(pack.ReadBytes, Len);   //获取湿度值  
+            offset += 4;
+            CH2 = BitConverter.ToInt16(pack.ReadBytes, offset);   //获取湿度值  
             pack.CH2 = CH2 / 10d;
 
             // The values are passed on only when the read and CRC check succeeded.
