@@ -136,8 +136,7 @@ namespace ZENLANIX
             }
             moc.Dispose();
             mc.Dispose();
-            string Result = strMac.ToUpper().Replace(':', '-');
-            return Result;
+            return strMac.ToUpper().Replace(':', '-');
         }
 
 
