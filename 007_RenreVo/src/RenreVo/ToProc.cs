@@ -107,7 +107,7 @@ namespace RenreVo
         {
             bool b_ret = false;
 
-            b_ret = pack.SendPack(81);//Send Connect Command
+            b_ret = pack.SendPack((byte)ToCmd.Connect);//Send Connect Command
             b_ret &= pack.ReadPack(3);
 
             // Success needs the send, a whole reply with a good CRC, and 1 in byte 15 of the reply.
@@ -120,7 +120,7 @@ namespace RenreVo
         {
             bool b_ret = false;
 
-            b_ret = pack.SendPack(100+3);//Send Collected Data Command
+            b_ret = pack.SendPack((byte)ToCmd.CollectingData);//Send Collected Data Command
             b_ret = pack.ReadPack(9);//Read Collected Data
 
             // Readings start at byte 16 of the reply: a 4-byte value for channel 1, then a 2-byte
