@@ -55,8 +55,7 @@ namespace ZENLANIX
 		public static float C2F(float c)
 		{
 			// Float arithmetic, multiply before divide: 100 gives 212 and 37 gives 98.6.
-			float f=c*9/5+32;
-			return f;
+			return c*9/5+32;
 		}
 
 		/// <summary>
@@ -128,8 +127,7 @@ namespace ZENLANIX
 			// CodeBase is a file URI, so on desktop Windows the directory comes back as
 			// "file:\C:\..." ("file:/..." under Mono). The trailing backslash lets callers
 			// append a file name directly.
-			string codebase = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)+ @"\";
-			return codebase;
+			return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)+ @"\";
 		}
 
 		public static string AppPath
@@ -265,8 +263,7 @@ namespace ZENLANIX
 			}
 			moc2.Dispose();
 			mc.Dispose();
-			string newmac = mac.ToUpper().Replace(':', '-');
-			return newmac;
+			return mac.ToUpper().Replace(':', '-');
 		}
 		#endregion
 
