@@ -65,9 +65,9 @@ namespace RenreVo
         {
             Init();
 
-            Thread t1 = new Thread(new ThreadStart(Proc));
-            t1.IsBackground = true;
-            t1.Start();
+            Thread task = new Thread(new ThreadStart(Proc));
+            task.IsBackground = true;
+            task.Start();
         }
 
         /// <summary>

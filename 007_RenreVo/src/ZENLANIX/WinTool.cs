@@ -250,8 +250,8 @@ namespace ZENLANIX
 			System.Management.ManagementClass mc
 				= new System.Management.ManagementClass("Win32_NetworkAdapterConfiguration");
 
-			System.Management.ManagementObjectCollection moc2 = mc.GetInstances();
-			foreach (System.Management.ManagementObject mo in moc2)
+			System.Management.ManagementObjectCollection moc = mc.GetInstances();
+			foreach (System.Management.ManagementObject mo in moc)
 			{
 				if ((bool)mo["IPEnabled"])
 				{
@@ -261,7 +261,7 @@ namespace ZENLANIX
 				}
 				mo.Dispose();
 			}
-			moc2.Dispose();
+			moc.Dispose();
 			mc.Dispose();
 			return mac.ToUpper().Replace(':', '-');
 		}
