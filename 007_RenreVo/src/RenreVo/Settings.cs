@@ -47,18 +47,18 @@ namespace RenreVo
                     style |= FontStyle.Italic;
                 if (Underline)
                     style |= FontStyle.Underline;
-                Font t = null;
+                Font tempfont = null;
                 try
                 {
                     // An unknown name, or a size or style that is rejected, falls back to Arial 12.
                     using (FontFamily family = new FontFamily(Name))
-                        t = new Font(family, Size, style);
+                        tempfont = new Font(family, Size, style);
                 }
                 catch (Exception)
                 {
-                    t = new Font("Arial", 12f, FontStyle.Regular);
+                    tempfont = new Font("Arial", 12f, FontStyle.Regular);
                 }
-                return t;
+                return tempfont;
             }
         }
         public string Name="Arial";
