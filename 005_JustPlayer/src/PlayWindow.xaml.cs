@@ -197,7 +197,6 @@ namespace JustPlayer
             }
         }
 
-        #region MyRegion
         private void playWindow_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
         {
             // Equality with Control means Ctrl together with Shift or Alt matches neither branch.
@@ -289,7 +288,6 @@ namespace JustPlayer
             }
             xd.Save(configPath + "PlayerConfig.xml");
         }
-        #endregion
 
         /// <summary>Stopped when the window closes.</summary>
         DispatcherTimer tm;
