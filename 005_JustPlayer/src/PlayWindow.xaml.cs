@@ -49,9 +49,8 @@ namespace JustPlayer
                 // A missing playerWindow root throws NullReferenceException, and a missing
                 // attribute or bad number throws, with no catch in the constructor.
                 IEnumerable<XElement> ele0 = from c in xd.Element("playerWindow").Elements("windowMain") select c;
-                foreach(XElement e0 in ele0)
+                foreach(XElement x in ele0)
                 {
-                    XElement x = e0;
                     this.Left = Int32.Parse(x.Attribute("left").Value);
                     this.Top =Int32.Parse( x.Attribute("top").Value);
                     pw=Int32.Parse(x.Attribute("width").Value);
@@ -60,9 +59,8 @@ namespace JustPlayer
                     // analogue clock keeps its hidden XAML state.
                     if (Boolean.Parse(x.Attribute("clockShow").Value))
                     {
-                        foreach (XElement ele0c in x.Elements("clock"))
+                        foreach (XElement xe in x.Elements("clock"))
                         {
-                            XElement xe = ele0c;
                             string p= xe.Attribute("position").Value;
                             double margin=Double.Parse(xe.Attribute("margin").Value);
                             double size=Double.Parse(xe.Attribute("size").Value);
@@ -96,9 +94,8 @@ namespace JustPlayer
                     }
                     if (Boolean.Parse(x.Attribute("numericClockShow").Value))
                     {
-                        foreach (XElement ele0c in x.Elements("numericClock"))
+                        foreach (XElement xe in x.Elements("numericClock"))
                         {
-                            XElement xe = ele0c;
                             string p = xe.Attribute("position").Value;
                             double margin = Double.Parse(xe.Attribute("margin").Value);
                             // The size is the label's font size, as ScreenControl sets it.
@@ -145,9 +142,8 @@ namespace JustPlayer
                 }
 
                 IEnumerable<XElement> ele1 = from c in xd.Element("playerWindow").Elements("windowSubtitle") select c;
-                foreach (XElement e1 in ele1)
+                foreach (XElement x in ele1)
                 {
-                    XElement x = e1;
                     // An empty left attribute stops processing of all remaining windowSubtitle
                     // elements, not just this one.
                     if (x.Attribute("left").Value == "") { break; }
@@ -267,9 +263,8 @@ namespace JustPlayer
             }
             XDocument xd=XDocument.Load(configPath+"PlayerConfig.xml");
             IEnumerable<XElement> ele0 = from c in xd.Element("playerWindow").Elements("windowMain") select c;
-            foreach(XElement e0 in ele0)
+            foreach(XElement x in ele0)
             {
-                XElement x = e0;
                 // Written as whole numbers, since the constructor reads them back with Int32.Parse;
                 // a fractional size such as 800.5 is saved as 800.
                 x.SetAttributeValue("left", (int)this.Left);
@@ -279,9 +274,8 @@ namespace JustPlayer
                 x.SetAttributeValue("rollingSpeed", this.playElement.RollingSpeed);
             }
             IEnumerable<XElement> ele1 = from c in xd.Element("playerWindow").Elements("windowSubtitle") select c;
-            foreach (XElement e1 in ele1)
+            foreach (XElement x in ele1)
             {
-                XElement x = e1;
                 // Every subtitle strip takes the window's width on save; its height is left as it
                 // was.
                 x.SetAttributeValue("width", (int)this.Width);
