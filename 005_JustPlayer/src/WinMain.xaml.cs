@@ -278,9 +278,8 @@ namespace JustPlayer
                 // is case-sensitive, so callers must pass the exact stored type ("Main" or
                 // "Subtitle"). The tree file must exist, or XDocument.Load throws to the caller.
                 var vars = from c in doc.Element("listTree").Elements("list") select c;
-                foreach (var var in vars)
+                foreach (XElement listElement in vars)
                 {
-                    XElement listElement = var as XElement;
                     if (string.Equals(listType, listElement.Attribute("type").Value.ToString()))
                     {
                         App.wsa.listbox_ListNames.Items.Add(listElement.Attribute("name").Value.ToString());
@@ -292,9 +291,8 @@ namespace JustPlayer
                 // 读取路径下所有播放列表的文件名
                 XDocument doc = XDocument.Load(App.treesPath + @"\subtitleListTree.xml");
                 var vars = from c in doc.Element("listTree").Elements("list") select c;
-                foreach (var var in vars)
+                foreach (XElement listElement in vars)
                 {
-                    XElement listElement = var as XElement;
                     if (string.Equals(listType, listElement.Attribute("type").Value.ToString()))
                     {
                         App.wsa.listbox_ListNames.Items.Add(listElement.Attribute("name").Value.ToString());
@@ -338,9 +336,8 @@ namespace JustPlayer
                 // 重载往App的播放列表类赋值
                 XDocument doc = XDocument.Load(App.treesPath + @"\listTree.xml");
                 var vars = from c in doc.Element("listTree").Elements("list") select c;
-                foreach (var var in vars)
+                foreach (XElement listElement in vars)
                 {
-                    XElement listElement = var as XElement;
                     tli = new TreeListItem();
                     tli.ListName = listElement.Attribute("name").Value.ToString();
                     tli.ListType = listElement.Attribute("type").Value.ToString();
@@ -352,9 +349,8 @@ namespace JustPlayer
                 // 重载往App的播放列表类赋值
                 XDocument doc = XDocument.Load(App.treesPath + @"\subtitleListTree.xml");
                 var vars = from c in doc.Element("listTree").Elements("list") select c;
-                foreach (var var in vars)
+                foreach (XElement listElement in vars)
                 {
-                    XElement listElement = var as XElement;
                     tli = new TreeListItem();
                     tli.ListName = listElement.Attribute("name").Value.ToString();
                     tli.ListType = listElement.Attribute("type").Value.ToString();
@@ -367,9 +363,8 @@ namespace JustPlayer
             {
                 XDocument docSchedule = XDocument.Load(App.treesPath + @"\scheduleTree.xml");
                 var varsSchedule = from c in docSchedule.Element("scheduleTree").Elements("schedule") select c;
-                foreach (var var in varsSchedule)
+                foreach (XElement scheduleElement in varsSchedule)
                 {
-                    XElement scheduleElement = var as XElement;
                     tsi = new TreeScheduleItem();
                     tsi.ScheduleName = scheduleElement.Attribute("name").Value.ToString();
                     tsi.ScheduleType = scheduleElement.Attribute("type").Value.ToString();
@@ -380,9 +375,8 @@ namespace JustPlayer
             {
                 XDocument docSchedule = XDocument.Load(App.treesPath + @"\subtitleScheduleTree.xml");
                 var varsSchedule = from c in docSchedule.Element("scheduleTree").Elements("schedule") select c;
-                foreach (var var in varsSchedule) 
+                foreach (XElement scheduleElement in varsSchedule) 
                 {
-                    XElement scheduleElement = var as XElement;
                     tsi = new TreeScheduleItem();
                     tsi.ScheduleName = scheduleElement.Attribute("name").Value.ToString();
                     tsi.ScheduleType = scheduleElement.Attribute("type").Value.ToString();
@@ -498,9 +492,8 @@ namespace JustPlayer
                         var vars1 = from c in doc.Element("listTree").Elements("list") select c;
                         listNames = new string[vars1.Count()];
                         int j = 0;
-                        foreach (var var in vars1)
+                        foreach (XElement listElement in vars1)
                         {
-                            XElement listElement = var as XElement;
                             listNames[j] = listElement.Attribute("name").Value.ToString();
                             j++;
                         }
@@ -513,9 +506,8 @@ namespace JustPlayer
                     var vars2 = from c in doc.Element("scheduleTree").Elements("schedule") select c;
                     listNames = new string[vars2.Count()];
                     int j = 0;
-                    foreach (var var in vars2)
+                    foreach (XElement listElement in vars2)
                     {
-                        XElement listElement = var as XElement;
                         listNames[j] = listElement.Attribute("name").Value.ToString();
                         j++;
                     }
@@ -841,9 +833,8 @@ namespace JustPlayer
                     // 从配置xml中删除列表名称（由于删除SelectItem之后SelectItm会意外改变，因此在删除之前记录要删除的列表项目）
                     XDocument docForList = XDocument.Load(App.treesPath + @"\listTree.xml");
                     var vars = from c in docForList.Element("listTree").Elements("list") select c;
-                    foreach (var var in vars)
+                    foreach (XElement listElement in vars)
                     {
-                        XElement listElement = var as XElement;
                         string fileNameHave = listElement.Attribute("name").Value.ToString();
                         if (fileName == fileNameHave)
                         {
@@ -1016,9 +1007,8 @@ namespace JustPlayer
                     // 从配置xml中删除列表名称
                     XDocument docForList = XDocument.Load(App.treesPath + @"\subtitleListTree.xml");
                     var vars = from c in docForList.Element("listTree").Elements("list") select c;
-                    foreach (var var in vars)
+                    foreach (XElement listElement in vars)
                     {
-                        XElement listElement = var as XElement;
                         string fileNameHave = listElement.Attribute("name").Value.ToString();
                         if (fileName == fileNameHave)
                         {
@@ -1214,9 +1204,8 @@ namespace JustPlayer
                     // 从配置xml中删除日程名称
                     XDocument docForList = XDocument.Load(App.treesPath + @"\scheduleTree.xml");
                     var vars = from c in docForList.Element("scheduleTree").Elements("schedule") select c;
-                    foreach (var var in vars)
+                    foreach (XElement scheduleElement in vars)
                     {
-                        XElement scheduleElement = var as XElement;
                         string fileNameHave = scheduleElement.Attribute("name").Value.ToString();
                         if (fileName == fileNameHave)
                         {
@@ -1335,9 +1324,8 @@ namespace JustPlayer
                     // 从配置xml中删除日程名称
                     XDocument docForList = XDocument.Load(App.treesPath + @"\subtitleScheduleTree.xml");
                     var vars = from c in docForList.Element("scheduleTree").Elements("schedule") select c;
-                    foreach (var var in vars)
+                    foreach (XElement scheduleElement in vars)
                     {
-                        XElement scheduleElement = var as XElement;
                         string fileNameHave = scheduleElement.Attribute("name").Value.ToString();
                         if (fileName == fileNameHave)
                         {
@@ -1492,9 +1480,8 @@ namespace JustPlayer
             {
                 XDocument doc = XDocument.Load(currentPath + @"PlayerConfig.xml");
                 var vars = from c in doc.Element("playerWindow").Elements("windowMain") select c;
-                foreach (var var in vars)
+                foreach (XElement e1 in vars)
                 {
-                    XElement e1 = var as XElement;
                     string currentList = e1.Attribute("currentList").Value;
                     App.playWindow.playElement.MediaPath = App.publishMediasPath;
                     App.playWindow.playElement.LogPath = App.publishLogsPath;
@@ -1506,9 +1493,8 @@ namespace JustPlayer
                     }
                 }
                 var vars1 = from c in doc.Element("playerWindow").Elements("windowSubtitle") select c;
-                foreach (var var in vars1)
+                foreach (XElement element in vars1)
                 {
-                    XElement element = var as XElement;
                     string currentList = element.Attribute("currentList").Value;
                     string subtitleType = element.Attribute("subtitleType").Value;
                     // When both flags are set, the bottom branch runs second, so only the bottom
