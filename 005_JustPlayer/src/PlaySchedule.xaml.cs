@@ -164,9 +164,8 @@ namespace JustPlayer
             int i = scheduleElements1.Count();
             MediasInfo[] myInfo = new MediasInfo[i];
             int j = 0;
-            foreach (var item in scheduleElements1)
+            foreach (var xmlItem in scheduleElements1)
             {
-                var xmlItem = item;
                 myInfo[j] = new MediasInfo();
                 myInfo[j].FileName = xmlItem.Attribute("listName").Value.ToString();
                 myInfo[j].Provider = xmlItem.Attribute("startTime").Value.ToString();
@@ -206,12 +205,10 @@ namespace JustPlayer
                             select list;
             // Every windowMain element gets the same absolute publish path. Clearing currentList
             // makes the player pick its list from the new schedule.
-            foreach (var l in xelements)
+            foreach (XElement windowMain in xelements)
             {
-                var items = l;
-                XElement g = items;
-                g.SetAttributeValue("scheduleName", publishRoot + "Schedule\\" + lb_ScheduleName.Content + ".xml");
-                g.SetAttributeValue("currentList", "");
+                windowMain.SetAttributeValue("scheduleName", publishRoot + "Schedule\\" + lb_ScheduleName.Content + ".xml");
+                windowMain.SetAttributeValue("currentList", "");
             }
             doc.Save(configPath + "PlayerConfig.xml");
             // Resumes the scheduling thread only when App.sa.ThreadState() returns true.
