@@ -17,12 +17,10 @@ namespace JustPlayer {
 			// value must be a non-null string.
 			if ((value as string).Contains(@"\")) {
 				System.Uri uri = new Uri("pack://application:,,,/Images/diskdrive.png");
-				BitmapImage imgpath = new BitmapImage(uri);
-				return imgpath;
+				return new BitmapImage(uri);
 			} else {
 				System.Uri uri = new Uri("pack://application:,,,/Images/folder.png");
-				BitmapImage imgpath = new BitmapImage(uri);
-				return imgpath;
+				return new BitmapImage(uri);
 			}
 		}
 
