@@ -183,15 +183,13 @@ namespace GLColorSelector
         private void ListBox_SelectionChanged_1(object sender, SelectionChangedEventArgs e)
         {
             ListBox lb = sender as ListBox;
-            string str;
             // SelectedItem is null when the selection is cleared (the items changed); the last
             // pick then stays. The initial "White" value is never selected in the ListBox.
             if (lb.SelectedItem == null)
                 return;
-            str = lb.SelectedItem.ToString();
             // This goes through the property setter, not the field, so bound screens are told
             // about the change.
-            ReturnStr = str;
+            ReturnStr = lb.SelectedItem.ToString();
         }
 
         /// <summary>
