@@ -77,8 +77,7 @@ namespace JustPlayer {
             // The fixed pattern list decides which thumbnails are found. Results are concatenated
             // pattern by pattern, so items are grouped by extension rather than sorted by name.
             string fileExtensions = "*.jpg;*.png;*.bmp;*.swf";
-            var filter = fileExtensions;
-            string[] patternList = filter.Split(new char[] { ';' });
+            string[] patternList = fileExtensions.Split(new char[] { ';' });
             System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
             System.IO.DirectoryInfo directoryInfo = new System.IO.DirectoryInfo(thumbpath);
             foreach (string item in patternList)
