@@ -38,11 +38,11 @@ namespace JustPlayer {
             // type gets the subtitle gallery.
             if (plMain.lb_windowType.Content == "Main")
             {
-                string str = "";
-                str = MediaGallery.mediasDBRoot + "\\PictureThumb";//缩略图存储路径
+                string thumbpath = "";
+                thumbpath = MediaGallery.mediasDBRoot + "\\PictureThumb";//缩略图存储路径
 
                 string srcpath = MediaGallery.mediasDBRoot + "\\Pictures"; //源媒体文件路径
-                MediasReLoad(srcpath, str, "Image", "*.jpg");
+                MediasReLoad(srcpath, thumbpath, "Image", "*.jpg");
 
 
                 App.wpa.btnSubtitle.Visibility = Visibility.Hidden;
@@ -52,11 +52,11 @@ namespace JustPlayer {
             }
             else
             {
-                string str = "";
-                str = MediaGallery.mediasDBRoot + "\\SubtitleThumb";//缩略图存储路径
+                string thumbpath = "";
+                thumbpath = MediaGallery.mediasDBRoot + "\\SubtitleThumb";//缩略图存储路径
 
                 string srcpath = MediaGallery.mediasDBRoot + "\\Subtitle"; //源媒体文件路径
-                MediasReLoad(srcpath, str, "Subtitle", "*.jpg");
+                MediasReLoad(srcpath, thumbpath, "Subtitle", "*.jpg");
                 App.wpa.btnVideo.Visibility = Visibility.Hidden;
                 App.wpa.btnImage.Visibility = Visibility.Hidden;
                 App.wpa.btnSubtitle.Visibility = Visibility.Visible;
@@ -712,7 +712,7 @@ namespace JustPlayer {
         private void menu_Hythergraph_Click(object sender, RoutedEventArgs e)
         {
             App app = ((App)(Application.Current));
-            MediasInfo item2 = new MediasInfo()
+            MediasInfo item = new MediasInfo()
             {
                 FileName = "tm.server",
                 Duration = 10,
@@ -722,7 +722,7 @@ namespace JustPlayer {
                 FileType = "Image",
                 Provider = "anyone"
             };
-            app.ListMedias.Add(item2);
+            app.ListMedias.Add(item);
             // After this the list view is bound to ListMedias. Later delete and move actions read
             // DataContext, so they operate on ListMedias from then on.
             plMain.lv_List.DataContext = app.ListMedias;
