@@ -106,16 +106,16 @@ namespace JustPlayer
                 int i = 0;
                 foreach (var l in listTreeValues)
                 {
-                    TreeListItem ttt = new TreeListItem();
+                    TreeListItem item = new TreeListItem();
                     if (oldName == l.Attribute("name").Value.ToString())
                     {
-                        ttt.ListName = l.Attribute("name").Value.ToString();
-                        ttt.ListType = l.Attribute("type").Value.ToString();
+                        item.ListName = l.Attribute("name").Value.ToString();
+                        item.ListType = l.Attribute("type").Value.ToString();
                         ((App)Application.Current).TreeListItems.RemoveAt(i);
                         // The renamed item takes its old position, so the saved listTree.xml
                         // keeps the order.
-                        ttt.ListName = newName;
-                        ((App)Application.Current).TreeListItems.Insert(i, ttt);
+                        item.ListName = newName;
+                        ((App)Application.Current).TreeListItems.Insert(i, item);
                         break;
                     }
                     i++;
@@ -176,14 +176,14 @@ namespace JustPlayer
                 int i = 0;
                 foreach (var l in listTreeValues)
                 {
-                    TreeListItem ttt = new TreeListItem();
+                    TreeListItem item = new TreeListItem();
                     if (oldName == l.Attribute("name").Value.ToString())
                     {
-                        ttt.ListName = l.Attribute("name").Value.ToString();
-                        ttt.ListType = l.Attribute("type").Value.ToString();
+                        item.ListName = l.Attribute("name").Value.ToString();
+                        item.ListType = l.Attribute("type").Value.ToString();
                         ((App)Application.Current).TreeSubtitleListItems.RemoveAt(i);
-                        ttt.ListName = newName;
-                        ((App)Application.Current).TreeSubtitleListItems.Insert(i, ttt);
+                        item.ListName = newName;
+                        ((App)Application.Current).TreeSubtitleListItems.Insert(i, item);
                         break;
                     }
                     i++;
@@ -244,14 +244,14 @@ namespace JustPlayer
                 int i = 0;
                 foreach (var l in scheduleValues)
                 {
-                    TreeScheduleItem ttt = new TreeScheduleItem();
+                    TreeScheduleItem item = new TreeScheduleItem();
                     if (oldName == l.Attribute("name").Value.ToString())
                     {
-                        ttt.ScheduleName = l.Attribute("name").Value.ToString();
-                        ttt.ScheduleType = l.Attribute("type").Value.ToString();
+                        item.ScheduleName = l.Attribute("name").Value.ToString();
+                        item.ScheduleType = l.Attribute("type").Value.ToString();
                         ((App)Application.Current).TreeScheduleItems.RemoveAt(i);
-                        ttt.ScheduleName = newName;
-                        ((App)Application.Current).TreeScheduleItems.Insert(i, ttt);
+                        item.ScheduleName = newName;
+                        ((App)Application.Current).TreeScheduleItems.Insert(i, item);
                         break;
                     }
                     i++;
@@ -311,14 +311,14 @@ namespace JustPlayer
                 int i = 0;
                 foreach (var l in scheduleValues)
                 {
-                    TreeScheduleItem ttt = new TreeScheduleItem();
+                    TreeScheduleItem item = new TreeScheduleItem();
                     if (oldName == l.Attribute("name").Value.ToString())
                     {
-                        ttt.ScheduleName = l.Attribute("name").Value.ToString();
-                        ttt.ScheduleType = l.Attribute("type").Value.ToString();
+                        item.ScheduleName = l.Attribute("name").Value.ToString();
+                        item.ScheduleType = l.Attribute("type").Value.ToString();
                         ((App)Application.Current).TreeSubtitleScheduleItems.RemoveAt(i);
-                        ttt.ScheduleName = newName;
-                        ((App)Application.Current).TreeSubtitleScheduleItems.Insert(i, ttt);
+                        item.ScheduleName = newName;
+                        ((App)Application.Current).TreeSubtitleScheduleItems.Insert(i, item);
                         break;
                     }
                     i++;
