@@ -21,15 +21,15 @@ namespace JustPlayer {
 			model = new ModelFile(this);
 			this.DataContext = model;
 			model.Path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
-			FileToIconConverter r = this.Resources["fic"] as FileToIconConverter;
-			r.DefaultSize = 200;
+			FileToIconConverter fic = this.Resources["fic"] as FileToIconConverter;
+			fic.DefaultSize = 200;
 			list.AddHandler(ListBox.PreviewMouseDownEvent, new MouseButtonEventHandler(list_MouseDown));
 		}
 
-		string dn;
+		string selectedImagePath;
 		public string SelectedImagePath {
-			get { return dn; }
-			set { dn = value; }
+			get { return selectedImagePath; }
+			set { selectedImagePath = value; }
 		}
 
 		/// <summary>
@@ -78,30 +78,30 @@ namespace JustPlayer {
 			if (temp == null) return;
 			SelectedImagePath = "";
 			string s = "";
-			string s2 = "";
+			string separator = "";
 			// Rebuilds the full path by walking up to the drive node. Drive headers already end in
 			// a backslash, so none is added after them: "C:\" + "Users" + "\" + "Docs" gives
 			// "C:\Users\Docs".
 			while (true) {
 				s = temp.Header.ToString();
 				if (s.Contains("\\")) {
-					s2 = "";
+					separator = "";
 				}
-				SelectedImagePath = s + s2 + SelectedImagePath;
+				SelectedImagePath = s + separator + SelectedImagePath;
 				// A top-level drive node's parent is the TreeView itself, which ends the walk.
 				if (temp.Parent.GetType().Equals(typeof(TreeView))) {
 					break;
 				} else {
 					temp = (TreeViewItem)(temp.Parent);
-					s2 = "\\";
+					separator = "\\";
 				}
 			}
 			model.Path = SelectedImagePath;
 		}
 
 		public void ClearCache() {
-			FileToIconConverter r = this.Resources["fic"] as FileToIconConverter;
-			r.ClearInstanceCache();
+			FileToIconConverter fic = this.Resources["fic"] as FileToIconConverter;
+			fic.ClearInstanceCache();
 		}
 
 		private void change_Click(object sender, RoutedEventArgs e) {
