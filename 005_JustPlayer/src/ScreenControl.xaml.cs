@@ -100,7 +100,7 @@ namespace JustPlayer
                 {
                     nodeValueList[0] = item.Attribute(nodeNameList[0]).Value;
                     nodeValueListN[0] = item.Attribute(nodeNameListN[0]).Value;
-                    for (int i = 1; i < 4; i++)
+                    for (int i = 1; i < nodeValueList.Length; i++)
                     {
                         nodeValueList[i] = item.Element("clock").Attribute(nodeNameList[i]).Value;
                         nodeValueListN[i] = item.Element("numericClock").Attribute(nodeNameListN[i]).Value;
