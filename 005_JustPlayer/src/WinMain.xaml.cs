@@ -664,25 +664,25 @@ namespace JustPlayer
                         // 重载主窗口添加内容的播放列表以前的记录
                         XDocument docForList = XDocument.Load(filePath);
                         var vars = from c in docForList.Element("Playlist").Elements("MediaItem") select c;
-                        foreach (var var in vars)
+                        foreach (var mediaItem in vars)
                         {
                             MediasInfo listMedias = new MediasInfo();
-                            listMedias.FileName = var.Attribute("fileSavedName").Value.ToString();
-                            listMedias.FileType = var.Attribute("type").Value.ToString();
+                            listMedias.FileName = mediaItem.Attribute("fileSavedName").Value.ToString();
+                            listMedias.FileType = mediaItem.Attribute("type").Value.ToString();
                             // Every MediaItem needs fileSavedName, type, duration and animation
                             // attributes, and duration must parse as an integer. Any failure jumps
                             // to the catch with the list view still unbound and not made visible.
-                            listMedias.Duration = int.Parse(var.Attribute("duration").Value.ToString());
+                            listMedias.Duration = int.Parse(mediaItem.Attribute("duration").Value.ToString());
                             // Index 0 of the language box must stay the Chinese item. With it
                             // selected, the stored animation key is shown through
                             // EnterEffectConvert; otherwise the raw key is shown.
                             if (comb_LanguageType.SelectedIndex == 0)
                             {
-                                listMedias.EnterEffect = EnterEffectConvert(var.Attribute("animation").Value.ToString());
+                                listMedias.EnterEffect = EnterEffectConvert(mediaItem.Attribute("animation").Value.ToString());
                             }
                             else
                             {
-                                listMedias.EnterEffect = var.Attribute("animation").Value.ToString();
+                                listMedias.EnterEffect = mediaItem.Attribute("animation").Value.ToString();
                             }
                             medisDuration = medisDuration + listMedias.Duration.Value;
                             ((App)Application.Current).ListMedias.Add(listMedias);
@@ -1103,9 +1103,9 @@ namespace JustPlayer
                                    orderby b.date
                                    select b.c;
                         int sums = vars.Count();
-                        foreach (var var in vars)
+                        foreach (var scheduleElement in vars)
                         {
-                            string starDate = var.Attribute("startDate").Value.ToString();
+                            string starDate = scheduleElement.Attribute("startDate").Value.ToString();
                             DateTime prjStarTime = DateTime.Parse(starDate);
                             int starDay = prjStarTime.Day;    // 日程起始的某日
                             int starMonth = prjStarTime.Month;
@@ -1117,14 +1117,14 @@ namespace JustPlayer
                             // listed. A schedule file with no entry for today shows an empty list.
                             if (starDay == nowDay && starMonth == nowMonth && starYear == nowYear)
                             {
-                                foreach (var var1 in var.Elements("listItem"))
+                                foreach (var listItem in scheduleElement.Elements("listItem"))
                                 {
                                     MediasInfo mediaSchedule = new MediasInfo();
                                     // The schedule view reuses MediasInfo: Provider carries the
                                     // entry's start time and FileName the list name. Every
                                     // listItem needs both startTime and listName attributes.
-                                    mediaSchedule.Provider = var1.Attribute("startTime").Value.ToString();
-                                    mediaSchedule.FileName = var1.Attribute("listName").Value.ToString();
+                                    mediaSchedule.Provider = listItem.Attribute("startTime").Value.ToString();
+                                    mediaSchedule.FileName = listItem.Attribute("listName").Value.ToString();
                                     ((App)Application.Current).ScheduleItems.Add(mediaSchedule);
                                 }
                             }
