@@ -278,9 +278,8 @@ namespace JustPlayer
                 // is case-sensitive, so callers must pass the exact stored type ("Main" or
                 // "Subtitle"). The tree file must exist, or XDocument.Load throws to the caller.
                 var vars = from c in doc.Element("listTree").Elements("list") select c;
-                foreach (var var in vars)
+                foreach (XElement listElement in vars)
                 {
-                    XElement listElement = var as XElement;
                     if (string.Equals(listType, listElement.Attribute("type").Value.ToString()))
                     {
                         App.wsa.listbox_ListNames.Items.Add(listElement.Attribute("name").Value.ToString());
@@ -292,9 +291,8 @@ namespace JustPlayer
                 // 读取路径下所有播放列表的文件名
                 XDocument doc = XDocument.Load(App.treesPath + @"\subtitleListTree.xml");
                 var vars = from c in doc.Element("listTree").Elements("list") select c;
-                foreach (var var in vars)
+                foreach (XElement listElement in vars)
                 {
-                    XElement listElement = var as XElement;
                     if (string.Equals(listType, listElement.Attribute("type").Value.ToString()))
                     {
                         App.wsa.listbox_ListNames.Items.Add(listElement.Attribute("name").Value.ToString());
@@ -338,9 +336,8 @@ namespace JustPlayer
                 // 重载往App的播放列表类赋值
                 XDocument doc = XDocument.Load(App.treesPath + @"\listTree.xml");
                 var vars = from c in doc.Element("listTree").Elements("list") select c;
-                foreach (var var in vars)
+                foreach (XElement listElement in vars)
                 {
-                    XElement listElement = var as XElement;
                     tli = new TreeListItem();
                     tli.ListName = listElement.Attribute("name").Value.ToString();
                     tli.ListType = listElement.Attribute("type").Value.ToString();
@@ -352,9 +349,8 @@ namespace JustPlayer
                 // 重载往App的播放列表类赋值
                 XDocument doc = XDocument.Load(App.treesPath + @"\subtitleListTree.xml");
                 var vars = from c in doc.Element("listTree").Elements("list") select c;
-                foreach (var var in vars)
+                foreach (XElement listElement in vars)
                 {
-                    XElement listElement = var as XElement;
                     tli = new TreeListItem();
                     tli.ListName = listElement.Attribute("name").Value.ToString();
                     tli.ListType = listElement.Attribute("type").Value.ToString();
@@ -367,9 +363,8 @@ namespace JustPlayer
             {
                 XDocument docSchedule = XDocument.Load(App.treesPath + @"\scheduleTree.xml");
                 var varsSchedule = from c in docSchedule.Element("scheduleTree").Elements("schedule") select c;
-                foreach (var var in varsSchedule)
+                foreach (XElement scheduleElement in varsSchedule)
                 {
-                    XElement scheduleElement = var as XElement;
                     tsi = new TreeScheduleItem();
                     tsi.ScheduleName = scheduleElement.Attribute("name").Value.ToString();
                     tsi.ScheduleType = scheduleElement.Attribute("type").Value.ToString();
@@ -380,9 +375,8 @@ namespace JustPlayer
             {
                 XDocument docSchedule = XDocument.Load(App.treesPath + @"\subtitleScheduleTree.xml");
                 var varsSchedule = from c in docSchedule.Element("scheduleTree").Elements("schedule") select c;
-                foreach (var var in varsSchedule) 
+                foreach (XElement scheduleElement in varsSchedule) 
                 {
-                    XElement scheduleElement = var as XElement;
                     tsi = new TreeScheduleItem();
                     tsi.ScheduleName = scheduleElement.Attribute("name").Value.ToString();
                     tsi.ScheduleType = scheduleElement.Attribute("type").Value.ToString();
@@ -498,9 +492,8 @@ namespace JustPlayer
                         var vars1 = from c in doc.Element("listTree").Elements("list") select c;
                         listNames = new string[vars1.Count()];
                         int j = 0;
-                        foreach (var var in vars1)
+                        foreach (XElement listElement in vars1)
                         {
-                            XElement listElement = var as XElement;
                             listNames[j] = listElement.Attribute("name").Value.ToString();
                             j++;
                         }
@@ -513,9 +506,8 @@ namespace JustPlayer
                     var vars2 = from c in doc.Element("scheduleTree").Elements("schedule") select c;
                     listNames = new string[vars2.Count()];
                     int j = 0;
-                    foreach (var var in vars2)
+                    foreach (XElement listElement in vars2)
                     {
-                        XElement listElement = var as XElement;
                         listNames[j] = listElement.Attribute("name").Value.ToString();
                         j++;
                     }
@@ -672,25 +664,25 @@ namespace JustPlayer
                         // 重载主窗口添加内容的播放列表以前的记录
                         XDocument docForList = XDocument.Load(filePath);
                         var vars = from c in docForList.Element("Playlist").Elements("MediaItem") select c;
-                        foreach (var var in vars)
+                        foreach (var mediaItem in vars)
                         {
                             MediasInfo listMedias = new MediasInfo();
-                            listMedias.FileName = var.Attribute("fileSavedName").Value.ToString();
-                            listMedias.FileType = var.Attribute("type").Value.ToString();
+                            listMedias.FileName = mediaItem.Attribute("fileSavedName").Value.ToString();
+                            listMedias.FileType = mediaItem.Attribute("type").Value.ToString();
                             // Every MediaItem needs fileSavedName, type, duration and animation
                             // attributes, and duration must parse as an integer. Any failure jumps
                             // to the catch with the list view still unbound and not made visible.
-                            listMedias.Duration = int.Parse(var.Attribute("duration").Value.ToString());
+                            listMedias.Duration = int.Parse(mediaItem.Attribute("duration").Value.ToString());
                             // Index 0 of the language box must stay the Chinese item. With it
                             // selected, the stored animation key is shown through
                             // EnterEffectConvert; otherwise the raw key is shown.
                             if (comb_LanguageType.SelectedIndex == 0)
                             {
-                                listMedias.EnterEffect = EnterEffectConvert(var.Attribute("animation").Value.ToString());
+                                listMedias.EnterEffect = EnterEffectConvert(mediaItem.Attribute("animation").Value.ToString());
                             }
                             else
                             {
-                                listMedias.EnterEffect = var.Attribute("animation").Value.ToString();
+                                listMedias.EnterEffect = mediaItem.Attribute("animation").Value.ToString();
                             }
                             medisDuration = medisDuration + listMedias.Duration.Value;
                             ((App)Application.Current).ListMedias.Add(listMedias);
@@ -841,9 +833,8 @@ namespace JustPlayer
                     // 从配置xml中删除列表名称（由于删除SelectItem之后SelectItm会意外改变，因此在删除之前记录要删除的列表项目）
                     XDocument docForList = XDocument.Load(App.treesPath + @"\listTree.xml");
                     var vars = from c in docForList.Element("listTree").Elements("list") select c;
-                    foreach (var var in vars)
+                    foreach (XElement listElement in vars)
                     {
-                        XElement listElement = var as XElement;
                         string fileNameHave = listElement.Attribute("name").Value.ToString();
                         if (fileName == fileNameHave)
                         {
@@ -1016,9 +1007,8 @@ namespace JustPlayer
                     // 从配置xml中删除列表名称
                     XDocument docForList = XDocument.Load(App.treesPath + @"\subtitleListTree.xml");
                     var vars = from c in docForList.Element("listTree").Elements("list") select c;
-                    foreach (var var in vars)
+                    foreach (XElement listElement in vars)
                     {
-                        XElement listElement = var as XElement;
                         string fileNameHave = listElement.Attribute("name").Value.ToString();
                         if (fileName == fileNameHave)
                         {
@@ -1113,9 +1103,9 @@ namespace JustPlayer
                                    orderby b.date
                                    select b.c;
                         int sums = vars.Count();
-                        foreach (var var in vars)
+                        foreach (var scheduleElement in vars)
                         {
-                            string starDate = var.Attribute("startDate").Value.ToString();
+                            string starDate = scheduleElement.Attribute("startDate").Value.ToString();
                             DateTime prjStarTime = DateTime.Parse(starDate);
                             int starDay = prjStarTime.Day;    // 日程起始的某日
                             int starMonth = prjStarTime.Month;
@@ -1127,14 +1117,14 @@ namespace JustPlayer
                             // listed. A schedule file with no entry for today shows an empty list.
                             if (starDay == nowDay && starMonth == nowMonth && starYear == nowYear)
                             {
-                                foreach (var var1 in var.Elements("listItem"))
+                                foreach (var listItem in scheduleElement.Elements("listItem"))
                                 {
                                     MediasInfo mediaSchedule = new MediasInfo();
                                     // The schedule view reuses MediasInfo: Provider carries the
                                     // entry's start time and FileName the list name. Every
                                     // listItem needs both startTime and listName attributes.
-                                    mediaSchedule.Provider = var1.Attribute("startTime").Value.ToString();
-                                    mediaSchedule.FileName = var1.Attribute("listName").Value.ToString();
+                                    mediaSchedule.Provider = listItem.Attribute("startTime").Value.ToString();
+                                    mediaSchedule.FileName = listItem.Attribute("listName").Value.ToString();
                                     ((App)Application.Current).ScheduleItems.Add(mediaSchedule);
                                 }
                             }
@@ -1214,9 +1204,8 @@ namespace JustPlayer
                     // 从配置xml中删除日程名称
                     XDocument docForList = XDocument.Load(App.treesPath + @"\scheduleTree.xml");
                     var vars = from c in docForList.Element("scheduleTree").Elements("schedule") select c;
-                    foreach (var var in vars)
+                    foreach (XElement scheduleElement in vars)
                     {
-                        XElement scheduleElement = var as XElement;
                         string fileNameHave = scheduleElement.Attribute("name").Value.ToString();
                         if (fileName == fileNameHave)
                         {
@@ -1335,9 +1324,8 @@ namespace JustPlayer
                     // 从配置xml中删除日程名称
                     XDocument docForList = XDocument.Load(App.treesPath + @"\subtitleScheduleTree.xml");
                     var vars = from c in docForList.Element("scheduleTree").Elements("schedule") select c;
-                    foreach (var var in vars)
+                    foreach (XElement scheduleElement in vars)
                     {
-                        XElement scheduleElement = var as XElement;
                         string fileNameHave = scheduleElement.Attribute("name").Value.ToString();
                         if (fileName == fileNameHave)
                         {
@@ -1492,9 +1480,8 @@ namespace JustPlayer
             {
                 XDocument doc = XDocument.Load(currentPath + @"PlayerConfig.xml");
                 var vars = from c in doc.Element("playerWindow").Elements("windowMain") select c;
-                foreach (var var in vars)
+                foreach (XElement e1 in vars)
                 {
-                    XElement e1 = var as XElement;
                     string currentList = e1.Attribute("currentList").Value;
                     App.playWindow.playElement.MediaPath = App.publishMediasPath;
                     App.playWindow.playElement.LogPath = App.publishLogsPath;
@@ -1506,9 +1493,8 @@ namespace JustPlayer
                     }
                 }
                 var vars1 = from c in doc.Element("playerWindow").Elements("windowSubtitle") select c;
-                foreach (var var in vars1)
+                foreach (XElement element in vars1)
                 {
-                    XElement element = var as XElement;
                     string currentList = element.Attribute("currentList").Value;
                     string subtitleType = element.Attribute("subtitleType").Value;
                     // When both flags are set, the bottom branch runs second, so only the bottom
