@@ -49,7 +49,7 @@ namespace TalveVel
         /// </summary>
         public static void set_Value()
         {
-            for (int i=0;i<600;i++)
+            for (int i=0;i<Const_Command.Length;i++)
             {
                 // Every frame writer sends this 600-byte block first and then the frame from index
                 // 1, so the last 0x55 of the block stands in as the frame's first byte. Call this
@@ -508,7 +508,7 @@ namespace TalveVel
             // The 600-byte 0x55 run comes first, then the frame from index 1. The last 0x55 of the
             // run is the frame's leading 0x55, so the wire carries 55 … 55 AA dev addr lenLo lenHi
             // cmd data… sum.
-            MySerialPort.Write(Const_Command, 0, 600);
+            MySerialPort.Write(Const_Command, 0, Const_Command.Length);
             MySerialPort.Write(Data_Send, 1, Data_Send.Length - 1);
 
 
@@ -557,7 +557,7 @@ namespace TalveVel
                             }
                             else
                             {
-                                MySerialPort.Write(Const_Command, 0, 600);
+                                MySerialPort.Write(Const_Command, 0, Const_Command.Length);
                                 Thread.Sleep(Const_Command_Delay);
                                 MySerialPort.Write(Data_Send, 1, Data_Send.Length - 1);
                                 Wait_Com_Send(60);
