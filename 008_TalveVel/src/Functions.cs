@@ -4982,8 +4982,8 @@ namespace TalveVel
             if (i_TmpIndex > 129)
                 i_TmpIndex = 129;
 
-            tmpScale_H.Width = (Int32)FrmMain.Scale_List_NTSC_Width[i_TmpIndex - 1];
-            tmpScale_PAL_H.Width = (Int32)FrmMain.Scale_List_PAL_Width[i_TmpIndex - 1];
+            tmpScale_H.Width = FrmMain.Scale_List_NTSC_Width[i_TmpIndex - 1];
+            tmpScale_PAL_H.Width = FrmMain.Scale_List_PAL_Width[i_TmpIndex - 1];
 
             if (i != 0)
             {
@@ -5011,8 +5011,8 @@ namespace TalveVel
             if (i_TmpIndex > 97)
                 i_TmpIndex = 97;
 
-            tmpScale_H.Height = (Int32)FrmMain.Scale_List_NTSC_Height[i_TmpIndex - 1];
-            tmpScale_PAL_H.Height = (Int32)FrmMain.Scale_List_PAL_Height[i_TmpIndex - 1];
+            tmpScale_H.Height = FrmMain.Scale_List_NTSC_Height[i_TmpIndex - 1];
+            tmpScale_PAL_H.Height = FrmMain.Scale_List_PAL_Height[i_TmpIndex - 1];
 
             if (i != 0)
             {
@@ -5037,7 +5037,7 @@ namespace TalveVel
             {
                 // Sources wider than 696 are sampled at two thirds, and 5 is always added: 900 →
                 // 600 + 5 = 605. Heights over 400 are halved: 480 → 245.
-                tmpScale.Width = (Int32)(i_H * 2 / 3);
+                tmpScale.Width = i_H * 2 / 3;
             }
             tmpScale.Width = tmpScale.Width + 5;
 
@@ -5047,7 +5047,7 @@ namespace TalveVel
             }
             else
             {
-                tmpScale.Height = (Int32)(i_V / 2);
+                tmpScale.Height = i_V / 2;
             }
             tmpScale.Height = tmpScale.Height + 5;
 
@@ -5060,12 +5060,12 @@ namespace TalveVel
             {
                 // Bit 7 of each size high byte tells the controller the source was sampled, not
                 // scaled. 605 with the flag becomes 5D 82.
-                Cur_Scale_V[1] = (Byte)((Byte)Cur_Scale_V[1] | 0x80);
+                Cur_Scale_V[1] = (Byte)(Cur_Scale_V[1] | 0x80);
 
             }
             if (i_V > 400)
             {
-                Cur_Scale_V[3] = (Byte)((Byte)Cur_Scale_V[3] | 0x80);
+                Cur_Scale_V[3] = (Byte)(Cur_Scale_V[3] | 0x80);
             }
 
             // Layout: bytes 0-3 NTSC size, 4-7 PAL size, 8-11 capture size, each as width LE then
@@ -5465,8 +5465,8 @@ namespace TalveVel
             if (i_TmpIndex > 129)
                 i_TmpIndex = 129;
 
-            tmpScale_H.Width = (Int32)FrmMain.Scale_List_NTSC_Width[i_TmpIndex - 1];
-            tmpScale_PAL_H.Width = (Int32)FrmMain.Scale_List_PAL_Width[i_TmpIndex - 1];
+            tmpScale_H.Width = FrmMain.Scale_List_NTSC_Width[i_TmpIndex - 1];
+            tmpScale_PAL_H.Width = FrmMain.Scale_List_PAL_Width[i_TmpIndex - 1];
 
             if (i != 0)
             {
@@ -5490,8 +5490,8 @@ namespace TalveVel
             if (i_TmpIndex > 97)
                 i_TmpIndex = 97;
 
-            tmpScale_H.Height = (Int32)FrmMain.Scale_List_NTSC_Height[i_TmpIndex - 1];
-            tmpScale_PAL_H.Height = (Int32)FrmMain.Scale_List_PAL_Height[i_TmpIndex - 1];
+            tmpScale_H.Height = FrmMain.Scale_List_NTSC_Height[i_TmpIndex - 1];
+            tmpScale_PAL_H.Height = FrmMain.Scale_List_PAL_Height[i_TmpIndex - 1];
 
             if (i != 0)
             {
@@ -5514,7 +5514,7 @@ namespace TalveVel
             }
             else
             {
-                tmpScale.Width = (Int32)(i_H * 2 / 3);
+                tmpScale.Width = i_H * 2 / 3;
             }
             tmpScale.Width = tmpScale.Width + 5;
 
@@ -5524,7 +5524,7 @@ namespace TalveVel
             }
             else
             {
-                tmpScale.Height = (Int32)(i_V / 2);
+                tmpScale.Height = i_V / 2;
             }
             tmpScale.Height = tmpScale.Height + 5;
 
@@ -5535,12 +5535,12 @@ namespace TalveVel
             // 不做缩放，原始图像取样，直接发送场大小
             if (i_H > 696)
             {
-                Cur_Scale_V[1] = (Byte)((Byte)Cur_Scale_V[1] | 0x80);
+                Cur_Scale_V[1] = (Byte)(Cur_Scale_V[1] | 0x80);
 
             }
             if (i_V > 400)
             {
-                Cur_Scale_V[3] = (Byte)((Byte)Cur_Scale_V[3] | 0x80);
+                Cur_Scale_V[3] = (Byte)(Cur_Scale_V[3] | 0x80);
             }
 
             for (i = 0; i < 4; i++)
@@ -5575,10 +5575,10 @@ namespace TalveVel
 
             // Width and height are 16-bit little-endian: 605 → 5D 02. Values of 65536 or more are
             // truncated.
-            B_ScaleInfo[0] = (Byte)(((Int32)aScaleSize.Width & 0xFF));
-            B_ScaleInfo[1] = (Byte)(((Int32)aScaleSize.Width / 0x0100));
-            B_ScaleInfo[2] = (Byte)(((Int32)aScaleSize.Height & 0xFF));
-            B_ScaleInfo[3] = (Byte)(((Int32)aScaleSize.Height / 0x0100));
+            B_ScaleInfo[0] = (Byte)(aScaleSize.Width & 0xFF);
+            B_ScaleInfo[1] = (Byte)(aScaleSize.Width / 0x0100);
+            B_ScaleInfo[2] = (Byte)(aScaleSize.Height & 0xFF);
+            B_ScaleInfo[3] = (Byte)(aScaleSize.Height / 0x0100);
             return B_ScaleInfo;
         }
 
