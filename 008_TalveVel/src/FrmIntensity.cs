@@ -266,20 +266,20 @@ namespace TalveVel
             int bi = 0;
             for (int i = 0; i < 256; i++)
             {
-                save[bi] = (byte)((int)(Emoney[i]) % 256);
-                save[bi + 1] = (byte)((int)(Emoney[i]) / 256);
+                save[bi] = (byte)(Emoney[i] % 256);
+                save[bi + 1] = (byte)(Emoney[i] / 256);
                 bi += 2;
             }
             for (int i = 0; i < 256; i++)
             {
-                save[bi] = (byte)((int)(Emoney[i + 256]) % 256);
-                save[bi + 1] = (byte)((int)(Emoney[i + 256]) / 256);
+                save[bi] = (byte)(Emoney[i + 256] % 256);
+                save[bi + 1] = (byte)(Emoney[i + 256] / 256);
                 bi += 2;
             }
             for (int i = 0; i < 256; i++)
             {
-                save[bi] = (byte)((int)(Emoney[i + 512]) % 256);
-                save[bi + 1] = (byte)((int)(Emoney[i + 512]) / 256);
+                save[bi] = (byte)(Emoney[i + 512] % 256);
+                save[bi + 1] = (byte)(Emoney[i + 512] / 256);
                 bi += 2;
             }
             // exp at its maximum of 655.35 truncates to 655 and is stored as 143, then 2.
@@ -526,7 +526,7 @@ namespace TalveVel
                     rdb_Time1.Checked = true;
                     i = 0;
                 }
-                FrmMain.Timer_Intensity_Array[i].Intensity = (byte)Intensity_Array[0];
+                FrmMain.Timer_Intensity_Array[i].Intensity = Intensity_Array[0];
             }
         }
         /// <summary> 数据设置 </summary>
@@ -543,7 +543,7 @@ namespace TalveVel
         {
             // This is the integer percent of the inverted value: Value 127 gives 128 × 100 / 255 =
             // 50%.
-            lab_1.Text = ((int)((255 - (vScrollBar1.Value)) * 100 / 255)).ToString() + "%";
+            lab_1.Text = ((255 - (vScrollBar1.Value)) * 100 / 255).ToString() + "%";
         }
         /// <summary> 红色 </summary>
         private void vScrollBar2_ValueChanged(object sender, EventArgs e)
@@ -555,7 +555,7 @@ namespace TalveVel
                 vScrollBar3.Value = vScrollBar2.Value;
                 vScrollBar4.Value = vScrollBar2.Value;
             }
-            lab_2.Text = ((int)((255 - (vScrollBar2.Value)) * 100 / 255)).ToString() + "%";
+            lab_2.Text = ((255 - (vScrollBar2.Value)) * 100 / 255).ToString() + "%";
         }
         /// <summary>绿色</summary>
         private void vScrollBar3_ValueChanged(object sender, EventArgs e)
@@ -565,7 +565,7 @@ namespace TalveVel
                 vScrollBar2.Value = vScrollBar3.Value;
                 vScrollBar4.Value = vScrollBar3.Value;
             }
-            lab_3.Text = ((int)((255 - (vScrollBar3.Value)) * 100 / 255)).ToString() + "%";
+            lab_3.Text = ((255 - (vScrollBar3.Value)) * 100 / 255).ToString() + "%";
         }
         /// <summary>蓝色</summary>
         private void vScrollBar4_ValueChanged(object sender, EventArgs e)
@@ -575,14 +575,14 @@ namespace TalveVel
                 vScrollBar3.Value = vScrollBar4.Value;
                 vScrollBar2.Value = vScrollBar4.Value;
             }
-            lab_4.Text = ((int)((255 - (vScrollBar4.Value)) * 100 / 255)).ToString() + "%";
+            lab_4.Text = ((255 - (vScrollBar4.Value)) * 100 / 255).ToString() + "%";
         }
         /// <summary>底色</summary>
         private void vScrollBar5_ValueChanged(object sender, EventArgs e)
         {
             // The label shows 0.00..10.00. At Value 0 it reads 10.00, while Save_Adjust uses exp =
             // 655.35.
-            lab_5.Text = ((double)((65535 - (vScrollBar5.Value)) * 10.0 / 65535)).ToString("0.00");
+            lab_5.Text = ((65535 - (vScrollBar5.Value)) * 10.0 / 65535).ToString("0.00");
         }
         /// <summary>6区Gamma</summary>
         private void vScrollBar6_ValueChanged(object sender, EventArgs e)
@@ -594,7 +594,7 @@ namespace TalveVel
             }
             // This uses the same formula as gamma6 in Save_Adjust: Value 19 shows 4.00 and Value
             // 89 shows 0.50.
-            lab_6.Text = ((double)((89 - (vScrollBar6.Value)) * 0.05 + 0.5)).ToString("0.00");
+            lab_6.Text = ((89 - (vScrollBar6.Value)) * 0.05 + 0.5).ToString("0.00");
         }
         /// <summary>7区Gamma</summary>
         private void vScrollBar7_ValueChanged(object sender, EventArgs e)
@@ -604,7 +604,7 @@ namespace TalveVel
                 vScrollBar6.Value = vScrollBar7.Value;
                 vScrollBar8.Value = vScrollBar7.Value;
             }
-            lab_7.Text = ((double)((89 - (vScrollBar7.Value)) * 0.05 + 0.5)).ToString("0.00");
+            lab_7.Text = ((89 - (vScrollBar7.Value)) * 0.05 + 0.5).ToString("0.00");
         }
         /// <summary> 8区Gamma</summary>
         private void vScrollBar8_ValueChanged(object sender, EventArgs e)
@@ -614,7 +614,7 @@ namespace TalveVel
                 vScrollBar7.Value = vScrollBar8.Value;
                 vScrollBar6.Value = vScrollBar8.Value;
             }
-            lab_8.Text = ((double)((89 - (vScrollBar8.Value)) * 0.05 + 0.5)).ToString("0.00");
+            lab_8.Text = ((89 - (vScrollBar8.Value)) * 0.05 + 0.5).ToString("0.00");
         }
 
         /// <summary> 分量同步 </summary>
@@ -863,7 +863,7 @@ namespace TalveVel
                {
                    if (Data_bool[_index] == false)
                    {
-                       _Old = ((int)(Data_bytes[3 * _index] & 127)) * 60 + Data_bytes[3 * _index + 1];
+                       _Old = (Data_bytes[3 * _index] & 127) * 60 + Data_bytes[3 * _index + 1];
                        break;
                    }
                }
@@ -872,7 +872,7 @@ namespace TalveVel
                {
                    if (Data_bool[_index] == false)
                    {
-                       _Value = ((int)(Data_bytes[3 * _index] & 127)) * 60 + Data_bytes[3 * _index + 1];
+                       _Value = (Data_bytes[3 * _index] & 127) * 60 + Data_bytes[3 * _index + 1];
                        // With >=, a later record with an equal key replaces the choice, so records
                        // with equal times come out in reverse slot order.
                        if (_Old >= _Value)

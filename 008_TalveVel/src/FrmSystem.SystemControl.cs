@@ -325,7 +325,7 @@ namespace TalveVel
             this.Show_paneltype();            
             b_ModulSize_Changed = false;
             // 4.Electricity/Frequecy/ReceivePort
-            this.cmb_Frequency.SelectedIndex = (int)(FrmMain.B_Arr_Para[96] & 0x07);
+            this.cmb_Frequency.SelectedIndex = FrmMain.B_Arr_Para[96] & 0x07;
             this.nud_UdpPort.Value = FrmMain.i_UdpPort;
             this.cmb_DevCtrl.Items.Clear();
             this.cmb_DevCtrl.Items.Add(AryList_Prompt[41].ToString());
@@ -422,9 +422,9 @@ namespace TalveVel
                 // The scroll bars are inverted, so the top position means full gain. Value equals
                 // 255 minus the gain, and the label shows gain times 100 divided by 255. Example:
                 // a gain of 128 gives Value 127 and a label of 50%.
-                this.vScrollBar2.Value = 255 - (int)(FrmMain.B_Arr_Para[85]);
-                this.vScrollBar3.Value = 255 - (int)(FrmMain.B_Arr_Para[86]);
-                this.vScrollBar4.Value = 255 - (int)(FrmMain.B_Arr_Para[87]);
+                this.vScrollBar2.Value = 255 - FrmMain.B_Arr_Para[85];
+                this.vScrollBar3.Value = 255 - FrmMain.B_Arr_Para[86];
+                this.vScrollBar4.Value = 255 - FrmMain.B_Arr_Para[87];
                 lab_2.Text = (((255 - vScrollBar2.Value) * 100) / 255).ToString() + "%";
                 lab_3.Text = (((255 - vScrollBar3.Value) * 100) / 255).ToString() + "%";
                 lab_4.Text = (((255 - vScrollBar4.Value) * 100) / 255).ToString() + "%";
