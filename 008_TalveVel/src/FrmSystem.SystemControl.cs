@@ -645,8 +645,7 @@ namespace TalveVel
                 this.Show_Message(true);
                 if (b_UpdateOK)
                 {
-                    FrmMain myFrmMain = this.myFrmMain;               
-                    myFrmMain.btn_Detect_Processor_Click(null,null);
+                    this.myFrmMain.btn_Detect_Processor_Click(null,null);
                     // Mono ignores Close on a disabled form, and the form stays disabled until the end of this handler.
                     this.Enabled = true;
                     this.Close(); 

@@ -5104,8 +5104,7 @@ namespace TalveVel
             }
             catch
             {
-                Byte[] b = new Byte[0];
-                return b;
+                return new Byte[0];
             }
         }
 
