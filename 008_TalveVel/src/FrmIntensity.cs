@@ -241,22 +241,22 @@ namespace TalveVel
             double gamma7 = (89 - vScrollBar7.Value) * 0.05 + 0.5;
             double gamma8 = (89 - vScrollBar8.Value) * 0.05 + 0.5;
             double r;
-            int[] Emoney = new int[256 * 3];
+            int[] Gamma_Table = new int[256 * 3];
             for (r = 0; r < 256; r++)
             {
                 // r is a double, so r / 255 divides in floating point; as an int it would give 0
                 // for every entry but 255. Each entry is (r/255)^gamma × 65535 × (R+1)/256 ×
                 // (65535 − exp)/65535. For example, r = 128, gamma 2.0, R = 255 and exp = 0 give
                 // 0.50196² × 65535 ≈ 16512.
-                Emoney[(int)r] = Convert.ToInt32(Math.Pow(r / 255, gamma6) * 65535 * ((double)R + 1) / 256 * (65535 - exp) / 65535);
+                Gamma_Table[(int)r] = Convert.ToInt32(Math.Pow(r / 255, gamma6) * 65535 * ((double)R + 1) / 256 * (65535 - exp) / 65535);
             }
             for (r = 0; r < 256; r++)
             {
-                Emoney[(int)r + 256] = Convert.ToInt32(Math.Pow(r / 255, gamma7) * 65535 * ((double)G + 1) / 256 * (65535 - exp) / 65535);
+                Gamma_Table[(int)r + 256] = Convert.ToInt32(Math.Pow(r / 255, gamma7) * 65535 * ((double)G + 1) / 256 * (65535 - exp) / 65535);
             }
             for (r = 0; r < 256; r++)
             {
-                Emoney[(int)r + 512] = Convert.ToInt32(Math.Pow(r / 255, gamma8) * 65535 * ((double)B + 1) / 256 * (65535 - exp) / 65535);
+                Gamma_Table[(int)r + 512] = Convert.ToInt32(Math.Pow(r / 255, gamma8) * 65535 * ((double)B + 1) / 256 * (65535 - exp) / 65535);
             }
             //
             byte[] save = new byte[256 * 3 * 2 + 2];
@@ -266,20 +266,20 @@ namespace TalveVel
             int bi = 0;
             for (int i = 0; i < 256; i++)
             {
-                save[bi] = (byte)(Emoney[i] % 256);
-                save[bi + 1] = (byte)(Emoney[i] / 256);
+                save[bi] = (byte)(Gamma_Table[i] % 256);
+                save[bi + 1] = (byte)(Gamma_Table[i] / 256);
                 bi += 2;
             }
             for (int i = 0; i < 256; i++)
             {
-                save[bi] = (byte)(Emoney[i + 256] % 256);
-                save[bi + 1] = (byte)(Emoney[i + 256] / 256);
+                save[bi] = (byte)(Gamma_Table[i + 256] % 256);
+                save[bi + 1] = (byte)(Gamma_Table[i + 256] / 256);
                 bi += 2;
             }
             for (int i = 0; i < 256; i++)
             {
-                save[bi] = (byte)(Emoney[i + 512] % 256);
-                save[bi + 1] = (byte)(Emoney[i + 512] / 256);
+                save[bi] = (byte)(Gamma_Table[i + 512] % 256);
+                save[bi + 1] = (byte)(Gamma_Table[i + 512] / 256);
                 bi += 2;
             }
             // exp at its maximum of 655.35 truncates to 655 and is stored as 143, then 2.
