@@ -766,8 +766,8 @@ namespace TalveVel
                 // cursor and progress bar and shows no status message.
                 Send_Array[0] = Convert.ToByte(((255 - (vScrollBar1.Value)) * FrmMain.Modulus_Intensity) / 100);//调用串口变化的亮度值
                 //
-                bool c = Functions.Set_Intensity_Info(Send_Array);
-                if (c == true)//如果发送成功则执行以下语句
+                bool b_Succeed = Functions.Set_Intensity_Info(Send_Array);
+                if (b_Succeed == true)//如果发送成功则执行以下语句
                 {
                     // The unscaled brightness is stored, so reopening the form shows the bar where
                     // the user left it.
@@ -811,8 +811,8 @@ namespace TalveVel
                 // Save_Adjust also rewrites RGB_Value.bin, whether or not the send below succeeds.
                 Send_Array = Save_Adjust();
                 //
-                bool c = Functions.Set_Adjust_Info(Send_Array);
-                if (c == true)//如果发送成功则执行以下语句
+                bool b_Succeed = Functions.Set_Adjust_Info(Send_Array);
+                if (b_Succeed == true)//如果发送成功则执行以下语句
                 {
                     Save_Adjust_ToParameter();
 
@@ -954,8 +954,8 @@ namespace TalveVel
                 byte[] Send_Array = new byte[8 * 3];//定义串口发送的变量值
                 Send_Array = Sort_Intensity2(Analog_info);
                 
-                bool c = Functions.Set_Intensity_Timer(Send_Array);
-                if (c == true)//如果发送成功则执行以下语句
+                bool b_Succeed = Functions.Set_Intensity_Timer(Send_Array);
+                if (b_Succeed == true)//如果发送成功则执行以下语句
                 {
                     // The parameters change only after the hardware accepts the schedule.
                     FrmMain.Save_Timer_Intersity_ToPara();
@@ -998,8 +998,8 @@ namespace TalveVel
                 Send_Array[2] = (byte)dtp_End.Value.Hour;
                 Send_Array[3] = (byte)dtp_End.Value.Minute;
 
-                bool c = Functions.Set_Intensity_AutoTime(Send_Array);
-                if (c == true)//如果发送成功则执行以下语句
+                bool b_Succeed = Functions.Set_Intensity_AutoTime(Send_Array);
+                if (b_Succeed == true)//如果发送成功则执行以下语句
                 {
                     // The bytes are stored in the order init_setting reads them back from 56..59.
                     for (int i = 0; i < Send_Array.Length; i++)
