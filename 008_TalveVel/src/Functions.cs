@@ -1038,7 +1038,7 @@ namespace TalveVel
         }
 
         // 接受数据矫正错位通信
-        private static String Fix_RecievedData(Byte Ctrl_Device, Byte Device_Ver)
+        private static String Fix_RecievedData(Byte Ctrl_Device, Byte Ctrl_Addr)
         {
             // Like Fix_RecievedD, but it stops only after 55 AA followed by the bitwise
             // complements of the device byte and the address. For device 0x10 and address 0x01 it
@@ -1063,7 +1063,7 @@ namespace TalveVel
                     B4 = (Byte)MySerialPort.ReadByte();
                     Recieved_String += " " + B4.ToString("X2");
 
-                    if ((B1 == 0x55) && (B2 == 0xAA) && (B3 == (Byte)(~Ctrl_Device)) && (B4 == (Byte)(~Device_Ver)))
+                    if ((B1 == 0x55) && (B2 == 0xAA) && (B3 == (Byte)(~Ctrl_Device)) && (B4 == (Byte)(~Ctrl_Addr)))
                     {
                         break;
                     }
@@ -1110,7 +1110,7 @@ namespace TalveVel
         }
 #endregion
         // UDP接受数据矫正错位通信
-        private static String Fix_UDPRecievedData(Byte Ctrl_Device, Byte Device_Ver)
+        private static String Fix_UDPRecievedData(Byte Ctrl_Device, Byte Ctrl_Addr)
         {
             String Recieved_String = "";
             Int32 i = 0;
@@ -5384,9 +5384,9 @@ namespace TalveVel
 
             // The wait for the controller's ACK to the length grows with file size: 200000 bytes
             // gives (3 + 5) × 10 = 80 steps, about 8 seconds.
-            Int32 BytesLeft = Count / 65536 + 5;
+            Int32 Wait_Seconds = Count / 65536 + 5;
             Boolean Ack_Byte = false;
-            if (Wait_Com_Recieve(2, BytesLeft * 10))
+            if (Wait_Com_Recieve(2, Wait_Seconds * 10))
             {
                 Byte[] B_Ack = new Byte[2];
                 MySerialPort.Read(B_Ack, 0, B_Ack.Length);
