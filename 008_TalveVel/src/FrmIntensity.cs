@@ -241,22 +241,22 @@ namespace TalveVel
             double gamma7 = (89 - vScrollBar7.Value) * 0.05 + 0.5;
             double gamma8 = (89 - vScrollBar8.Value) * 0.05 + 0.5;
             double r;
-            int[] Emoney = new int[256 * 3];
+            int[] Gamma_Table = new int[256 * 3];
             for (r = 0; r < 256; r++)
             {
                 // r is a double, so r / 255 divides in floating point; as an int it would give 0
                 // for every entry but 255. Each entry is (r/255)^gamma × 65535 × (R+1)/256 ×
                 // (65535 − exp)/65535. For example, r = 128, gamma 2.0, R = 255 and exp = 0 give
                 // 0.50196² × 65535 ≈ 16512.
-                Emoney[(int)r] = Convert.ToInt32(Math.Pow(r / 255, gamma6) * 65535 * ((double)R + 1) / 256 * (65535 - exp) / 65535);
+                Gamma_Table[(int)r] = Convert.ToInt32(Math.Pow(r / 255, gamma6) * 65535 * ((double)R + 1) / 256 * (65535 - exp) / 65535);
             }
             for (r = 0; r < 256; r++)
             {
-                Emoney[(int)r + 256] = Convert.ToInt32(Math.Pow(r / 255, gamma7) * 65535 * ((double)G + 1) / 256 * (65535 - exp) / 65535);
+                Gamma_Table[(int)r + 256] = Convert.ToInt32(Math.Pow(r / 255, gamma7) * 65535 * ((double)G + 1) / 256 * (65535 - exp) / 65535);
             }
             for (r = 0; r < 256; r++)
             {
-                Emoney[(int)r + 512] = Convert.ToInt32(Math.Pow(r / 255, gamma8) * 65535 * ((double)B + 1) / 256 * (65535 - exp) / 65535);
+                Gamma_Table[(int)r + 512] = Convert.ToInt32(Math.Pow(r / 255, gamma8) * 65535 * ((double)B + 1) / 256 * (65535 - exp) / 65535);
             }
             //
             byte[] save = new byte[256 * 3 * 2 + 2];
@@ -266,20 +266,20 @@ namespace TalveVel
             int bi = 0;
             for (int i = 0; i < 256; i++)
             {
-                save[bi] = (byte)((int)(Emoney[i]) % 256);
-                save[bi + 1] = (byte)((int)(Emoney[i]) / 256);
+                save[bi] = (byte)(Gamma_Table[i] % 256);
+                save[bi + 1] = (byte)(Gamma_Table[i] / 256);
                 bi += 2;
             }
             for (int i = 0; i < 256; i++)
             {
-                save[bi] = (byte)((int)(Emoney[i + 256]) % 256);
-                save[bi + 1] = (byte)((int)(Emoney[i + 256]) / 256);
+                save[bi] = (byte)(Gamma_Table[i + 256] % 256);
+                save[bi + 1] = (byte)(Gamma_Table[i + 256] / 256);
                 bi += 2;
             }
             for (int i = 0; i < 256; i++)
             {
-                save[bi] = (byte)((int)(Emoney[i + 512]) % 256);
-                save[bi + 1] = (byte)((int)(Emoney[i + 512]) / 256);
+                save[bi] = (byte)(Gamma_Table[i + 512] % 256);
+                save[bi + 1] = (byte)(Gamma_Table[i + 512] / 256);
                 bi += 2;
             }
             // exp at its maximum of 655.35 truncates to 655 and is stored as 143, then 2.
@@ -526,7 +526,7 @@ namespace TalveVel
                     rdb_Time1.Checked = true;
                     i = 0;
                 }
-                FrmMain.Timer_Intensity_Array[i].Intensity = (byte)Intensity_Array[0];
+                FrmMain.Timer_Intensity_Array[i].Intensity = Intensity_Array[0];
             }
         }
         /// <summary> 数据设置 </summary>
@@ -543,7 +543,7 @@ namespace TalveVel
         {
             // This is the integer percent of the inverted value: Value 127 gives 128 × 100 / 255 =
             // 50%.
-            lab_1.Text = ((int)((255 - (vScrollBar1.Value)) * 100 / 255)).ToString() + "%";
+            lab_1.Text = ((255 - (vScrollBar1.Value)) * 100 / 255).ToString() + "%";
         }
         /// <summary> 红色 </summary>
         private void vScrollBar2_ValueChanged(object sender, EventArgs e)
@@ -555,7 +555,7 @@ namespace TalveVel
                 vScrollBar3.Value = vScrollBar2.Value;
                 vScrollBar4.Value = vScrollBar2.Value;
             }
-            lab_2.Text = ((int)((255 - (vScrollBar2.Value)) * 100 / 255)).ToString() + "%";
+            lab_2.Text = ((255 - (vScrollBar2.Value)) * 100 / 255).ToString() + "%";
         }
         /// <summary>绿色</summary>
         private void vScrollBar3_ValueChanged(object sender, EventArgs e)
@@ -565,7 +565,7 @@ namespace TalveVel
                 vScrollBar2.Value = vScrollBar3.Value;
                 vScrollBar4.Value = vScrollBar3.Value;
             }
-            lab_3.Text = ((int)((255 - (vScrollBar3.Value)) * 100 / 255)).ToString() + "%";
+            lab_3.Text = ((255 - (vScrollBar3.Value)) * 100 / 255).ToString() + "%";
         }
         /// <summary>蓝色</summary>
         private void vScrollBar4_ValueChanged(object sender, EventArgs e)
@@ -575,14 +575,14 @@ namespace TalveVel
                 vScrollBar3.Value = vScrollBar4.Value;
                 vScrollBar2.Value = vScrollBar4.Value;
             }
-            lab_4.Text = ((int)((255 - (vScrollBar4.Value)) * 100 / 255)).ToString() + "%";
+            lab_4.Text = ((255 - (vScrollBar4.Value)) * 100 / 255).ToString() + "%";
         }
         /// <summary>底色</summary>
         private void vScrollBar5_ValueChanged(object sender, EventArgs e)
         {
             // The label shows 0.00..10.00. At Value 0 it reads 10.00, while Save_Adjust uses exp =
             // 655.35.
-            lab_5.Text = ((double)((65535 - (vScrollBar5.Value)) * 10.0 / 65535)).ToString("0.00");
+            lab_5.Text = ((65535 - (vScrollBar5.Value)) * 10.0 / 65535).ToString("0.00");
         }
         /// <summary>6区Gamma</summary>
         private void vScrollBar6_ValueChanged(object sender, EventArgs e)
@@ -594,7 +594,7 @@ namespace TalveVel
             }
             // This uses the same formula as gamma6 in Save_Adjust: Value 19 shows 4.00 and Value
             // 89 shows 0.50.
-            lab_6.Text = ((double)((89 - (vScrollBar6.Value)) * 0.05 + 0.5)).ToString("0.00");
+            lab_6.Text = ((89 - (vScrollBar6.Value)) * 0.05 + 0.5).ToString("0.00");
         }
         /// <summary>7区Gamma</summary>
         private void vScrollBar7_ValueChanged(object sender, EventArgs e)
@@ -604,7 +604,7 @@ namespace TalveVel
                 vScrollBar6.Value = vScrollBar7.Value;
                 vScrollBar8.Value = vScrollBar7.Value;
             }
-            lab_7.Text = ((double)((89 - (vScrollBar7.Value)) * 0.05 + 0.5)).ToString("0.00");
+            lab_7.Text = ((89 - (vScrollBar7.Value)) * 0.05 + 0.5).ToString("0.00");
         }
         /// <summary> 8区Gamma</summary>
         private void vScrollBar8_ValueChanged(object sender, EventArgs e)
@@ -614,7 +614,7 @@ namespace TalveVel
                 vScrollBar7.Value = vScrollBar8.Value;
                 vScrollBar6.Value = vScrollBar8.Value;
             }
-            lab_8.Text = ((double)((89 - (vScrollBar8.Value)) * 0.05 + 0.5)).ToString("0.00");
+            lab_8.Text = ((89 - (vScrollBar8.Value)) * 0.05 + 0.5).ToString("0.00");
         }
 
         /// <summary> 分量同步 </summary>
@@ -766,8 +766,8 @@ namespace TalveVel
                 // cursor and progress bar and shows no status message.
                 Send_Array[0] = Convert.ToByte(((255 - (vScrollBar1.Value)) * FrmMain.Modulus_Intensity) / 100);//调用串口变化的亮度值
                 //
-                bool c = Functions.Set_Intensity_Info(Send_Array);
-                if (c == true)//如果发送成功则执行以下语句
+                bool b_Succeed = Functions.Set_Intensity_Info(Send_Array);
+                if (b_Succeed == true)//如果发送成功则执行以下语句
                 {
                     // The unscaled brightness is stored, so reopening the form shows the bar where
                     // the user left it.
@@ -811,8 +811,8 @@ namespace TalveVel
                 // Save_Adjust also rewrites RGB_Value.bin, whether or not the send below succeeds.
                 Send_Array = Save_Adjust();
                 //
-                bool c = Functions.Set_Adjust_Info(Send_Array);
-                if (c == true)//如果发送成功则执行以下语句
+                bool b_Succeed = Functions.Set_Adjust_Info(Send_Array);
+                if (b_Succeed == true)//如果发送成功则执行以下语句
                 {
                     Save_Adjust_ToParameter();
 
@@ -863,7 +863,7 @@ namespace TalveVel
                {
                    if (Data_bool[_index] == false)
                    {
-                       _Old = ((int)(Data_bytes[3 * _index] & 127)) * 60 + Data_bytes[3 * _index + 1];
+                       _Old = (Data_bytes[3 * _index] & 127) * 60 + Data_bytes[3 * _index + 1];
                        break;
                    }
                }
@@ -872,7 +872,7 @@ namespace TalveVel
                {
                    if (Data_bool[_index] == false)
                    {
-                       _Value = ((int)(Data_bytes[3 * _index] & 127)) * 60 + Data_bytes[3 * _index + 1];
+                       _Value = (Data_bytes[3 * _index] & 127) * 60 + Data_bytes[3 * _index + 1];
                        // With >=, a later record with an equal key replaces the choice, so records
                        // with equal times come out in reverse slot order.
                        if (_Old >= _Value)
@@ -954,8 +954,8 @@ namespace TalveVel
                 byte[] Send_Array = new byte[8 * 3];//定义串口发送的变量值
                 Send_Array = Sort_Intensity2(Analog_info);
                 
-                bool c = Functions.Set_Intensity_Timer(Send_Array);
-                if (c == true)//如果发送成功则执行以下语句
+                bool b_Succeed = Functions.Set_Intensity_Timer(Send_Array);
+                if (b_Succeed == true)//如果发送成功则执行以下语句
                 {
                     // The parameters change only after the hardware accepts the schedule.
                     FrmMain.Save_Timer_Intersity_ToPara();
@@ -998,8 +998,8 @@ namespace TalveVel
                 Send_Array[2] = (byte)dtp_End.Value.Hour;
                 Send_Array[3] = (byte)dtp_End.Value.Minute;
 
-                bool c = Functions.Set_Intensity_AutoTime(Send_Array);
-                if (c == true)//如果发送成功则执行以下语句
+                bool b_Succeed = Functions.Set_Intensity_AutoTime(Send_Array);
+                if (b_Succeed == true)//如果发送成功则执行以下语句
                 {
                     // The bytes are stored in the order init_setting reads them back from 56..59.
                     for (int i = 0; i < Send_Array.Length; i++)

@@ -49,7 +49,7 @@ namespace TalveVel
         /// </summary>
         public static void set_Value()
         {
-            for (int i=0;i<600;i++)
+            for (int i=0;i<Const_Command.Length;i++)
             {
                 // Every frame writer sends this 600-byte block first and then the frame from index
                 // 1, so the last 0x55 of the block stands in as the frame's first byte. Call this
@@ -508,7 +508,7 @@ namespace TalveVel
             // The 600-byte 0x55 run comes first, then the frame from index 1. The last 0x55 of the
             // run is the frame's leading 0x55, so the wire carries 55 … 55 AA dev addr lenLo lenHi
             // cmd data… sum.
-            MySerialPort.Write(Const_Command, 0, 600);
+            MySerialPort.Write(Const_Command, 0, Const_Command.Length);
             MySerialPort.Write(Data_Send, 1, Data_Send.Length - 1);
 
 
@@ -557,7 +557,7 @@ namespace TalveVel
                             }
                             else
                             {
-                                MySerialPort.Write(Const_Command, 0, 600);
+                                MySerialPort.Write(Const_Command, 0, Const_Command.Length);
                                 Thread.Sleep(Const_Command_Delay);
                                 MySerialPort.Write(Data_Send, 1, Data_Send.Length - 1);
                                 Wait_Com_Send(60);
@@ -1038,7 +1038,7 @@ namespace TalveVel
         }
 
         // 接受数据矫正错位通信
-        private static String Fix_RecievedData(Byte Ctrl_Device, Byte Device_Ver)
+        private static String Fix_RecievedData(Byte Ctrl_Device, Byte Ctrl_Addr)
         {
             // Like Fix_RecievedD, but it stops only after 55 AA followed by the bitwise
             // complements of the device byte and the address. For device 0x10 and address 0x01 it
@@ -1063,7 +1063,7 @@ namespace TalveVel
                     B4 = (Byte)MySerialPort.ReadByte();
                     Recieved_String += " " + B4.ToString("X2");
 
-                    if ((B1 == 0x55) && (B2 == 0xAA) && (B3 == (Byte)(~Ctrl_Device)) && (B4 == (Byte)(~Device_Ver)))
+                    if ((B1 == 0x55) && (B2 == 0xAA) && (B3 == (Byte)(~Ctrl_Device)) && (B4 == (Byte)(~Ctrl_Addr)))
                     {
                         break;
                     }
@@ -1110,7 +1110,7 @@ namespace TalveVel
         }
 #endregion
         // UDP接受数据矫正错位通信
-        private static String Fix_UDPRecievedData(Byte Ctrl_Device, Byte Device_Ver)
+        private static String Fix_UDPRecievedData(Byte Ctrl_Device, Byte Ctrl_Addr)
         {
             String Recieved_String = "";
             Int32 i = 0;
@@ -4982,8 +4982,8 @@ namespace TalveVel
             if (i_TmpIndex > 129)
                 i_TmpIndex = 129;
 
-            tmpScale_H.Width = (Int32)FrmMain.Scale_List_NTSC_Width[i_TmpIndex - 1];
-            tmpScale_PAL_H.Width = (Int32)FrmMain.Scale_List_PAL_Width[i_TmpIndex - 1];
+            tmpScale_H.Width = FrmMain.Scale_List_NTSC_Width[i_TmpIndex - 1];
+            tmpScale_PAL_H.Width = FrmMain.Scale_List_PAL_Width[i_TmpIndex - 1];
 
             if (i != 0)
             {
@@ -5011,8 +5011,8 @@ namespace TalveVel
             if (i_TmpIndex > 97)
                 i_TmpIndex = 97;
 
-            tmpScale_H.Height = (Int32)FrmMain.Scale_List_NTSC_Height[i_TmpIndex - 1];
-            tmpScale_PAL_H.Height = (Int32)FrmMain.Scale_List_PAL_Height[i_TmpIndex - 1];
+            tmpScale_H.Height = FrmMain.Scale_List_NTSC_Height[i_TmpIndex - 1];
+            tmpScale_PAL_H.Height = FrmMain.Scale_List_PAL_Height[i_TmpIndex - 1];
 
             if (i != 0)
             {
@@ -5037,7 +5037,7 @@ namespace TalveVel
             {
                 // Sources wider than 696 are sampled at two thirds, and 5 is always added: 900 →
                 // 600 + 5 = 605. Heights over 400 are halved: 480 → 245.
-                tmpScale.Width = (Int32)(i_H * 2 / 3);
+                tmpScale.Width = i_H * 2 / 3;
             }
             tmpScale.Width = tmpScale.Width + 5;
 
@@ -5047,7 +5047,7 @@ namespace TalveVel
             }
             else
             {
-                tmpScale.Height = (Int32)(i_V / 2);
+                tmpScale.Height = i_V / 2;
             }
             tmpScale.Height = tmpScale.Height + 5;
 
@@ -5060,12 +5060,12 @@ namespace TalveVel
             {
                 // Bit 7 of each size high byte tells the controller the source was sampled, not
                 // scaled. 605 with the flag becomes 5D 82.
-                Cur_Scale_V[1] = (Byte)((Byte)Cur_Scale_V[1] | 0x80);
+                Cur_Scale_V[1] = (Byte)(Cur_Scale_V[1] | 0x80);
 
             }
             if (i_V > 400)
             {
-                Cur_Scale_V[3] = (Byte)((Byte)Cur_Scale_V[3] | 0x80);
+                Cur_Scale_V[3] = (Byte)(Cur_Scale_V[3] | 0x80);
             }
 
             // Layout: bytes 0-3 NTSC size, 4-7 PAL size, 8-11 capture size, each as width LE then
@@ -5104,8 +5104,7 @@ namespace TalveVel
             }
             catch
             {
-                Byte[] b = new Byte[0];
-                return b;
+                return new Byte[0];
             }
         }
 
@@ -5385,9 +5384,9 @@ namespace TalveVel
 
             // The wait for the controller's ACK to the length grows with file size: 200000 bytes
             // gives (3 + 5) × 10 = 80 steps, about 8 seconds.
-            Int32 BytesLeft = Count / 65536 + 5;
+            Int32 Wait_Seconds = Count / 65536 + 5;
             Boolean Ack_Byte = false;
-            if (Wait_Com_Recieve(2, BytesLeft * 10))
+            if (Wait_Com_Recieve(2, Wait_Seconds * 10))
             {
                 Byte[] B_Ack = new Byte[2];
                 MySerialPort.Read(B_Ack, 0, B_Ack.Length);
@@ -5465,8 +5464,8 @@ namespace TalveVel
             if (i_TmpIndex > 129)
                 i_TmpIndex = 129;
 
-            tmpScale_H.Width = (Int32)FrmMain.Scale_List_NTSC_Width[i_TmpIndex - 1];
-            tmpScale_PAL_H.Width = (Int32)FrmMain.Scale_List_PAL_Width[i_TmpIndex - 1];
+            tmpScale_H.Width = FrmMain.Scale_List_NTSC_Width[i_TmpIndex - 1];
+            tmpScale_PAL_H.Width = FrmMain.Scale_List_PAL_Width[i_TmpIndex - 1];
 
             if (i != 0)
             {
@@ -5490,8 +5489,8 @@ namespace TalveVel
             if (i_TmpIndex > 97)
                 i_TmpIndex = 97;
 
-            tmpScale_H.Height = (Int32)FrmMain.Scale_List_NTSC_Height[i_TmpIndex - 1];
-            tmpScale_PAL_H.Height = (Int32)FrmMain.Scale_List_PAL_Height[i_TmpIndex - 1];
+            tmpScale_H.Height = FrmMain.Scale_List_NTSC_Height[i_TmpIndex - 1];
+            tmpScale_PAL_H.Height = FrmMain.Scale_List_PAL_Height[i_TmpIndex - 1];
 
             if (i != 0)
             {
@@ -5514,7 +5513,7 @@ namespace TalveVel
             }
             else
             {
-                tmpScale.Width = (Int32)(i_H * 2 / 3);
+                tmpScale.Width = i_H * 2 / 3;
             }
             tmpScale.Width = tmpScale.Width + 5;
 
@@ -5524,7 +5523,7 @@ namespace TalveVel
             }
             else
             {
-                tmpScale.Height = (Int32)(i_V / 2);
+                tmpScale.Height = i_V / 2;
             }
             tmpScale.Height = tmpScale.Height + 5;
 
@@ -5535,12 +5534,12 @@ namespace TalveVel
             // 不做缩放，原始图像取样，直接发送场大小
             if (i_H > 696)
             {
-                Cur_Scale_V[1] = (Byte)((Byte)Cur_Scale_V[1] | 0x80);
+                Cur_Scale_V[1] = (Byte)(Cur_Scale_V[1] | 0x80);
 
             }
             if (i_V > 400)
             {
-                Cur_Scale_V[3] = (Byte)((Byte)Cur_Scale_V[3] | 0x80);
+                Cur_Scale_V[3] = (Byte)(Cur_Scale_V[3] | 0x80);
             }
 
             for (i = 0; i < 4; i++)
@@ -5575,10 +5574,10 @@ namespace TalveVel
 
             // Width and height are 16-bit little-endian: 605 → 5D 02. Values of 65536 or more are
             // truncated.
-            B_ScaleInfo[0] = (Byte)(((Int32)aScaleSize.Width & 0xFF));
-            B_ScaleInfo[1] = (Byte)(((Int32)aScaleSize.Width / 0x0100));
-            B_ScaleInfo[2] = (Byte)(((Int32)aScaleSize.Height & 0xFF));
-            B_ScaleInfo[3] = (Byte)(((Int32)aScaleSize.Height / 0x0100));
+            B_ScaleInfo[0] = (Byte)(aScaleSize.Width & 0xFF);
+            B_ScaleInfo[1] = (Byte)(aScaleSize.Width / 0x0100);
+            B_ScaleInfo[2] = (Byte)(aScaleSize.Height & 0xFF);
+            B_ScaleInfo[3] = (Byte)(aScaleSize.Height / 0x0100);
             return B_ScaleInfo;
         }
 
