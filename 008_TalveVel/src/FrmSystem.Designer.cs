@@ -193,9 +193,9 @@ namespace TalveVel
             // 
             Place(this.tabPage4, this.grp_PanelCount = new System.Windows.Forms.GroupBox(), nameof(grp_PanelCount), "Module grid", 12, 10, 600, 170);
             Place(this.grp_PanelCount, this.lab_Vertical = new System.Windows.Forms.Label(), nameof(lab_Vertical), "Columns", 12, 30, 120, 24);
-            Place(this.grp_PanelCount, this.cmb_Verticalggg = new System.Windows.Forms.ComboBox(), nameof(cmb_Verticalggg), "", 140, 28, 80, 24);
+            Place(this.grp_PanelCount, this.cmb_ModuleVertical = new System.Windows.Forms.ComboBox(), nameof(cmb_ModuleVertical), "", 140, 28, 80, 24);
             Place(this.grp_PanelCount, this.lab_Row = new System.Windows.Forms.Label(), nameof(lab_Row), "Rows", 12, 66, 120, 24);
-            Place(this.grp_PanelCount, this.cmb_Rowddd = new System.Windows.Forms.ComboBox(), nameof(cmb_Rowddd), "", 140, 64, 80, 24);
+            Place(this.grp_PanelCount, this.cmb_ModuleRow = new System.Windows.Forms.ComboBox(), nameof(cmb_ModuleRow), "", 140, 64, 80, 24);
             Place(this.grp_PanelCount, this.label25 = new System.Windows.Forms.Label(), nameof(label25), "Controller", 260, 30, 200, 24);
             Place(this.grp_PanelCount, this.cmb_Vertical = new System.Windows.Forms.TextBox(), nameof(cmb_Vertical), "", 470, 28, 60, 24);
             Place(this.grp_PanelCount, this.cmb_Row = new System.Windows.Forms.TextBox(), nameof(cmb_Row), "", 470, 64, 60, 24);
@@ -204,8 +204,8 @@ namespace TalveVel
             Place(this.grp_PanelCount, this.btn_PanelCnt = new System.Windows.Forms.Button(), nameof(btn_PanelCnt), "Count", 260, 114, 150, 32);
             for (int i = 1; i <= 16; i++)
             {
-                this.cmb_Verticalggg.Items.Add(i.ToString());
-                this.cmb_Rowddd.Items.Add(i.ToString());
+                this.cmb_ModuleVertical.Items.Add(i.ToString());
+                this.cmb_ModuleRow.Items.Add(i.ToString());
             }
             // 
             // tabPage5: frequency (8 steps), bandwidth (3), RGB current gain (0-255), load mode, black screen
@@ -351,10 +351,10 @@ namespace TalveVel
             this.nud_zeus_h.ValueChanged += new System.EventHandler(this.numericUpDown7_ValueChanged);
             this.nud_zeus_w.ValueChanged += new System.EventHandler(this.numericUpDown8_ValueChanged);
             // The row and column handlers act on the lists they test for focus.
-            this.cmb_Rowddd.SelectedIndexChanged += new System.EventHandler(this.cmb_Row_SelectedIndexChanged);
-            this.cmb_Rowddd.TextChanged += new System.EventHandler(this.cmb_Row_TextChanged);
-            this.cmb_Verticalggg.SelectedIndexChanged += new System.EventHandler(this.cmb_Vertical_SelectedIndexChanged);
-            this.cmb_Verticalggg.TextChanged += new System.EventHandler(this.cmb_Vertical_TextChanged);
+            this.cmb_ModuleRow.SelectedIndexChanged += new System.EventHandler(this.cmb_Row_SelectedIndexChanged);
+            this.cmb_ModuleRow.TextChanged += new System.EventHandler(this.cmb_Row_TextChanged);
+            this.cmb_ModuleVertical.SelectedIndexChanged += new System.EventHandler(this.cmb_Vertical_SelectedIndexChanged);
+            this.cmb_ModuleVertical.TextChanged += new System.EventHandler(this.cmb_Vertical_TextChanged);
             this.btn_PanelCnt.Click += new System.EventHandler(this.btn_PanelCnt_Click);
             this.cmb_Frequency.SelectedIndexChanged += new System.EventHandler(this.cmb_Frequency_SelectedIndexChanged);
             this.cmb_Bandwidth.SelectedIndexChanged += new System.EventHandler(this.cmb_Bandwidth_SelectedIndexChanged);
@@ -438,11 +438,11 @@ namespace TalveVel
         private System.Windows.Forms.RadioButton rdb_Especial;
         private System.Windows.Forms.RadioButton rdb_Common;
         private System.Windows.Forms.GroupBox grp_PanelCount;
-        private System.Windows.Forms.ComboBox cmb_Verticalggg;
+        private System.Windows.Forms.ComboBox cmb_ModuleVertical;
         private System.Windows.Forms.Button btn_PanelCnt;
         private System.Windows.Forms.TextBox txt_PanelCnt;
         private System.Windows.Forms.Label label17;
-        private System.Windows.Forms.ComboBox cmb_Rowddd;
+        private System.Windows.Forms.ComboBox cmb_ModuleRow;
         private System.Windows.Forms.Label lab_Vertical;
         private System.Windows.Forms.Label lab_Row;
         private System.Windows.Forms.GroupBox grb_Pix;

@@ -909,8 +909,8 @@ namespace TalveVel
             {
                 Prgb_Sending.Style = ProgressBarStyle.Marquee;
                 byte[] byteTempAry = new byte[1];
-                byteTempAry[0] = (byte)cmb_Rowddd.SelectedIndex;//几行
-                byteTempAry[0] = (byte)(byteTempAry[0] + ((cmb_Verticalggg.SelectedIndex & 0x0f) << 4));//几列
+                byteTempAry[0] = (byte)cmb_ModuleRow.SelectedIndex;//几行
+                byteTempAry[0] = (byte)(byteTempAry[0] + ((cmb_ModuleVertical.SelectedIndex & 0x0f) << 4));//几列
                 bool ret = Functions.Set_LEDModuleRow(byteTempAry);
                 // The 100 ms pause runs on the UI thread after the send and before the result is
                 // shown.
@@ -986,8 +986,8 @@ namespace TalveVel
             {
                 Prgb_Sending.Style = ProgressBarStyle.Marquee;
                 byte[] byteTempAry = new byte[2];
-                byteTempAry[0] = (byte)(cmb_Verticalggg.SelectedIndex + 1);//几列
-                byteTempAry[1] = (byte)(cmb_Rowddd.SelectedIndex + 1);//几行                                   
+                byteTempAry[0] = (byte)(cmb_ModuleVertical.SelectedIndex + 1);//几列
+                byteTempAry[1] = (byte)(cmb_ModuleRow.SelectedIndex + 1);//几行                                   
                 bool ret = Functions.Set_LEDModuleRow(byteTempAry);
                 Thread.Sleep(100);
                 if (ret)

@@ -370,8 +370,8 @@ namespace TalveVel
             }
             cmb_Row.Text = FrmMain.B_Arr_Para[84].ToString();
             cmb_Vertical.Text = FrmMain.B_Arr_Para[83].ToString();
-            cmb_Rowddd.Text = FrmMain.B_Arr_Para[84].ToString();
-            cmb_Verticalggg.Text = FrmMain.B_Arr_Para[83].ToString();
+            cmb_ModuleRow.Text = FrmMain.B_Arr_Para[84].ToString();
+            cmb_ModuleVertical.Text = FrmMain.B_Arr_Para[83].ToString();
             this.txt_PanelCnt.Text = FrmMain.i_DetectModuleCnt.ToString();
             // Bit 0 of byte 7 is the black-screen flag, bit 2 means pixel correction is active,
             // and bit 3 selects the special load mode.
@@ -801,9 +801,9 @@ namespace TalveVel
 
         private void cmb_Row_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Checks the cmb_Rowddd and cmb_Verticalggg controls rather than the control that
+            // Checks the cmb_ModuleRow and cmb_ModuleVertical controls rather than the control that
             // raised the event, so a send is queued only when one of those controls has focus.
-            if ((cmb_Rowddd.Focused) && (cmb_Rowddd.SelectedIndex != -1))
+            if ((cmb_ModuleRow.Focused) && (cmb_ModuleRow.SelectedIndex != -1))
             {
                 b_ModuleNumbers_Changed = true;
                 i_ModuleNumbers_Time = Functions.Const_Changed_Delay;
@@ -822,7 +822,7 @@ namespace TalveVel
 
         private void cmb_Vertical_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if ((cmb_Verticalggg.Focused) && (cmb_Verticalggg.SelectedIndex != -1))
+            if ((cmb_ModuleVertical.Focused) && (cmb_ModuleVertical.SelectedIndex != -1))
             {
                 b_ModuleNumbers_Changed = true;
                 i_ModuleNumbers_Time = Functions.Const_Changed_Delay;
@@ -1086,7 +1086,7 @@ namespace TalveVel
 
         private void cmb_Row_TextChanged(object sender, EventArgs e)
         {
-            if ((cmb_Rowddd.Focused) && (cmb_Rowddd.SelectedIndex != -1))
+            if ((cmb_ModuleRow.Focused) && (cmb_ModuleRow.SelectedIndex != -1))
             {
                 b_ModuleNumbers_Changed = true;
                 i_ModuleNumbers_Time = Functions.Const_Changed_Delay;
@@ -1095,7 +1095,7 @@ namespace TalveVel
 
         private void cmb_Vertical_TextChanged(object sender, EventArgs e)
         {
-            if ((cmb_Verticalggg.Focused) && (cmb_Verticalggg.SelectedIndex != -1))
+            if ((cmb_ModuleVertical.Focused) && (cmb_ModuleVertical.SelectedIndex != -1))
             {
                 b_ModuleNumbers_Changed = true;
                 i_ModuleNumbers_Time = Functions.Const_Changed_Delay;

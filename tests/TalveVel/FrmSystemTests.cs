@@ -340,9 +340,9 @@ namespace Tests.TalveVel
                 ByUser(width, () => width.Value = 32);
                 Sent("RX cmd=03 dev=10 addr=FF data=00 00 00 00 03 01");
 
-                ComboBox columns = Find<ComboBox>(form, "cmb_Verticalggg");
+                ComboBox columns = Find<ComboBox>(form, "cmb_ModuleVertical");
                 ByUser(columns, () => columns.SelectedIndex = 4);
-                ComboBox rows = Find<ComboBox>(form, "cmb_Rowddd");
+                ComboBox rows = Find<ComboBox>(form, "cmb_ModuleRow");
                 ByUser(rows, () => rows.SelectedIndex = 2);
                 Sent("RX cmd=09 dev=10 addr=01 data=05 03");
                 Assert.Equal(5, FrmMain.B_Arr_Para[83]);
