@@ -192,7 +192,7 @@ namespace JustPlayer
         private void btn_Add_Click(object sender, RoutedEventArgs e)
         {
             App.wm.mediaGallery1.dp_MediaView.Visibility = Visibility.Visible;
-            var fileslist = this.list.SelectedItems as IList;
+            var fileslist = this.list.SelectedItems;
             string insertintoPath = "";
             // Image thumbnails are the default; every case but "Image" overrides this, and an
             // unmatched type leaves insertintoPath empty.
